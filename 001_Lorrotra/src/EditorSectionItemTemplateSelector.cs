@@ -1,0 +1,39 @@
+using Lorrotra.Models;
+using Xamarin.Forms;
+
+namespace Lorrotra
+{
+	public class EditorSectionItemTemplateSelector : DataTemplateSelector
+	{
+		public DataTemplate BigArticleItem { get; set; }
+		public DataTemplate NormalArticleItem { get; set; }
+		public DataTemplate EmptyTemplate { get; set; }
+		public DataTemplate AdTemplate { get; set; }
+
+		protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
+		{
+			var it = item as CommonArticleListItem;
+			// The ad check comes before the article cast, so an ad slot always gets AdTemplate
+			// even if AdListItem is also a CommonArticleListItem.
+			if(item is AdListItem)
+			{
+				return AdTemplate;
+			}
+			// Null items and items of other types fall back to EmptyTemplate.
+			if(it==null)
+			{
+				return EmptyTemplate;
+			}
+			if(it.Type == CommonArticleListItem.ArticleType.BigImage)
+			{
+				return BigArticleItem;
+			}
+			else if(it.Type==CommonArticleListItem.ArticleType.SmallImage)
+			{
+				return NormalArticleItem;
+			}
+			// Article types other than BigImage and SmallImage also get EmptyTemplate.
+			return EmptyTemplate;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+namespace Lorrotra
+{
+	public partial class MainSectionPage : SectionContentPage
+	{
+		
+	}
+}

@@ -1,0 +1,31 @@
+using Lorrotra.Utility;
+using Lorrotra.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Lorrotra
+{
+    [XamlFilePath("Pages\\Article List\\Sections\\PoliticalBackgroundSectionPage.xaml")]
+    public partial class PoliticalBackgroundSectionPage : SectionContentPage
+    {
+        public PoliticalBackgroundSectionPage(Section section) : base(section)
+        {
+            InitializeComponent();
+            // Must follow InitializeComponent, since ArticleListView and NoInternetView are only
+            // created by it and would be passed as null before.
+            InitializeViews(ArticleListView, NoInternetView, null);
+
+            this.BindingContext = new PoliticalBackgroundSectionViewModel(section);
+
+            // Enabled after the view model is assigned as binding context.
+            Context.IsInfiniteScrollingEnabled = true;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            HideToolbarLogo();
+        }
+    }
+}

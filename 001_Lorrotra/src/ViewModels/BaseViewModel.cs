@@ -1,0 +1,12 @@
+namespace Lorrotra.ViewModels
+{
+    /// <summary>
+    /// Common base for the view models; holds no state.
+    /// </summary>
+    public class BaseViewModel
+    {
+        public BaseViewModel()
+        {           
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+
+using Android.App;
+using Android.Content;
+using Android.Support.V4.App;
+
+namespace Lorrotra.Droid
+{
+    /// <summary>
+    /// Not exported, so only intents from this app's package reach it.
+    /// </summary>
+    [BroadcastReceiver(Name = "gr.lorrotra.radio.RadioNotificationEventsReceiver", Exported = false)]
+    public class RadioNotificationEventsReceiver : BroadcastReceiver
+    {
+        public const string ActionPlayPause = "gr.lorrotra.radio.intent.action.ACTION_PLAY_PAUSE";
+        public const string ActionClose = "gr.lorrotra.radio.intent.action.ACTION_CLOSE";
+
+        public override void OnReceive(Context context, Intent intent)
+        {
+            if (intent == null)
+            {
+                return;
+            }
+            // A null action is mapped to the empty string so the comparisons below never see null.
+            string actionType = intent.Action != null ? intent.Action : "";
+
+            if (ActionPlayPause.Equals(actionType))
+            {
+                OnRadioNotificationAction(context, ActionPlayPause);
+            }
+            else if (ActionClose.Equals(actionType))
+            {
+                OnRadioNotificationAction(context, ActionClose);
+            }
+        }
+
+        private void OnRadioNotificationAction(Context context, string actionType)
+        {
+            // Play/pause toggles: a playing radio is stopped with its notification kept, otherwise
+            // it is started.
+            if (actionType == ActionPlayPause)
+            {
+                if (IsRadioPlayerPlaying())
+                {
+                    StopRadioPlayer(context, true);
+                }
+                else
+                {
+                    StartRadioPlayer(context);
+                }
+            }
+            else if (actionType == ActionClose)
+            {
+                // Close stops the player and passes false so no notification remains.
+                StopRadioPlayer(context, false);
+            }
+        }
+
+        private bool IsRadioPlayerPlaying()
+        {
+            // Always reports not playing, so play/pause always takes the start branch.
+            return false;
+        }
+
+        private void StartRadioPlayer(Context context)
+        {
+        }
+
+        private void StopRadioPlayer(Context context, bool showNotification)
+        {
+        }
+    }
+}

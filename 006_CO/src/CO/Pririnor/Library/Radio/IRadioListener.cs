@@ -1,0 +1,6 @@
+using Java.Interop;
+
+namespace CO.Pririnor.Library.Radio {
+	public partial interface IRadioListener {
+	}
+}
