@@ -47,7 +47,7 @@ namespace Lorrotra
                     PreEnablePushOptions();
 				}
 			},
-			failureCallback:
+			onFailureAction:
 			() =>
 			{
 			});

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Lorrotra
 {
-    [XamlFilePath("Pages\\ArticleCarouselPage.xaml")]
     public partial class ArticleCarouselPage : CustomCarouselPage, LoadedItemIdentifiable, AdIdentifiable
 	{
 		public CarouselViewModel viewModel;

@@ -1,6 +1,5 @@
 using FFImageLoading;
 using FFImageLoading.Transformations;
-using Lorrotra.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,7 @@ namespace Lorrotra
     /// Provides bottom bar functionality for a <see cref="Xamarin.Forms.TabbedPage"/> instance.
     /// </summary>
     /// <seealso cref="Xamarin.Forms.TabbedPage" />
-    public class BottomBarPage : TabbedPage
+    public class BottomBarPage : Xamarin.Forms.TabbedPage
     {
         #region PublicProperties
 

@@ -1,4 +1,3 @@
-using Lorrotra.Extensions;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -24,7 +24,7 @@ namespace Lorrotra
 			{
 				return EmptyTemplate;
 			}
-			if(it.Type == CommonArticleListItem.ArticleType.BigImage)
+			if(it.Type == CommonArticleListItem.ArticleType.LargeImage)
 			{
 				return BigArticleItem;
 			}
@@ -32,7 +32,7 @@ namespace Lorrotra
 			{
 				return NormalArticleItem;
 			}
-			// Article types other than BigImage and SmallImage also get EmptyTemplate.
+			// Article types other than LargeImage and SmallImage also get EmptyTemplate.
 			return EmptyTemplate;
 		}
 	}

@@ -21,7 +21,7 @@ namespace Lorrotra
             }
             // Null items and any type that is not an article fall back to the empty layout.
             if (article == null) return EmptyTemplate;
-            if (article.Type == CommonArticleListItem.ArticleType.BigImage)
+            if (article.Type == CommonArticleListItem.ArticleType.LargeImage)
             {
                 return BigArticleItem;
             }
@@ -32,7 +32,7 @@ namespace Lorrotra
                     return NormalArticleItem;
                 }else
                 {
-                    // An article type other than BigImage or SmallImage also gets the empty
+                    // An article type other than LargeImage or SmallImage also gets the empty
                     // layout.
                     return EmptyTemplate;
                 }

@@ -1,12 +1,10 @@
 using Plugin.Connectivity;
 using Plugin.Settings;
 using Lorrotra.ViewModels;
-using Lorrotra.ViewModels.ListView;
 using Lorrotra.Utility;
 using Lorrotra.Models;
 using Lorrotra.Widgets;
 using Xamarin.Forms;
-using Lorrotra.Data;
 using Plugin.MediaManager;
 using Plugin.Share.Abstractions;
 using FFImageLoading.Forms;

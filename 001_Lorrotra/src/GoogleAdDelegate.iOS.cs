@@ -19,6 +19,10 @@ namespace Lorrotra
     {
         Pending,
         Succeeded,
-        Failed
+        Failed,
+        WaitForLoad = Pending,
+        IsLoaded = Succeeded,
+        Ready = Succeeded,
+        FailedToLoad = Failed
     }
 }

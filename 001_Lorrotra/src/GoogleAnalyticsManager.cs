@@ -58,7 +58,7 @@ namespace Lorrotra
 		/// <param name="Action">Action.</param>
 		/// <param name="Label">Label.</param>
 		/// <param name="Value">Value.</param>
-		public void Track_App_Event(string Category, string Action, string Label, long Value)
+		public void Track_App_Event(string Category, string Action, string Label, long Value = 0)
 		{
 			GoogleAnalytics.Current.Tracker.SendEvent(Category, Action, Label, Value);
 		}

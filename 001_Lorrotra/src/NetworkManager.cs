@@ -6,7 +6,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
-using Lorrotra.Models.SearchResponse;
 using System.Threading.Tasks;
 using Plugin.Connectivity;
 

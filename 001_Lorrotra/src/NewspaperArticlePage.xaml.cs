@@ -11,7 +11,6 @@ using Lorrotra.Widgets;
 
 namespace Lorrotra
 {
-	[XamlFilePath("Pages\\NewspaperArticlePage.xaml")]
 	public partial class NewspaperArticlePage : NewspaperArticlePageRenderer, LoadedItemIdentifiable, AdIdentifiable
 	{
 		public Dictionary<string, bool> AdContainer { get; set; }

@@ -23,7 +23,7 @@ namespace Lorrotra
                 return EmptyTemplate;
             }
 
-            if (model.Type == ArticleType.OPINION_ARTICLES)
+            if (model.Type == CommonArticleListItem.ArticleType.LargeImage)
             {
                 return OpinionArticleTemplate;
             }

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Lorrotra
 {
-    [XamlFilePath("Pages\\Article List\\Sections\\PoliticalBackgroundSectionPage.xaml")]
     public partial class PoliticalBackgroundSectionPage : SectionContentPage
     {
         public PoliticalBackgroundSectionPage(Section section) : base(section)

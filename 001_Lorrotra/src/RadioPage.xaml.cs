@@ -7,7 +7,6 @@ using Plugin.Share.Abstractions;
 using Plugin.MediaManager;
 using Plugin.MediaManager.Abstractions.Enums;
 using Lorrotra.Widgets;
-using Lorrotra.Constants;
 using Lorrotra.ViewModels;
 using System.Net.Http;
 

@@ -227,7 +227,7 @@ namespace Lorrotra
 				articlePage.InitializeElementsIfNeeded();
 				articlePage.BindingContext = article;
 
-				articlePage.SetupArticleWebView(isLazyLoadingEnabled: false);
+				articlePage.SetupArticleWebView(loadEmptyPage: false);
 				articlePage.SetupLoaderAsync();
 
 				await this.Navigation.PushAsync(articlePage);

@@ -1,4 +1,3 @@
-using IxdaRia;
 using Xamarin.Forms;
 
 namespace Lorrotra

@@ -24,7 +24,7 @@ namespace Lorrotra
 				return this.EmptyTemplate;
 			}
 
-			if (viewModel.Type == CommonArticleListItem.ArticleType.BigImage)
+			if (viewModel.Type == CommonArticleListItem.ArticleType.LargeImage)
 			{
 				return this.BigArticleItem;
 			}
@@ -32,7 +32,7 @@ namespace Lorrotra
 			{
 				return this.NormalArticleItem;
 			}
-			// Only reached when Type is neither image kind; an AdListItem whose Type is BigImage
+			// Only reached when Type is neither image kind; an AdListItem whose Type is LargeImage
 			// or SmallImage gets an article template instead.
 			if (item is AdListItem)
 			{

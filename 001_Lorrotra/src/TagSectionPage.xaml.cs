@@ -12,7 +12,7 @@ namespace Lorrotra
 		{
 			InitializeComponent ();
 			// Must follow InitializeComponent, which creates ArticleListView from the XAML.
-			InitializeViews (ArticleListView);
+			InitializeViews (ArticleListView, NoInternetView);
 
 			BindingContext = new GenericSectionViewModel (section);
 

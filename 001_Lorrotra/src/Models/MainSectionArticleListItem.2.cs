@@ -1,4 +1,3 @@
-using Lorrotra.Utils;
 
 namespace Lorrotra.Models
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using StorageManager;
+using static Lorrotra.StorageManager;
 using System.Collections.ObjectModel;
 using System.Linq;
 

@@ -25,7 +25,7 @@ namespace Lorrotra.ViewModels
         {
             get
             {
-                return RadioManager.Shared.Status;
+                return RadioManager.Shared.IsPlaying ? "Playing" : "Stopped";
             }
         }
 

@@ -89,7 +89,7 @@ namespace Lorrotra.ViewModels
 
 			List<BaseListItem> articleList = null;
 			var isNetworkError = false;
-			if (Section.Type == SectionType.MainSection) {
+			if (Section.Type == SectionType.Main) {
 				var mainSectionArticles = await ArticleManager.Shared.GetMainSectionArticles ();
 				if (mainSectionArticles != null) {
 					articleList = mainSectionArticles.Articles;

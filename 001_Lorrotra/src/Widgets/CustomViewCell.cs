@@ -1,4 +1,3 @@
-using Lorrotra.Constants;
 using Lorrotra.Models;
 using Xamarin.Forms;
 using FFImageLoading.Forms;
