@@ -1,8 +1,0 @@
-using Xamarin.Forms;
-namespace Lorrotra
-{
-	public partial class MainSectionPage : SectionContentPage
-	{
-		
-	}
-}
