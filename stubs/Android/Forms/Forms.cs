@@ -1,0 +1,156 @@
+// Stand-in for Xamarin.Forms.Platform.Android's Forms.Init: the Android platform services (main
+// loop, timers, named sizes, hashes, streams, app storage), the system resources Application
+// reads, and the app's [assembly: Dependency] registrations.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.OS;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms
+{
+	public static class Forms
+	{
+		public static void Init(Context activity, Bundle bundle)
+		{
+			Device.PlatformServices = new AndroidPlatformServices();
+			Device.SetIdiom(TargetIdiom.Phone);
+			DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
+			var register = typeof(DependencyService).GetMethods().Single(m => m.Name == nameof(DependencyService.Register) && m.GetGenericArguments().Length == 1);
+			foreach (var assembly in Device.GetAssemblies())
+				foreach (var attribute in assembly.GetCustomAttributesData().Where(a => a.AttributeType == typeof(DependencyAttribute)))
+					register.MakeGenericMethod((Type)attribute.ConstructorArguments[0].Value).Invoke(null, null);
+		}
+
+		sealed class AndroidPlatformServices : IPlatformServices
+		{
+			static readonly HttpClient http = new HttpClient();
+
+			public bool IsInvokeRequired => !MainLoop.IsMainThread;
+
+			public string RuntimePlatform => Device.Android;
+
+			public OSAppTheme RequestedTheme => OSAppTheme.Light;
+
+			public void BeginInvokeOnMainThread(Action action) => MainLoop.Post(action);
+
+			public void StartTimer(TimeSpan interval, Func<bool> callback)
+			{
+				MainLoop.PostDelayed(() => {
+					if (callback())
+						StartTimer(interval, callback);
+				}, interval);
+			}
+
+			public Ticker CreateTicker() => new LoopTicker();
+
+			public Assembly[] GetAssemblies() => Java.Interop.Jvm.Assemblies;
+
+			public string GetHash(string input) => GetMD5Hash(input);
+
+			public string GetMD5Hash(string input) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(input))).ToLowerInvariant();
+
+			/// <summary>Android's text sizes in sp.</summary>
+			public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
+			{
+				switch (size) {
+				case NamedSize.Micro: return 10;
+				case NamedSize.Small: return 14;
+				case NamedSize.Medium: return 17;
+				case NamedSize.Large: return 22;
+				case NamedSize.Body: return 16;
+				case NamedSize.Caption: return 12;
+				case NamedSize.Header: return 14;
+				case NamedSize.Title: return 24;
+				case NamedSize.Subtitle: return 16;
+				default: return 14;
+				}
+			}
+
+			public Color GetNamedColor(string name) => Color.Default;
+
+			public async Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken)
+			{
+				var response = await http.GetAsync(uri, cancellationToken);
+				response.EnsureSuccessStatusCode();
+				return await response.Content.ReadAsStreamAsync();
+			}
+
+			public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage();
+
+			public void OpenUriAction(Uri uri) => Console.WriteLine($"[Android] open {uri}");
+
+			public void QuitApplication() => MainLoop.Quit();
+
+			/// <summary>Nothing draws here, so a view's native size is what the layout offers it.</summary>
+			public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
+				=> new SizeRequest(new Size(double.IsInfinity(widthConstraint) ? 0 : widthConstraint, double.IsInfinity(heightConstraint) ? 0 : heightConstraint));
+		}
+
+		/// <summary>Animation frames from the main loop, about 60 a second while enabled.</summary>
+		sealed class LoopTicker : Ticker
+		{
+			bool enabled;
+
+			protected override void EnableTimer()
+			{
+				enabled = true;
+				Device.StartTimer(TimeSpan.FromMilliseconds(16), () => {
+					if (enabled)
+						SendSignals();
+					return enabled;
+				});
+			}
+
+			protected override void DisableTimer() => enabled = false;
+		}
+
+		/// <summary>The app's private files directory.</summary>
+		sealed class AppStorage : IIsolatedStorageFile
+		{
+			static readonly string root = Path.Combine(AppContext.BaseDirectory, "files");
+
+			static string Full(string path) => Path.Combine(root, path);
+
+			public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
+
+			public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+			public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+			public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => OpenFileAsync(path, mode, access, FileShare.Read);
+
+			public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(Full(path)));
+				return Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
+			}
+		}
+
+		/// <summary>The device styles (Device.Styles keys) with Android's text sizes.</summary>
+		sealed class SystemResourcesProvider : ISystemResourcesProvider
+		{
+			public IResourceDictionary GetSystemResources()
+			{
+				var resources = new ResourceDictionary();
+				void Add(string key, NamedSize size) => resources[key] = new Style(typeof(Label)) { Setters = { new Setter { Property = Label.FontSizeProperty, Value = Device.GetNamedSize(size, typeof(Label)) } } };
+				Add(Device.Styles.TitleStyleKey, NamedSize.Title);
+				Add(Device.Styles.SubtitleStyleKey, NamedSize.Subtitle);
+				Add(Device.Styles.BodyStyleKey, NamedSize.Body);
+				Add(Device.Styles.ListItemTextStyleKey, NamedSize.Medium);
+				Add(Device.Styles.ListItemDetailTextStyleKey, NamedSize.Small);
+				Add(Device.Styles.CaptionStyleKey, NamedSize.Caption);
+				return resources;
+			}
+		}
+	}
+}
