@@ -8,7 +8,7 @@ using Android.Runtime;
 namespace Android.Content
 {
 	[Register("android/content/Context")]
-	public class Context : Java.Lang.Object
+	public partial class Context : Java.Lang.Object
 	{
 		public Context() { }
 
@@ -17,7 +17,7 @@ namespace Android.Content
 
 	/// <summary>An intent: its action and the extras put into it.</summary>
 	[Register("android/content/Intent")]
-	public class Intent : Java.Lang.Object
+	public partial class Intent : Java.Lang.Object
 	{
 		readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 

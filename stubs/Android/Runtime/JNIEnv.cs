@@ -76,7 +76,7 @@ namespace Android.Runtime
 		public static IntPtr ToLocalJniHandle(IList<T> items) => Jvm.NewRef(Jvm.ToJava(items));
 	}
 
-	public static class JNIEnv
+	public static partial class JNIEnv
 	{
 		public static IntPtr NewString(string text) => Jvm.NewRef(text);
 

@@ -7,7 +7,7 @@ using Android.Runtime;
 
 namespace Java.Interop
 {
-	public struct JniObjectReference
+	public partial struct JniObjectReference
 	{
 		public JniObjectReference(IntPtr handle) { Handle = handle; }
 		public IntPtr Handle { get; }
@@ -35,7 +35,7 @@ namespace Java.Interop
 		public string[] TypeParameters { get; }
 	}
 
-	public class JniPeerMembers
+	public partial class JniPeerMembers
 	{
 		JniType type;
 

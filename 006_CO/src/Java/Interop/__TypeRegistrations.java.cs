@@ -10,7 +10,7 @@ namespace Java.Interop {
 
 		public static void RegisterPackages ()
 		{
-			global::Android.Runtime.TypeManager.RegisterPackages (
+			global::Java.Interop.TypeManager.RegisterPackages (
 					new string[] {
 					},
 					new global::System.Converter<string, global::System.Type> [] {
@@ -20,7 +20,7 @@ namespace Java.Interop {
 
 		static global::System.Type? Lookup (string[] mappings, string javaType)
 		{
-			string? t = global::Android.Runtime.TypeManager.LookupTypeMapping (mappings, javaType);
+			string? t = global::Java.Interop.TypeManager.LookupTypeMapping (mappings, javaType);
 			// A Java type with no mapping gives null rather than an exception, and callers must
 			// handle that.
 			if (t == null) {

@@ -1,0 +1,67 @@
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
+// application current and shows its MainPage through the page's renderer (Platform); the
+// activity's start, pause and resume reach the application's OnStart, OnSleep and OnResume.
+using System;
+using Android.Support.V7.App;
+
+namespace Xamarin.Forms.Platform.Android
+{
+	public class FormsAppCompatActivity : AppCompatActivity
+	{
+		Application application;
+		bool started;
+		bool paused;
+
+		/// <summary>The app's layout for tabs and for the navigation toolbar.</summary>
+		public static int TabLayoutResource { get; set; }
+
+		public static int ToolbarResource { get; set; }
+
+		protected void LoadApplication(Application application)
+		{
+			this.application = application ?? throw new ArgumentNullException(nameof(application));
+			Application.Current = application;
+			Platform.Context = this;
+			application.PropertyChanged += (s, e) => {
+				if (e.PropertyName == nameof(Application.MainPage))
+					ShowMainPage();
+			};
+			ShowMainPage();
+		}
+
+		void ShowMainPage()
+		{
+			var page = application.MainPage;
+			if (page == null)
+				return;
+			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
+			Platform.SetRenderer(page, renderer);
+			SetContentView(renderer.View);
+		}
+
+		protected override void OnStart()
+		{
+			base.OnStart();
+			if (!started && application != null) {
+				started = true;
+				application.SendStart();
+			}
+		}
+
+		protected override void OnPause()
+		{
+			base.OnPause();
+			paused = true;
+			application?.SendSleep();
+		}
+
+		protected override void OnResume()
+		{
+			base.OnResume();
+			if (paused) {
+				paused = false;
+				application?.SendResume();
+			}
+		}
+	}
+}

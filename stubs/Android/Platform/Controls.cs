@@ -1,0 +1,363 @@
+// Stand-in for Xamarin.Forms.Platform.Android's renderers of the Forms controls the app's own
+// renderers derive from: Label (its text view in the private field _view), Button, Entry, WebView
+// (loads the element's source, raises Navigating/Navigated, goes back and forward), ListView (a
+// cell adapter whose non-public GetCellForPosition gives the Forms cell of a row, groups with
+// their header rows), CarouselPage (its pager in the private field _viewPager) and the AppCompat
+// NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource). Each keeps
+// its native views in step with the element's properties; nothing draws.
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Linq;
+using Android.Content;
+using Android.Support.V4.View;
+using Android.Views;
+using Android.Widget;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using AButton = Android.Widget.Button;
+using AListView = Android.Widget.ListView;
+using AView = Android.Views.View;
+using AWebView = Android.Webkit.WebView;
+using Toolbar = Android.Support.V7.Widget.Toolbar;
+
+[assembly: ExportRenderer(typeof(Label), typeof(LabelRenderer))]
+[assembly: ExportRenderer(typeof(Xamarin.Forms.Button), typeof(ButtonRenderer))]
+[assembly: ExportRenderer(typeof(Entry), typeof(EntryRenderer))]
+[assembly: ExportRenderer(typeof(Xamarin.Forms.WebView), typeof(WebViewRenderer))]
+[assembly: ExportRenderer(typeof(Xamarin.Forms.ListView), typeof(ListViewRenderer))]
+[assembly: ExportRenderer(typeof(CarouselPage), typeof(CarouselPageRenderer))]
+[assembly: ExportRenderer(typeof(NavigationPage), typeof(Xamarin.Forms.Platform.Android.AppCompat.NavigationPageRenderer))]
+
+namespace Xamarin.Forms.Platform.Android
+{
+	public class LabelRenderer : ViewRenderer<Label, TextView>
+	{
+		TextView _view;
+
+		public LabelRenderer(Context context) : base(context) { AutoPackage = false; }
+
+		protected override TextView CreateNativeControl() => new TextView(Context);
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
+		{
+			base.OnElementChanged(e);
+			if (_view == null) {
+				_view = CreateNativeControl();
+				SetNativeControl(_view);
+			}
+			if (e.NewElement != null)
+				UpdateText();
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			UpdateText();
+		}
+
+		void UpdateText()
+		{
+			var font = Font.OfSize(Element.FontFamily, Element.FontSize).WithAttributes(Element.FontAttributes);
+			if (Element.FormattedText != null)
+				_view.TextFormatted = Element.FormattedText.ToAttributed(font, Element.TextColor, _view);
+			else
+				_view.Text = Element.Text;
+			if (Element.TextColor != Color.Default)
+				_view.SetTextColor(Element.TextColor.ToAndroid());
+			_view.Typeface = font.ToTypeface();
+			_view.SetTextSize(global::Android.Util.ComplexUnitType.Sp, font.ToScaledPixel());
+			_view.SetMaxLines(Element.MaxLines > 0 ? Element.MaxLines : int.MaxValue);
+		}
+	}
+
+	/// <summary>A button: text, enabled state, its image as a compound drawable on the side the content layout names; a tap clicks the element.</summary>
+	public class ButtonRenderer : ViewRenderer<Xamarin.Forms.Button, AButton>
+	{
+		public ButtonRenderer(Context context) : base(context) { }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Button> e)
+		{
+			base.OnElementChanged(e);
+			if (Control == null) {
+				SetNativeControl(new AButton(Context));
+				Control.Click += (s, a) => ((IButtonController)Element)?.SendClicked();
+			}
+			if (e.NewElement != null)
+				Update();
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			Update();
+		}
+
+		void Update()
+		{
+			Control.Text = Element.Text;
+			var image = Element.ImageSource is FileImageSource file && !string.IsNullOrEmpty(file.File) ? Resources.GetDrawable(file.File) : null;
+			var side = new global::Android.Graphics.Drawables.Drawable[4];
+			side[(int)Element.ContentLayout.Position] = image;
+			Control.SetCompoundDrawables(side[0], side[1], side[2], side[3]);
+		}
+	}
+
+	public class EntryRenderer : ViewRenderer<Entry, EditText>
+	{
+		public EntryRenderer(Context context) : base(context) { }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+		{
+			base.OnElementChanged(e);
+			if (Control == null)
+				SetNativeControl(new EditText(Context));
+			if (e.NewElement != null)
+				Update();
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			Update();
+		}
+
+		void Update()
+		{
+			Control.Text = Element.Text;
+			Control.Hint = Element.Placeholder;
+		}
+	}
+
+	/// <summary>A web view: loads the element's source and tells the element where it navigates.</summary>
+	public class WebViewRenderer : ViewRenderer<Xamarin.Forms.WebView, AWebView>, IWebViewDelegate
+	{
+		public WebViewRenderer(Context context) : base(context) { }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
+		{
+			base.OnElementChanged(e);
+			if (Control == null) {
+				SetNativeControl(new AWebView(Context));
+				Control.SetWebViewClient(new FormsWebViewClient(this));
+			}
+			if (e.OldElement is IWebViewController old) {
+				old.GoBackRequested -= OnGoBack;
+				old.GoForwardRequested -= OnGoForward;
+			}
+			if (e.NewElement is IWebViewController controller) {
+				controller.GoBackRequested += OnGoBack;
+				controller.GoForwardRequested += OnGoForward;
+				Element.Source?.Load(this);
+			}
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			if (e.PropertyName == Xamarin.Forms.WebView.SourceProperty.PropertyName)
+				Element.Source?.Load(this);
+		}
+
+		void OnGoBack(object sender, EventArgs e) => Control.GoBack();
+
+		void OnGoForward(object sender, EventArgs e) => Control.GoForward();
+
+		public void LoadHtml(string html, string baseUrl) => Control.LoadDataWithBaseURL(baseUrl, html, "text/html", "UTF-8", null);
+
+		public void LoadUrl(string url) => Control.LoadUrl(url);
+
+		/// <summary>Raises the element's Navigating (which may cancel the load) and Navigated, and keeps its back/forward state.</summary>
+		class FormsWebViewClient : global::Android.Webkit.WebViewClient
+		{
+			readonly WebViewRenderer renderer;
+
+			public FormsWebViewClient(WebViewRenderer renderer) { this.renderer = renderer; }
+
+			public override bool ShouldOverrideUrlLoading(AWebView view, string url)
+			{
+				var args = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
+				renderer.Element?.SendNavigating(args);
+				return args.Cancel;
+			}
+
+			public override void OnPageFinished(AWebView view, string url)
+			{
+				if (!(renderer.Element is IWebViewController controller))
+					return;
+				controller.CanGoBack = view.CanGoBack();
+				controller.CanGoForward = view.CanGoForward();
+				controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success));
+			}
+		}
+	}
+
+	public class ListViewRenderer : ViewRenderer<Xamarin.Forms.ListView, AListView>
+	{
+		public ListViewRenderer(Context context) : base(context) { AutoPackage = false; }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.ListView> e)
+		{
+			base.OnElementChanged(e);
+			if (e.NewElement == null)
+				return;
+			if (Control == null)
+				SetNativeControl(new AListView(Context));
+			Control.Adapter = new ListViewAdapter(Context, e.NewElement);
+		}
+	}
+
+	/// <summary>A list adapter over Forms cells: each row is the native view of the cell at its position.</summary>
+	public abstract class CellAdapter : BaseAdapter<object>
+	{
+		protected CellAdapter(Context context) { }
+
+		protected abstract Cell GetCellForPosition(int position);
+
+		public void OnItemClick(AdapterView parent, AView view, int position, long id) => HandleItemClick(parent, view, position, id);
+
+		protected virtual void HandleItemClick(AdapterView parent, AView view, int position, long id) { }
+
+		/// <summary>Cells have no context actions here: a long click is not taken.</summary>
+		public bool OnItemLongClick(AdapterView parent, AView view, int position, long id) => false;
+
+		public bool OnCreateActionMode(ActionMode mode, IMenu menu) => false;
+
+		public bool OnPrepareActionMode(ActionMode mode, IMenu menu) => false;
+
+		public bool OnActionItemClicked(ActionMode mode, IMenuItem item) => false;
+
+		public void OnDestroyActionMode(ActionMode mode) { }
+	}
+
+	/// <summary>The Forms list's rows: its templated cells, with a header row before each group when grouped.</summary>
+	class ListViewAdapter : CellAdapter
+	{
+		readonly Context context;
+		readonly Xamarin.Forms.ListView list;
+		readonly ITemplatedItemsList<Cell> items;
+
+		public ListViewAdapter(Context context, Xamarin.Forms.ListView list) : base(context)
+		{
+			this.context = context;
+			this.list = list;
+			items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+			((INotifyCollectionChanged)items).CollectionChanged += (s, e) => NotifyDataSetChanged();
+			items.GroupedCollectionChanged += (s, e) => NotifyDataSetChanged();
+		}
+
+		public override int Count => list.IsGroupingEnabled ? Enumerable.Range(0, items.Count).Sum(g => 1 + items.GetGroup(g).Count) : items.Count;
+
+		public override object this[int position] => GetCellForPosition(position)?.BindingContext;
+
+		public override Java.Lang.Object GetItem(int position) => null;
+
+		public override long GetItemId(int position) => position;
+
+		/// <summary>The group and the index in it of a row (-1 for the group's header row).</summary>
+		(int Group, int Index) Locate(int position)
+		{
+			for (int g = 0; g < items.Count; g++) {
+				int rows = 1 + items.GetGroup(g).Count;
+				if (position < rows)
+					return (g, position - 1);
+				position -= rows;
+			}
+			throw new ArgumentOutOfRangeException(nameof(position));
+		}
+
+		protected override Cell GetCellForPosition(int position)
+		{
+			if (!list.IsGroupingEnabled)
+				return items[position];
+			var (group, index) = Locate(position);
+			var g = items.GetGroup(group);
+			return index < 0 ? g.HeaderContent : g[index];
+		}
+
+		public override AView GetView(int position, AView convertView, ViewGroup parent)
+		{
+			var cell = GetCellForPosition(position);
+			var layout = convertView as LinearLayout ?? new LinearLayout(context);
+			layout.RemoveAllViews();
+			if (cell is ViewCell viewCell && viewCell.View != null) {
+				var renderer = Platform.CreateRendererWithContext(viewCell.View, context);
+				Platform.SetRenderer(viewCell.View, renderer);
+				layout.AddView(renderer.View);
+			} else if (cell is TextCell textCell)
+				layout.AddView(new TextView(context) { Text = textCell.Text });
+			return layout;
+		}
+
+		protected override void HandleItemClick(AdapterView parent, AView view, int position, long id)
+		{
+			var cell = GetCellForPosition(position);
+			if (!list.IsGroupingEnabled)
+				list.NotifyRowTapped(position, cell);
+			else if (Locate(position) is var (group, index) && index >= 0)
+				list.NotifyRowTapped(group, index, cell);
+		}
+	}
+
+	/// <summary>A carousel: its pager shows the element's current page.</summary>
+	public class CarouselPageRenderer : VisualElementRenderer<CarouselPage>
+	{
+		ViewPager _viewPager;
+
+		public CarouselPageRenderer(Context context) : base(context) { }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<CarouselPage> e)
+		{
+			base.OnElementChanged(e);
+			if (_viewPager == null) {
+				_viewPager = new ViewPager(Context);
+				AddView(_viewPager);
+			}
+			UpdateCurrentItem();
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			if (e.PropertyName == nameof(CarouselPage.CurrentPage))
+				UpdateCurrentItem();
+		}
+
+		void UpdateCurrentItem()
+		{
+			if (Element?.CurrentPage != null)
+				_viewPager.CurrentItem = Element.Children.IndexOf(Element.CurrentPage);
+		}
+	}
+}
+
+namespace Xamarin.Forms.Platform.Android.AppCompat
+{
+	/// <summary>A navigation page: the app's toolbar layout (FormsAppCompatActivity.ToolbarResource) titled with the current page.</summary>
+	public class NavigationPageRenderer : VisualElementRenderer<NavigationPage>
+	{
+		Toolbar toolbar;
+
+		public NavigationPageRenderer(Context context) : base(context) { }
+
+		protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
+		{
+			base.OnElementChanged(e);
+			if (toolbar == null) {
+				int layout = FormsAppCompatActivity.ToolbarResource;
+				toolbar = layout != 0 ? (Toolbar)LayoutInflater.From(Context).Inflate(layout, null) : new Toolbar(Context);
+				AddView(toolbar);
+			}
+			UpdateTitle();
+		}
+
+		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			base.OnElementPropertyChanged(sender, e);
+			if (e.PropertyName == NavigationPage.CurrentPageProperty.PropertyName)
+				UpdateTitle();
+		}
+
+		void UpdateTitle() => toolbar.Title = Element?.CurrentPage?.Title;
+	}
+}
