@@ -19,6 +19,7 @@ using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 using Font = Xamarin.Forms.Font;
 using TextAlignment = Xamarin.Forms.TextAlignment;
+using MeasureSpecFactory = Lorrotra.Droid.MainPageRenderer.MeasureSpecFactory;
 
 [assembly: ExportRenderer(typeof(CustomLabelV2), typeof(CustomLabelRendererV2))]
 [assembly: ExportRenderer(typeof(CustomLabel), typeof(CustomLabelRenderer))]

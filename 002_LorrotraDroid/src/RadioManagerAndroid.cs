@@ -16,7 +16,7 @@ namespace Lorrotra.Droid
         /// <summary>
         /// Static, so every RadioManagerAndroid instance drives the same player.
         /// </summary>
-        private static RadioManager mRadioManager;
+        private static CO.Pririnor.Library.Radio.RadioManager mRadioManager;
 
         private static Context mContext;
 
@@ -31,7 +31,7 @@ namespace Lorrotra.Droid
             // The application context is kept so the stored reference does not hold the activity
             // passed in.
             mContext = context.ApplicationContext;
-            mRadioManager = RadioManager.With(context);
+            mRadioManager = CO.Pririnor.Library.Radio.RadioManager.With(context);
         }
 
         public RadioManagerAndroid()
