@@ -51,9 +51,9 @@ internal class ITagManagerInvoker : global::Java.Lang.Object, global::IxdaRia.An
 	/// Hides Java.Lang.Object.GetObject for this type. It returns the managed object bound to
 	/// handle, or wraps it, and transfer decides who releases handle.
 	/// </summary>
-	public static new IxdaRia.Android.ITagManager GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
+	public static new global::IxdaRia.Android.ITagManager GetObject (IntPtr handle, global::Android.Runtime.JniHandleOwnership transfer)
 	{
-		return global::Java.Lang.Object.GetObject<IxdaRia.Android.ITagManager> (handle, transfer);
+		return global::Java.Lang.Object.GetObject<global::IxdaRia.Android.ITagManager> (handle, transfer);
 	}
 
 	static IntPtr Validate (IntPtr handle)

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using JavaArray = Android.Runtime.JavaArray;
-using JavaList = Android.Runtime.JavaList;
 using Android.Runtime;
 
 
@@ -162,9 +160,15 @@ namespace IxdaRia.Android {
 	/// This mirrors the channel manager. Each operation has a boolean form and a callback form, in
 	/// both array and list variants.
 	/// </summary>
+	// Metadata.xml XPath interface reference: path="/api/package[@name='com.ixdaria']/interface[@name='TagManager']"
 	[global::Android.Runtime.Register ("com/ixdaria/TagManager", "", "IxdaRia.Android.ITagManagerInvoker")]
 	public interface ITagManager : global::Android.Runtime.IJavaObject, IDisposable {
 
+		/// <summary>
+		/// Each Register attribute gives the Java method name, its JNI signature and the name of
+		/// the matching handler method in ITagManagerInvoker. All three must stay in step with that
+		/// class, or calls from Java cannot reach a managed implementation.
+		/// </summary>
 		IList<global::IxdaRia.Android.Models.ITag> Tags {
 			[global::Android.Runtime.Register ("getTags", "()Ljava/util/List;", "GetGetTagsHandler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 			get;
@@ -177,12 +181,20 @@ namespace IxdaRia.Android {
 		[global::Android.Runtime.Register ("addTags", "([Landroid/util/Pair;)Z", "GetAddTags_arrayLandroid_util_Pair_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		bool AddTags (params global::Android.Util.Pair[] p0);
 
+		/// <summary>
+		/// Overloads that take a callback return void in Java. Their outcome reaches the caller
+		/// only through the callback.
+		/// </summary>
 		[global::Android.Runtime.Register ("addTags", "(Lcom/ixdaria/Callback;[Landroid/util/Pair;)V", "GetAddTags_Lcom_ixdaria_Callback_arrayLandroid_util_Pair_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		void AddTags (ICallback p0, params global::Android.Util.Pair[] p1);
 
 		[global::Android.Runtime.Register ("addTags", "(Lcom/ixdaria/Callback;Ljava/util/List;)V", "GetAddTags_Lcom_ixdaria_Callback_Ljava_util_List_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		void AddTags (ICallback p0, IList<global::Android.Util.Pair> p1);
 
+		/// <summary>
+		/// params Pair[] maps to a Java array and IList&lt;Pair&gt; to java.util.List. Overloads of
+		/// the same Java name are told apart only by signature, so each must keep a distinct one.
+		/// </summary>
 		[global::Android.Runtime.Register ("addTags", "(Ljava/util/List;)Z", "GetAddTags_Ljava_util_List_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		bool AddTags (IList<global::Android.Util.Pair> p0);
 
@@ -196,6 +208,10 @@ namespace IxdaRia.Android {
 		[global::Android.Runtime.Register ("getTag", "(Ljava/lang/String;Lcom/ixdaria/ResultCallback;)V", "GetGetTag_Ljava_lang_String_Lcom_ixdaria_ResultCallback_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		void GetTag (string p0, IResultCallback p1);
 
+		/// <summary>
+		/// This shares the Java name getTags with the Tags property. The two are told apart only by
+		/// their signatures.
+		/// </summary>
 		[global::Android.Runtime.Register ("getTags", "(Lcom/ixdaria/ResultCallback;)V", "GetGetTags_Lcom_ixdaria_ResultCallback_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		void GetTags (IResultCallback p0);
 
@@ -220,6 +236,10 @@ namespace IxdaRia.Android {
 		[global::Android.Runtime.Register ("removeTags", "(Lcom/ixdaria/Callback;Ljava/util/List;)V", "GetRemoveTags_Lcom_ixdaria_Callback_Ljava_util_List_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		void RemoveTags (ICallback p0, IList<string> p1);
 
+		/// <summary>
+		/// The array and list forms of removeTags return Z, which is marshalled as bool. The
+		/// callback forms return nothing.
+		/// </summary>
 		[global::Android.Runtime.Register ("removeTags", "([Ljava/lang/String;)Z", "GetRemoveTags_arrayLjava_lang_String_Handler:IxdaRia.Android.ITagManagerInvoker, IxdaRia.Android.Binding")]
 		bool RemoveTags (params string[] p0);
 

@@ -1,9 +1,7 @@
-using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Java.Interop;
-using Org.Json;
 using IxdaRia.Android.Models;
 using System;
 using System.Text;

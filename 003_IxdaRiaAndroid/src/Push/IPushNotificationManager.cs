@@ -13,7 +13,7 @@ namespace IxdaRia.Android.Push
 	/// Implements the manager class for Push Notifications
 	/// </summary>
 	[global::Android.Runtime.Register ("com/ixdaria/push/PushNotificationManager", DoNotGenerateAcw=true)]
-	public partial interface IPushNotificationManager : global::Java.Lang.IObject {
+	public partial interface IPushNotificationManager : global::Android.Runtime.IJavaObject, global::System.IDisposable {
 		/// <summary>
 		/// The GCM token used to identify this device for push notifications.
 		/// 
@@ -75,7 +75,7 @@ namespace IxdaRia.Android.Push
 		///          the PushNotificationListener implementation to be invoked
 		/// </summary>
 		/// <since version="1" />
-		unsafe void AddPushNotificationListener (IxdaRia.Android.Push.IPushNotificationManagerPushNotificationListener p0);
+		unsafe void AddPushNotificationListener (global::IxdaRia.Android.Push.IPushNotificationManagerPushNotificationListener p0);
 
 		/// <summary>
 		/// Disables push notifications for this device.
@@ -95,7 +95,7 @@ namespace IxdaRia.Android.Push
 		///          the callback to be called when the operation is complete
 		/// </summary>
 		/// <since version="1" />
-		unsafe void DisablePushNotifications (IxdaRia.Android.Push.ICallback p0);
+		unsafe void DisablePushNotifications (global::IxdaRia.Android.ICallback p0);
 
 		/// <summary>
 		/// Enables push notifications using the default project id.
@@ -114,7 +114,7 @@ namespace IxdaRia.Android.Push
 		///          the callback to be called when the operation is complete
 		/// </summary>
 		/// <since version="1" />
-		unsafe void EnablePushNotificationsWithProjectId (IxdaRia.Android.Push.ICallback p0);
+		unsafe void EnablePushNotificationsWithProjectId (global::IxdaRia.Android.ICallback p0);
 
 		/// <summary>
 		/// Registers the device for push notifications with the registered sender id.
@@ -141,7 +141,7 @@ namespace IxdaRia.Android.Push
 		///          the callback to be called when the operation is complete
 		/// </summary>
 		/// <since version="1" />
-		unsafe void EnablePushNotificationsWithProjectId (string p0, IxdaRia.Android.Push.ICallback p1);
+		unsafe void EnablePushNotificationsWithProjectId (string p0, global::IxdaRia.Android.ICallback p1);
 
 		/// <summary>
 		/// Fetches the push notification identified by the provided id.
@@ -167,7 +167,7 @@ namespace IxdaRia.Android.Push
 		///          the maximum number of results to include in the batch
 		/// </summary>
 		/// <since version="1" />
-		unsafe void GetPushNotificationsByRange (int p0, int p1, IxdaRia.Android.Push.IResultCallback p2);
+		unsafe void GetPushNotificationsByRange (int p0, int p1, global::IxdaRia.Android.IResultCallback p2);
 
 		/// <summary>
 		/// Same as getPushNotificationById(), but doesn't return a fully populated object.
@@ -286,7 +286,7 @@ namespace IxdaRia.Android.Push
 		///          the PushNotificationListener implementation to remove
 		/// </summary>
 		/// <since version="1" />
-		unsafe void RemovePushNotificationListener (IxdaRia.Android.Push.IPushNotificationManagerPushNotificationListener p0);
+		unsafe void RemovePushNotificationListener (global::IxdaRia.Android.Push.IPushNotificationManagerPushNotificationListener p0);
 
 		/// <summary>
 		/// Clears out all registered icon resources.
@@ -672,7 +672,7 @@ namespace IxdaRia.Android.Push
 		/// The JNI descriptor names com/ixdaria/Callback. The managed ICallback must map to that
 		/// Java type for the handle passed here to be accepted.
 		/// </summary>
-		public unsafe void DisablePushNotifications (global::IxdaRia.Android.Push.ICallback? p0)
+		public unsafe void DisablePushNotifications (global::IxdaRia.Android.ICallback? p0)
 		{
 			if (id_disablePushNotifications_Lcom_ixdaria_Callback_ == IntPtr.Zero)
 				id_disablePushNotifications_Lcom_ixdaria_Callback_ = JNIEnv.GetMethodID (class_ref, "disablePushNotifications", "(Lcom/ixdaria/Callback;)V");
@@ -734,7 +734,7 @@ namespace IxdaRia.Android.Push
 		/// Same operation as the parameterless overload, with completion reported to the callback.
 		/// A null callback is passed through as a Java null.
 		/// </summary>
-		public unsafe void EnablePushNotificationsWithProjectId (global::IxdaRia.Android.Push.ICallback? p0)
+		public unsafe void EnablePushNotificationsWithProjectId (global::IxdaRia.Android.ICallback? p0)
 		{
 			if (id_enablePushNotificationsWithProjectId_Lcom_ixdaria_Callback_ == IntPtr.Zero)
 				id_enablePushNotificationsWithProjectId_Lcom_ixdaria_Callback_ = JNIEnv.GetMethodID (class_ref, "enablePushNotificationsWithProjectId", "(Lcom/ixdaria/Callback;)V");
@@ -812,7 +812,7 @@ namespace IxdaRia.Android.Push
 		/// Argument order in the JValue array must match the descriptor
 		/// "(Ljava/lang/String;Lcom/ixdaria/Callback;)V": sender id first, then callback.
 		/// </summary>
-		public unsafe void EnablePushNotificationsWithProjectId (string? p0, global::IxdaRia.Android.Push.ICallback? p1)
+		public unsafe void EnablePushNotificationsWithProjectId (string? p0, global::IxdaRia.Android.ICallback? p1)
 		{
 			if (id_enablePushNotificationsWithProjectId_Ljava_lang_String_Lcom_ixdaria_Callback_ == IntPtr.Zero)
 				id_enablePushNotificationsWithProjectId_Ljava_lang_String_Lcom_ixdaria_Callback_ = JNIEnv.GetMethodID (class_ref, "enablePushNotificationsWithProjectId", "(Ljava/lang/String;Lcom/ixdaria/Callback;)V");
@@ -894,7 +894,7 @@ namespace IxdaRia.Android.Push
 		/// request rows 21 to 30 of the stored notifications. Nothing is returned directly; results
 		/// arrive through the callback.
 		/// </summary>
-		public unsafe void GetPushNotificationsByRange (int p0, int p1, global::IxdaRia.Android.Push.IResultCallback? p2)
+		public unsafe void GetPushNotificationsByRange (int p0, int p1, global::IxdaRia.Android.IResultCallback? p2)
 		{
 			if (id_getPushNotificationsByRange_IILcom_ixdaria_ResultCallback_ == IntPtr.Zero)
 				id_getPushNotificationsByRange_IILcom_ixdaria_ResultCallback_ = JNIEnv.GetMethodID (class_ref, "getPushNotificationsByRange", "(IILcom/ixdaria/ResultCallback;)V");

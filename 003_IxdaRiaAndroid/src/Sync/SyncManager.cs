@@ -7,7 +7,7 @@ namespace IxdaRia.Android.Sync
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.ixdaria.sync']/interface[@name='SyncManager']"
 	[global::Android.Runtime.Register("com/ixdaria/sync/SyncManager", "", "IxdaRia.Android.Sync.ISyncManagerInvoker")]
-	public interface ISyncManager : global::Android.Runtime.IJavaObject, global::System.IDisposable
+	public partial interface ISyncManager : global::Android.Runtime.IJavaObject, global::System.IDisposable
 	{
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.ixdaria.sync']/interface[@name='SyncManager']/method[@name='cancelAll' and count(parameter)=0]"
 		[Register("cancelAll", "()V", "GetCancelAllHandler:IxdaRia.Android.Sync.ISyncManagerInvoker, IxdaRia.Android.Binding")]
