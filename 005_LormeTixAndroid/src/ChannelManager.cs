@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using LormeTix.Models;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.ChannelManager))]
+
 namespace LormeTix.Android
 {
 	/// <summary>

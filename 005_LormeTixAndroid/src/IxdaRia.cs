@@ -2,6 +2,8 @@ using System;
 using Android.App;
 using LormeTix;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.IxdaRia))]
+
 namespace LormeTix.Android
 {
 	/// <summary>

@@ -2,6 +2,8 @@ using System;
 using IxdaRia.Android;
 using IxdaRia.Android.Exceptions;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.LocationManager))]
+
 namespace LormeTix.Android
 {
 	/// <summary>

@@ -8,6 +8,8 @@ using IxdaRia.Android.Exceptions;
 using IxdaRia.Android.Models;
 using LormeTix.Models;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.PushNotificationManager))]
+
 namespace LormeTix.Android
 {
 	/// <summary>
@@ -100,7 +102,7 @@ namespace LormeTix.Android
 			// become UTC, e.g. 86400000 gives 1970-01-02 00:00 UTC.
 			if (!string.IsNullOrEmpty(rawPayload.RichPushUrl))
 			{
-				return new LormeTix.Models.RichPushNotification(
+				return WithAndroidExtras(new LormeTix.Models.RichPushNotification(
 					nativePush.Id,
 					nativePush.SendingKey,
 					nativePush.Title,
@@ -109,12 +111,12 @@ namespace LormeTix.Android
 					nativePush.CreatedDate == null ? default(DateTime) : DateTimeOffset.FromUnixTimeMilliseconds(nativePush.CreatedDate.Time).UtcDateTime,
 					nativePush.HasVibration,
 					nativePush.IsOpened,
-					rawPayload.RichPushUrl);
+					rawPayload.RichPushUrl), nativePush);
 			}
 
 			if (!string.IsNullOrEmpty(rawPayload.WebUrl))
 			{
-				return new LormeTix.Models.WebPushNotification(
+				return WithAndroidExtras(new LormeTix.Models.WebPushNotification(
 					nativePush.Id,
 					nativePush.SendingKey,
 					nativePush.Title,
@@ -123,12 +125,12 @@ namespace LormeTix.Android
 					nativePush.CreatedDate == null ? default(DateTime) : DateTimeOffset.FromUnixTimeMilliseconds(nativePush.CreatedDate.Time).UtcDateTime,
 					nativePush.HasVibration,
 					nativePush.IsOpened,
-					rawPayload.WebUrl);
+					rawPayload.WebUrl), nativePush);
 			}
 
 			if (!string.IsNullOrEmpty(rawPayload.DeepLink))
 			{
-				return new LormeTix.Models.DeepPushNotification(
+				return WithAndroidExtras(new LormeTix.Models.DeepPushNotification(
 					nativePush.Id,
 					nativePush.SendingKey,
 					nativePush.Title,
@@ -137,10 +139,10 @@ namespace LormeTix.Android
 					nativePush.CreatedDate == null ? default(DateTime) : DateTimeOffset.FromUnixTimeMilliseconds(nativePush.CreatedDate.Time).UtcDateTime,
 					nativePush.HasVibration,
 					nativePush.IsOpened,
-					rawPayload.DeepLink);
+					rawPayload.DeepLink), nativePush);
 			}
 
-			return new LormeTix.Models.PushNotification(
+			return WithAndroidExtras(new LormeTix.Models.PushNotification(
 				nativePush.Id,
 				nativePush.SendingKey,
 				nativePush.Title,
@@ -148,12 +150,38 @@ namespace LormeTix.Android
 				nativePush.CustomData,
 				nativePush.CreatedDate == null ? default(DateTime) : DateTimeOffset.FromUnixTimeMilliseconds(nativePush.CreatedDate.Time).UtcDateTime,
 				nativePush.HasVibration,
-				nativePush.IsOpened);
+				nativePush.IsOpened), nativePush);
+		}
+
+		/// <summary>
+		/// Attaches the Android-only extras (icon, sound, LED colour) that the shared model reads
+		/// through PushNotification.Android.
+		/// </summary>
+		private static LormeTix.Models.PushNotification WithAndroidExtras(LormeTix.Models.PushNotification pushNotification, IPushNotification nativePush)
+		{
+			pushNotification.Android = new AndroidExtras(nativePush.IconAlias, nativePush.SoundAlias, nativePush.LedColor);
+			return pushNotification;
 		}
 
 		#endregion Helper Methods
 
 		#region Helper Classes
+
+		private class AndroidExtras : LormeTix.Models.PushNotification.IAndroid
+		{
+			public AndroidExtras(string iconAlias, string soundAlias, string ledColor)
+			{
+				IconAlias = iconAlias;
+				SoundAlias = soundAlias;
+				LedColor = ledColor;
+			}
+
+			public string IconAlias { get; }
+
+			public string SoundAlias { get; }
+
+			public string LedColor { get; }
+		}
 
 		private class TogglePushNotificationsCallback : Java.Lang.Object, ICallback
 		{

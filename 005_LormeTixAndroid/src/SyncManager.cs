@@ -1,5 +1,7 @@
 using IxdaRia.Android;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.SyncManager))]
+
 namespace LormeTix.Android
 {
 	/// <summary>

@@ -4,6 +4,8 @@ using System.Linq;
 using Android.Util;
 using LormeTix.Models;
 
+[assembly: Xamarin.Forms.Dependency(typeof(LormeTix.Android.TagManager))]
+
 namespace LormeTix.Android
 {
 	/// <summary>

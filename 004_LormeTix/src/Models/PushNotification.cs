@@ -1,6 +1,8 @@
 using System;
 using Xamarin.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LormeTix.Android")]
+
 namespace LormeTix.Models
 {
     /// <summary>
@@ -46,7 +48,8 @@ namespace LormeTix.Models
                 }
             }
 
-            // Internal so only this library can attach the platform extras after construction.
+            // Internal so only this library and its platform implementation (LormeTix.Android) can
+            // attach the platform extras after construction.
             internal set
             {
                 android = value;
