@@ -61,8 +61,8 @@ namespace Java.Interop
 		static readonly Dictionary<string, JavaClass> classObjects = new Dictionary<string, JavaClass>();
 		static readonly ConcurrentDictionary<(Type, string, string), MethodInfo> registered = new ConcurrentDictionary<(Type, string, string), MethodInfo>();
 		static long next = 0x1000;
-		static Assembly[] assemblies;
-		static Dictionary<string, Type> replacements;
+		static readonly Lazy<Assembly[]> assemblies = new Lazy<Assembly[]>(LoadAssemblies);
+		static readonly Lazy<Dictionary<string, Type>> replacements = new Lazy<Dictionary<string, Type>>(FindReplacements);
 
 		#region Handles
 
@@ -125,52 +125,47 @@ namespace Java.Interop
 		internal static void LinkPeer(object javaObject, IJavaObject peer) => peers.AddOrUpdate(javaObject, peer);
 
 		/// <summary>Every assembly of the app: those loaded and those shipped beside it (as in the APK).</summary>
-		public static Assembly[] Assemblies
+		public static Assembly[] Assemblies => assemblies.Value;
+
+		static Assembly[] LoadAssemblies()
 		{
-			get {
-				lock (gate) {
-					if (assemblies != null)
-						return assemblies;
-					var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name));
-					foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll")) {
-						try {
-							var name = AssemblyName.GetAssemblyName(file);
-							if (loaded.Add(name.Name))
-								Assembly.Load(name);
-						} catch (Exception) {
-							// Not a managed assembly, or one that cannot load here: not part of the app.
-						}
-					}
-					assemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToArray();
+			var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name));
+			foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll")) {
+				try {
+					var name = AssemblyName.GetAssemblyName(file);
+					if (loaded.Add(name.Name))
+						Assembly.Load(name);
+				} catch (Exception) {
+					// Not a managed assembly, or one that cannot load here: not part of the app.
 				}
-				foreach (var a in JavaAssemblies())
-					a.GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(null, null);
-				return assemblies;
 			}
+			var all = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).ToArray();
+			foreach (var a in JavaAssemblies(all))
+				a.GetType("Java.Interop.__TypeRegistrations")?.GetMethod("RegisterPackages", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(null, null);
+			return all;
 		}
 
-		static IEnumerable<Assembly> JavaAssemblies()
+		static IEnumerable<Assembly> JavaAssemblies(Assembly[] all)
 		{
 			var self = typeof(Jvm).Assembly;
-			return Assemblies.Where(a => a == self || a.GetReferencedAssemblies().Any(n => n.Name == self.GetName().Name));
+			return all.Where(a => a == self || a.GetReferencedAssemblies().Any(n => n.Name == self.GetName().Name));
 		}
 
-		static Type ReplacementType(string name)
+		static Type ReplacementType(string name) => replacements.Value.TryGetValue(name, out var type) ? type : null;
+
+		static Dictionary<string, Type> FindReplacements()
 		{
-			if (replacements == null) {
-				var map = new Dictionary<string, Type>();
-				foreach (var a in JavaAssemblies()) {
-					Type[] types;
-					try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-					foreach (var t in types) {
-						var attr = t.GetCustomAttribute<JavaClassAttribute>(false);
-						if (attr != null)
-							map[attr.Name] = t;
-					}
+			var map = new Dictionary<string, Type>();
+			foreach (var a in JavaAssemblies(Assemblies)) {
+				Type[] types;
+				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+				foreach (var t in types) {
+					var attr = t.GetCustomAttribute<JavaClassAttribute>(false);
+					if (attr != null)
+						map[attr.Name] = t;
 				}
-				replacements = map;
 			}
-			return replacements.TryGetValue(name, out var type) ? type : null;
+			return map;
 		}
 
 		public static JavaClass FindClass(string name)
@@ -252,8 +247,10 @@ namespace Java.Interop
 			if (!found)
 				throw new MissingMethodException($"Java method {c.Name}.{name}{sig} does not exist on the Java side.");
 			lock (gate) {
-				methodIds.Add((name, sig));
-				return new IntPtr(methodIds.Count);
+				int index = methodIds.IndexOf((name, sig));
+				if (index < 0)
+					methodIds.Add((name, sig));
+				return new IntPtr(index < 0 ? methodIds.Count : index + 1);
 			}
 		}
 
