@@ -9,6 +9,18 @@ namespace Lorrotra.Tests
 {
 	static class TestSetup
 	{
+		static bool formsReady;
+
+		/// <summary>Forms.Init as MainActivity runs it, once for the test run.</summary>
+		public static void InitForms()
+		{
+			lock (typeof(TestSetup)) {
+				if (!formsReady)
+					Xamarin.Forms.Forms.Init(Android.App.Application.Context, null);
+				formsReady = true;
+			}
+		}
+
 		// The app's settings (my articles, push choices) go to a fresh file for each test run.
 		[ModuleInitializer]
 		internal static void Init()

@@ -8,8 +8,14 @@ using Xunit;
 
 namespace Lorrotra.Tests.App
 {
+	[Collection("Android")]
 	public class FeedAndStorageTests
 	{
+		public FeedAndStorageTests()
+		{
+			TestSetup.InitForms();
+		}
+
 		const string Feed = @"<feed xmlns=""http://www.w3.org/2005/Atom"">
   <entry>
     <title>Πρώτο</title>

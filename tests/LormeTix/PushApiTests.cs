@@ -17,16 +17,9 @@ namespace Lorrotra.Tests
 	[Collection("Android")]
 	public class PushApiTests
 	{
-		static readonly object started = new object();
-		static bool formsReady;
-
 		public PushApiTests()
 		{
-			lock (started) {
-				if (!formsReady)
-					Forms.Init(Android.App.Application.Context, null);
-				formsReady = true;
-			}
+			TestSetup.InitForms();
 		}
 
 		static void Initialize()
