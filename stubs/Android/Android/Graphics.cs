@@ -71,19 +71,22 @@ namespace Android.Graphics
 
 		public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName ?? "sans-serif", style);
 
-		/// <summary>Reads the font file from the assets; a missing one fails as on Android.</summary>
+		/// <summary>Reads the font file from the assets; a missing one, or one that is no TrueType/OpenType font, fails as on Android.</summary>
 		public static Typeface CreateFromAsset(AssetManager mgr, string path)
 		{
 			lock (assets) {
 				if (assets.TryGetValue(path, out var typeface))
 					return typeface;
+				var magic = new byte[4];
 				try {
 					using (var stream = mgr.Open(path))
-						if (stream.Length == 0)
-							throw new Java.Lang.RuntimeException("Font asset not found " + path);
+						stream.ReadAtLeast(magic, 4, false);
 				} catch (FileNotFoundException) {
 					throw new Java.Lang.RuntimeException("Font asset not found " + path);
 				}
+				string tag = System.Text.Encoding.ASCII.GetString(magic);
+				if (tag != "\0\u0001\0\0" && tag != "OTTO" && tag != "true" && tag != "ttcf")
+					throw new Java.Lang.RuntimeException("native typeface cannot be made");
 				return assets[path] = new Typeface("asset:" + path, TypefaceStyle.Normal);
 			}
 		}

@@ -88,9 +88,12 @@ namespace Android.Content.Res
 			return Resolve(value);
 		}
 
-		/// <summary>Follows "@kind/name" to the value; a framework reference (@android:…) gives null.</summary>
+		/// <summary>Follows "@kind/name" to the value; a framework reference (@android:…) gives null; a theme
+		/// attribute (?android:attr/…) gives the Material theme's value.</summary>
 		internal static string Resolve(string value)
 		{
+			if (value == "?android:attr/actionBarSize")
+				return "56dp";
 			var m = reference.Match(value ?? "");
 			if (!m.Success)
 				return value;
