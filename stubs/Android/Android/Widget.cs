@@ -313,7 +313,8 @@ namespace Android.Widget
 			}
 		}
 
-		/// <summary>Rows are (re)built from the adapter on the main loop, once per burst of changes, as a layout pass would.</summary>
+		/// <summary>Rows are (re)built from the adapter on the main loop, once per burst of changes, as a layout
+		/// pass would; a row's old view is handed back for reuse when its view type is unchanged.</summary>
 		void RequestRows()
 		{
 			if (populating)
@@ -321,20 +322,18 @@ namespace Android.Widget
 			populating = true;
 			MainLoop.Post(() => {
 				populating = false;
-				var old = new List<View>();
+				var old = new List<(View Row, int Type)>();
 				for (int i = 0; i < ChildCount; i++)
-					old.Add(GetChildAt(i));
+					old.Add((GetChildAt(i), i < rowTypes.Count ? rowTypes[i] : -1));
 				RemoveAllViews();
-				for (int i = 0; adapter != null && i < adapter.Count; i++) {
-					var recycled = i < old.Count && i < rowTypes.Count && rowTypes[i] == adapter.GetItemViewType(i) ? old[i] : null;
-					var row = adapter.GetView(i, recycled, this);
-					if (row.Parent is ViewGroup parent)
-						parent.RemoveView(row);
-					AddView(row);
-				}
 				rowTypes.Clear();
-				for (int i = 0; adapter != null && i < adapter.Count; i++)
-					rowTypes.Add(adapter.GetItemViewType(i));
+				for (int i = 0; adapter != null && i < adapter.Count; i++) {
+					int type = adapter.GetItemViewType(i);
+					var row = adapter.GetView(i, i < old.Count && old[i].Type == type ? old[i].Row : null, this);
+					(row.Parent as ViewGroup)?.RemoveView(row);
+					AddView(row);
+					rowTypes.Add(type);
+				}
 				OnRowsChanged();
 			});
 		}
