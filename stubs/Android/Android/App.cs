@@ -26,7 +26,6 @@ namespace Android.Content
 	[Flags]
 	public enum ActivityFlags
 	{
-		ClearTop = 0x04000000,
 		NewTask = 0x10000000,
 	}
 
@@ -391,7 +390,6 @@ namespace Android.App
 	{
 		Allowed = 0,
 		Ignored = 1,
-		Errored = 2,
 	}
 
 	/// <summary>App ops: an op follows its permission's grant.</summary>

@@ -18,11 +18,6 @@ namespace Android.Graphics
 
 		public Color(int argb) { this.argb = argb; }
 
-		public byte A => (byte)(argb >> 24);
-		public byte R => (byte)(argb >> 16);
-		public byte G => (byte)(argb >> 8);
-		public byte B => (byte)argb;
-
 		public static Color White => new Color(-1);
 
 		public static Color Black => new Color(unchecked((int)0xFF000000));

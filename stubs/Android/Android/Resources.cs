@@ -224,9 +224,6 @@ namespace Android.Util
 		Px = 0,
 		Dip = 1,
 		Sp = 2,
-		Pt = 3,
-		In = 4,
-		Mm = 5,
 	}
 
 	public static class TypedValue
@@ -237,10 +234,7 @@ namespace Android.Util
 			case ComplexUnitType.Px: return value;
 			case ComplexUnitType.Dip: return value * metrics.Density;
 			case ComplexUnitType.Sp: return value * metrics.ScaledDensity;
-			case ComplexUnitType.Pt: return value * metrics.Density * 160f / 72f;
-			case ComplexUnitType.In: return value * metrics.Density * 160f;
-			case ComplexUnitType.Mm: return value * metrics.Density * 160f / 25.4f;
-			default: return 0;
+			default: throw new ArgumentOutOfRangeException(nameof(unit));
 			}
 		}
 	}

@@ -25,12 +25,8 @@ namespace Android.Views
 	[Flags]
 	public enum GravityFlags
 	{
-		NoGravity = 0,
 		CenterHorizontal = 1,
-		Left = 3,
-		Right = 5,
 		CenterVertical = 16,
-		Center = 17,
 		Top = 48,
 		Bottom = 80,
 		Start = 8388611,
@@ -48,7 +44,6 @@ namespace Android.Views
 	{
 		None = 0,
 		Software = 1,
-		Hardware = 2,
 	}
 
 	public interface IViewParent : IJavaObject

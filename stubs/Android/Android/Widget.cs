@@ -114,7 +114,7 @@ namespace Android.Widget
 
 		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
 		{
-			Layout = new Android.Text.Layout(text);
+			Layout = new Android.Text.Layout();
 			base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
 		}
 
@@ -500,11 +500,7 @@ namespace Android.Text
 	/// <summary>The laid-out text of a TextView.</summary>
 	public class Layout : Java.Lang.Object
 	{
-		readonly string text;
-
-		internal Layout(string text) { this.text = text; }
-
-		public int LineCount => text.Split('\n').Length;
+		internal Layout() { }
 	}
 
 	public interface ISpannable : ICharSequence

@@ -10,8 +10,6 @@ namespace Java.Interop
 	public enum JniObjectReferenceType
 	{
 		Invalid = 0,
-		Local = 1,
-		Global = 2,
 	}
 
 	public partial struct JniObjectReference

@@ -87,12 +87,6 @@ namespace Android.Support.V4.App
 				posted[id] = notification;
 			Console.WriteLine($"[Android] notification #{id} ({notification.ChannelId}): {notification.Title} — {notification.Text}");
 		}
-
-		public void Cancel(int id)
-		{
-			lock (posted)
-				posted.Remove(id);
-		}
 	}
 }
 
