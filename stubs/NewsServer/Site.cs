@@ -49,12 +49,17 @@ namespace NewsServer
         };
 
         readonly SiteData data;
-        readonly List<Article> newest;
+        readonly List<Article> newest, flow;
 
         public Site(SiteData data)
         {
             this.data = data;
             newest = data.Articles.OrderByDescending(a => a.Published).ToList();
+            // The news flow lists an article again at the hour it was updated (every seventh
+            // one), so the flow feed carries repeats.
+            flow = newest.Select(a => (Time: a.Published, Article: a))
+                .Concat(newest.Where(a => a.Id % 7 == 0 && a.Published.AddHours(1) < DateTime.UtcNow).Select(a => (Time: a.Published.AddHours(1), Article: a)))
+                .OrderByDescending(x => x.Time).Select(x => x.Article).ToList();
         }
 
         public Answer Get(Uri uri)
@@ -67,7 +72,7 @@ namespace NewsServer
                 if (path == "/pool.xml")
                     return Feed("Κεντρική", uri, Typed(query, newest).Where(a => a.Slot != null).Select(Entry));
                 if (path == "/latest.xml")
-                    return Feed("Ροή ειδήσεων", uri, Paged(query, Typed(query, newest)).Select(Entry));
+                    return Feed("Ροή ειδήσεων", uri, Paged(query, Typed(query, flow)).Select(Entry));
                 var section = Regex.Match(path, "^/([a-z-]+)/latest\\.xml$").Groups[1].Value;
                 var known = SiteData.SectionList.FirstOrDefault(s => s.Path == section);
                 if (known.Path != null)
