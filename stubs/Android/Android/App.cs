@@ -3,8 +3,10 @@
 // (OnCreate, OnStart, OnResume; the one before it paused and stopped; a SingleTask activity that
 // is alive is brought back), the window's content view is attached on the first resume,
 // permissions requested are granted as a user would and reported back, dialogs and notifications
-// keep what they are built with. The device is API level 29; the app's package and icon come from
-// its AndroidManifest.xml shipped beside it.
+// keep what they are built with (a notification only on a channel the app made). Broadcasts go to the
+// app's [BroadcastReceiver] classes whose [IntentFilter] takes the action, on the main loop. Host
+// is the device's side: launching the app, the home button, coming back, ending it. The device is
+// API level 29; the app's package and icon come from its AndroidManifest.xml shipped beside it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,8 +65,25 @@ namespace Android.Content
 
 		public Java.Lang.Object GetSystemService(Java.Lang.Class serviceClass) => serviceClass.Type == typeof(AppOpsManager) ? new AppOpsManager() : null;
 
+		public const string NotificationService = "notification";
+
+		public Java.Lang.Object GetSystemService(string name) => name == NotificationService ? new NotificationManager() : null;
+
 		/// <summary>Starts the activity the intent names, on the main loop.</summary>
 		public virtual void StartActivity(Intent intent) => Activity.Start(intent);
+
+		/// <summary>On the main loop, a new instance of each receiver the app declares for the intent (the one it names, else
+		/// those whose filter has its action) gets it, as receivers in the manifest do.</summary>
+		public void SendBroadcast(Intent intent) => MainLoop.Post(() => {
+			foreach (var type in AppClasses.Value.Where(t => t.GetCustomAttribute<BroadcastReceiverAttribute>()?.Enabled == true))
+				if (intent.Component != null ? type == intent.Component : type.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)))
+					((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(ApplicationContext, intent);
+		});
+
+		/// <summary>The classes of the app's assemblies (those built on Mono.Android), as its manifest would list them.</summary>
+		internal static readonly Lazy<Type[]> AppClasses = new Lazy<Type[]>(() => Java.Interop.Jvm.Assemblies
+			.Where(a => a.GetReferencedAssemblies().Any(n => n.Name == typeof(Context).Assembly.GetName().Name))
+			.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract).ToArray());
 	}
 
 	public partial class Intent
@@ -163,6 +182,13 @@ namespace Android.Content.PM
 
 		public string[] GetPackagesForUid(int uid) => uid == Process.MyUid() ? new[] { (string)Context.Manifest.Attribute("package") } : null;
 
+		/// <summary>For this app, an intent for its MainLauncher activity; null for a package the device does not have.</summary>
+		public Intent GetLaunchIntentForPackage(string packageName)
+		{
+			var launcher = packageName == (string)Context.Manifest.Attribute("package") ? Context.AppClasses.Value.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true) : null;
+			return launcher == null ? null : new Intent(Android.App.Application.Context, launcher);
+		}
+
 		public class NameNotFoundException : Exception
 		{
 			public NameNotFoundException(string name) : base(name) { }
@@ -183,6 +209,14 @@ namespace Android.App
 		public LaunchMode LaunchMode { get; set; }
 		public ConfigChanges ConfigurationChanges { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class IntentFilterAttribute : Attribute
+	{
+		public IntentFilterAttribute(string[] actions) { Actions = actions; }
+
+		public string[] Actions { get; }
 	}
 
 	/// <summary>An activity: its window (a decor view holding the content view) and its lifecycle, run on the main loop.</summary>
@@ -298,6 +332,28 @@ namespace Android.App
 			});
 		}
 
+		/// <summary>The home button: the activity in front pauses and stops.</summary>
+		internal static void MoveTaskToBack() => MainLoop.Post(() => {
+			var front = Resumed;
+			front?.OnPause();
+			front?.OnStop();
+		});
+
+		/// <summary>Back from the launcher or the recent apps: the top activity starts and resumes again.</summary>
+		internal static void MoveTaskToFront() => MainLoop.Post(() => {
+			var top = task.LastOrDefault(a => !a.IsFinishing);
+			if (top == null || top == Resumed)
+				return;
+			top.OnStart();
+			top.OnResume();
+		});
+
+		/// <summary>The app's end (as a force stop): every activity paused if in front, stopped and destroyed.</summary>
+		internal static void FinishTask() => MainLoop.Post(() => {
+			foreach (var activity in task.AsEnumerable().Reverse().ToList())
+				activity.Finish();
+		});
+
 		/// <summary>Permissions asked for are granted (as the user would) and reported back on the main loop.</summary>
 		internal void RequestPermissions(string[] permissions, int requestCode)
 		{
@@ -360,15 +416,64 @@ namespace Android.App
 		}
 	}
 
+	[Flags]
+	public enum PendingIntentFlags
+	{
+		UpdateCurrent = 0x08000000,
+	}
+
 	/// <summary>An intent to run later on the app's behalf (a notification's tap or dismissal).</summary>
 	[Register("android/app/PendingIntent")]
 	public sealed class PendingIntent : Java.Lang.Object
 	{
 		readonly Action send;
 
-		internal PendingIntent(Action send) { this.send = send; }
+		PendingIntent(Action send) { this.send = send; }
+
+		public static PendingIntent GetBroadcast(Android.Content.Context context, int requestCode, Android.Content.Intent intent, PendingIntentFlags flags)
+			=> new PendingIntent(() => context.SendBroadcast(intent));
 
 		public void Send() => send();
+	}
+
+	public enum NotificationImportance
+	{
+		Low = 2,
+		High = 4,
+	}
+
+	[Register("android/app/NotificationChannel")]
+	public class NotificationChannel : Java.Lang.Object
+	{
+		public NotificationChannel(string id, string name, NotificationImportance importance)
+		{
+			Id = id;
+			Name = name;
+			Importance = importance;
+		}
+
+		public string Id { get; }
+		public string Name { get; }
+		public NotificationImportance Importance { get; }
+	}
+
+	/// <summary>The app's notification channels; a notification posted to no channel is not shown (from API 26).</summary>
+	[Register("android/app/NotificationManager")]
+	public class NotificationManager : Java.Lang.Object
+	{
+		static readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
+
+		public void CreateNotificationChannel(NotificationChannel channel)
+		{
+			lock (channels)
+				channels.TryAdd(channel.Id, channel);
+		}
+
+		public NotificationChannel GetNotificationChannel(string channelId)
+		{
+			lock (channels)
+				return channels.TryGetValue(channelId, out var channel) ? channel : null;
+		}
 	}
 
 	/// <summary>A notification as it was built: texts, icons, channel and its intents.</summary>
@@ -418,6 +523,7 @@ namespace Android.OS
 	public enum BuildVersionCodes
 	{
 		M = 23,
+		O = 26,
 		Q = 29,
 	}
 

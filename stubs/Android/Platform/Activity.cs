@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
 // application current and shows its MainPage through the page's renderer (Platform); the
-// activity's start, pause and resume reach the application's OnStart, OnSleep and OnResume.
+// activity's start, pause and resume reach the application's OnStart, OnSleep and OnResume. The host
+// (stubs/Device, tests) hears of each application loaded, before its MainPage is shown.
 using System;
 using Android.Support.V7.App;
 
@@ -17,11 +18,15 @@ namespace Xamarin.Forms.Platform.Android
 
 		public static int ToolbarResource { get; set; }
 
+		/// <summary>For the host: an application is loaded, its MainPage not yet shown.</summary>
+		public static event Action<Application> ApplicationLoading;
+
 		protected void LoadApplication(Application application)
 		{
 			this.application = application ?? throw new ArgumentNullException(nameof(application));
 			Application.Current = application;
 			Platform.Context = this;
+			ApplicationLoading?.Invoke(application);
 			application.PropertyChanged += (s, e) => {
 				if (e.PropertyName == nameof(Application.MainPage))
 					ShowMainPage();

@@ -3,8 +3,9 @@
 // (loads the element's source, raises Navigating/Navigated, goes back and forward), ListView (a
 // cell adapter whose non-public GetCellForPosition gives the Forms cell of a row, groups with
 // their header rows), CarouselPage (its pager in the private field _viewPager) and the AppCompat
-// NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource). Each keeps
-// its native views in step with the element's properties; nothing draws.
+// NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource, the current
+// page's renderer under it). Each keeps its native views in step with the element's properties;
+// nothing draws.
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -333,10 +334,12 @@ namespace Xamarin.Forms.Platform.Android
 
 namespace Xamarin.Forms.Platform.Android.AppCompat
 {
-	/// <summary>A navigation page: the app's toolbar layout (FormsAppCompatActivity.ToolbarResource) titled with the current page.</summary>
+	/// <summary>A navigation page: the app's toolbar layout (FormsAppCompatActivity.ToolbarResource) titled with the
+	/// current page, under it the current page's renderer (made when the page is first shown or pushed).</summary>
 	public class NavigationPageRenderer : VisualElementRenderer<NavigationPage>
 	{
 		Toolbar toolbar;
+		Page shown;
 
 		public NavigationPageRenderer(Context context) : base(context) { }
 
@@ -349,15 +352,40 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
 				AddView(toolbar);
 			}
 			UpdateTitle();
+			ShowCurrentPage();
 		}
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			base.OnElementPropertyChanged(sender, e);
-			if (e.PropertyName == NavigationPage.CurrentPageProperty.PropertyName)
+			if (e.PropertyName == NavigationPage.CurrentPageProperty.PropertyName) {
 				UpdateTitle();
+				ShowCurrentPage();
+			}
 		}
 
 		void UpdateTitle() => toolbar.Title = Element?.CurrentPage?.Title;
+
+		/// <summary>Only the current page's renderer is in the view: the one it covers is taken out (and dropped once popped).</summary>
+		void ShowCurrentPage()
+		{
+			var page = Element?.CurrentPage;
+			if (page == shown)
+				return;
+			var old = shown == null ? null : Platform.GetRenderer(shown);
+			if (old != null) {
+				RemoveView(old.View);
+				if (!Element.Navigation.NavigationStack.Contains(shown)) {
+					Platform.SetRenderer(shown, null);
+					old.Dispose();
+				}
+			}
+			shown = page;
+			if (page == null)
+				return;
+			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, Context);
+			Platform.SetRenderer(page, renderer);
+			AddView(renderer.View);
+		}
 	}
 }

@@ -3,7 +3,8 @@
 // renderer) and Platform, which makes a renderer for an element through the Registrar (the
 // [assembly: ExportRenderer] handlers of the app and of this stand-in) and keeps it on the element.
 // A renderer is a view group: it follows its element's property changes and lays out its native
-// control; it does not build renderers for the element's children (AutoPackage is only kept).
+// control; it does not build renderers for the element's children (AutoPackage is only kept). A
+// page appears when its renderer is attached to the window and disappears when it is detached.
 using System;
 using System.ComponentModel;
 using Android.Content;
@@ -118,6 +119,18 @@ namespace Xamarin.Forms.Platform.Android
 				Visibility = Element.IsVisible ? ViewStates.Visible : ViewStates.Gone;
 		}
 
+		protected override void OnAttachedToWindow()
+		{
+			base.OnAttachedToWindow();
+			(Element as Page)?.SendAppearing();
+		}
+
+		protected override void OnDetachedFromWindow()
+		{
+			base.OnDetachedFromWindow();
+			(Element as Page)?.SendDisappearing();
+		}
+
 		public virtual SizeRequest GetDesiredSize(int widthConstraint, int heightConstraint)
 		{
 			Measure(widthConstraint, heightConstraint);
@@ -183,22 +196,9 @@ namespace Xamarin.Forms.Platform.Android
 		}
 	}
 
-	/// <summary>A page's renderer: the page appears when it is attached to the window and disappears when detached.</summary>
 	public class PageRenderer : VisualElementRenderer<Page>
 	{
 		public PageRenderer(Context context) : base(context) { }
-
-		protected override void OnAttachedToWindow()
-		{
-			base.OnAttachedToWindow();
-			Element?.SendAppearing();
-		}
-
-		protected override void OnDetachedFromWindow()
-		{
-			base.OnDetachedFromWindow();
-			Element?.SendDisappearing();
-		}
 	}
 
 	/// <summary>The renderer for an element no handler is registered for.</summary>

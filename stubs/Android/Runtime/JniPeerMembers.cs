@@ -85,6 +85,8 @@ namespace Java.Interop
 
 			public unsafe JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaObject self, JniArgumentValue* parameters)
 				=> new JniObjectReference(Jvm.NewRef(Invoke(encodedMember, self, parameters, false)));
+			public unsafe JniObjectReference InvokeNonvirtualObjectMethod(string encodedMember, IJavaObject self, JniArgumentValue* parameters)
+				=> new JniObjectReference(Jvm.NewRef(Invoke(encodedMember, self, parameters, true)));
 			public unsafe bool InvokeVirtualBooleanMethod(string encodedMember, IJavaObject self, JniArgumentValue* parameters)
 				=> (bool)Invoke(encodedMember, self, parameters, false);
 			public unsafe long InvokeVirtualInt64Method(string encodedMember, IJavaObject self, JniArgumentValue* parameters)

@@ -1,7 +1,8 @@
 // Stand-in for the Android support library v4 (Android.Support.V4.*): ActivityCompat's permission
 // calls, ContextCompat's resource lookups, DrawableCompat's tint, NotificationCompat's builder,
-// NotificationManagerCompat (posted notifications kept and logged), ViewPager (current page,
-// offscreen limit, page-change listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
+// NotificationManagerCompat (posted notifications kept and logged; one on a channel the app has
+// not made is dropped, as from Android 8), ViewPager (current page, offscreen limit, page-change
+// listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -83,6 +84,10 @@ namespace Android.Support.V4.App
 
 		public void Notify(int id, Notification notification)
 		{
+			if (new NotificationManager().GetNotificationChannel(notification.ChannelId) == null) {
+				Console.WriteLine($"[Android] notification #{id} not posted: no channel \"{notification.ChannelId}\"");
+				return;
+			}
 			lock (posted)
 				posted[id] = notification;
 			Console.WriteLine($"[Android] notification #{id} ({notification.ChannelId}): {notification.Title} — {notification.Text}");
