@@ -17,6 +17,7 @@ using Plugin.CurrentActivity;
 namespace Lorrotra.Droid
 {
     [BroadcastReceiver(Name = "gr.lorrotra.CustomPushBroadcastReceiver", Exported = false)]
+    [IntentFilter(new[] { "com.ixdaria.push.intent.RECEIVE", "com.ixdaria.push.intent.OPEN", "com.ixdaria.push.intent.CLOSE" })]
     public class CustomPushBroadcastReceiver : PushBroadcastReceiver
     {
         /// <summary>

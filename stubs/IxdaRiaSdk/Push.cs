@@ -1,11 +1,13 @@
 // Stand-in for the IxdaRia push SDK's Java-side push part: enabling push with a sender (project)
 // id, the stored pushes (by id, by range, opened, removed), the push models and raw payload, the
-// SDK's PushBroadcastReceiver, and the push service that stores an incoming push and makes the
-// broadcasts (received, notification opened / closed) that Android hands to the app's receiver.
+// SDK's PushBroadcastReceiver (with the open/close intents for a notification the app posts), and
+// the push service that stores an incoming push and makes the broadcasts (received, notification
+// opened / closed) that Android hands to the app's receiver.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
+using Android.App;
 using Android.Content;
 using Java.Interop;
 
@@ -210,6 +212,12 @@ namespace IxdaRiaSdk
 		public void onNotificationClosed(Context context, PushNotificationImpl push) => PushService.Notifications.Remove(push.getId());
 
 		public void onRichNotificationOpened(Context context, RichPushNotificationImpl push) => onNotificationOpened(context, push);
+
+		/// <summary>For a notification the app posts itself: its tap sends the push's open broadcast.</summary>
+		public PendingIntent getNotificationOpenIntent(long pushId) => PendingIntent.GetBroadcast(IxdaRia.Context, (int)pushId, PushService.Open(pushId), PendingIntentFlags.UpdateCurrent);
+
+		/// <summary>Its dismissal sends the push's close broadcast.</summary>
+		public PendingIntent getNotificationCloseIntent(long pushId) => PendingIntent.GetBroadcast(IxdaRia.Context, (int)pushId, PushService.Close(pushId), PendingIntentFlags.UpdateCurrent);
 	}
 
 	/// <summary>The device's push service: stores an incoming push and makes the broadcasts for the app's receiver.</summary>

@@ -172,5 +172,27 @@ namespace IxdaRia.Android.Push
 			__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
 			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.ixdaria.push']/class[@name='PushBroadcastReceiver']/method[@name='getNotificationOpenIntent' and count(parameter)=1 and parameter[1][@type='long']]"
+		[Register ("getNotificationOpenIntent", "(J)Landroid/app/PendingIntent;", "")]
+		protected unsafe global::Android.App.PendingIntent GetNotificationOpenIntent (long p0)
+		{
+			const string __id = "getNotificationOpenIntent.(J)Landroid/app/PendingIntent;";
+			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+			__args [0] = new JniArgumentValue (p0);
+			var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
+			return global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+		}
+
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.ixdaria.push']/class[@name='PushBroadcastReceiver']/method[@name='getNotificationCloseIntent' and count(parameter)=1 and parameter[1][@type='long']]"
+		[Register ("getNotificationCloseIntent", "(J)Landroid/app/PendingIntent;", "")]
+		protected unsafe global::Android.App.PendingIntent GetNotificationCloseIntent (long p0)
+		{
+			const string __id = "getNotificationCloseIntent.(J)Landroid/app/PendingIntent;";
+			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+			__args [0] = new JniArgumentValue (p0);
+			var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
+			return global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+		}
 	}
 }
