@@ -11,6 +11,8 @@ using Xamarin.Forms.Platform.Android;
 
 using Lorrotra.Utility;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Lorrotra.AdEnabledListView), typeof(Lorrotra.Droid.AdEnabledListViewRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

@@ -8,6 +8,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using WebView = Android.Webkit.WebView;
 
+[assembly: ExportRenderer(typeof(Lorrotra.CustomArticleWebView), typeof(Lorrotra.Droid.CustomArticleWebViewRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

@@ -6,6 +6,8 @@ using Android.Util;
 using Android.Support.V4.View;
 using Android.Views;
 
+[assembly: ExportRenderer(typeof(Lorrotra.CustomCarouselPage), typeof(Lorrotra.Droid.CustomCarouselPageRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

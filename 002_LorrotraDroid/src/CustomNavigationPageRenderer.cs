@@ -16,6 +16,8 @@ using Color = Android.Graphics.Color;
 using Math = Java.Lang.Math;
 using Android.OS;
 
+[assembly: ExportRenderer(typeof(Lorrotra.CustomNavigationPage), typeof(Lorrotra.Droid.CustomNavigationPageRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Android.Webkit;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.WebView), typeof(Lorrotra.Droid.CustomWebViewRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

@@ -17,6 +17,7 @@ using FFImageLoading.Forms.Platform;
 using Xamarin;
 using Lorrotra.Managers;
 using LormeTix;
+using Plugin.CurrentActivity;
 
 namespace Lorrotra.Droid
 {
@@ -47,6 +48,9 @@ namespace Lorrotra.Droid
 
             base.OnCreate(bundle);
 
+            // Plugin.CurrentActivity follows the activity in front, which the push receiver checks.
+            CrossCurrentActivity.Current.Init(this, bundle);
+
             // Xamarin.Forms must be set up before LoadApplication and any Forms renderer.
             global::Xamarin.Forms.Forms.Init(this, bundle);
 
@@ -58,6 +62,15 @@ namespace Lorrotra.Droid
 
             // Initialize Radio Notification actions.
             InitRadioNotificatio();
+
+            // From Android 8 a notification shows only on a channel the app made: "Alerts" for
+            // pushes, "Radio" for the player.
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
+            {
+                var notificationManager = (NotificationManager)GetSystemService(NotificationService);
+                notificationManager.CreateNotificationChannel(new NotificationChannel("Alerts", "Alerts", NotificationImportance.High));
+                notificationManager.CreateNotificationChannel(new NotificationChannel("Radio", "Radio", NotificationImportance.Low));
+            }
 
             var width = Resources.DisplayMetrics.WidthPixels;
             var height = Resources.DisplayMetrics.HeightPixels;

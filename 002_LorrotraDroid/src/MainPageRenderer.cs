@@ -17,6 +17,8 @@ using ResourceManager = Xamarin.Forms.Platform.Android.ResourceManager;
 using AView = Android.Views.View;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(Lorrotra.TabBarPage), typeof(Lorrotra.Droid.MainPageRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

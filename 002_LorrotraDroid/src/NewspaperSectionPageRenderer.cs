@@ -23,6 +23,9 @@ using View = Android.Views.View;
 using ListView = Android.Widget.ListView;
 using Button = Android.Widget.Button;
 
+[assembly: ExportRenderer(typeof(Lorrotra.NewspaperSectionPage), typeof(Lorrotra.Droid.NewspaperSectionPageRenderer))]
+[assembly: ExportRenderer(typeof(Lorrotra.NewspaperArticlePageRenderer), typeof(Lorrotra.Droid.NewspaperArticlePageRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

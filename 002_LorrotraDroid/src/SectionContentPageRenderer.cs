@@ -4,6 +4,8 @@ using Android.Gms.Ads;
 using Android.Gms.Ads.DoubleClick;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Lorrotra.SectionContentPage), typeof(Lorrotra.Droid.SectionContentPageRenderer))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>
