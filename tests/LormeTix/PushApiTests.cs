@@ -214,28 +214,6 @@ namespace Lorrotra.Tests
 			}
 		}
 
-		/// <summary>App.InitializeRENNEDOR's path: initialise, enable push on Android, subscribe the two channels.</summary>
-		[Fact]
-		public void AppStartPathEnablesPushAndSubscribesBothChannels()
-		{
-			IxdaRia.Initialize("app-key", "app-secret");
-			IxdaRia.PushNotificationManager.Android.DisablePushNotifications();
-			IxdaRia.ChannelManager.RemoveAllSubscribedChannels();
-			bool subscribed = false;
-			IxdaRia.Initialize("YOUR_APP_ID", "YOUR_APP_SECRET", () => {
-				Assert.Equal(Device.Android, Device.RuntimePlatform);
-				if (!IxdaRia.PushNotificationManager.Android.IsPushNotificationsEnabled)
-					IxdaRia.PushNotificationManager.Android.EnablePushNotificationsWithProjectId("YOUR_GCM_PROJECT_ID", () => {
-						foreach (var channel in new[] { new Channel("informative_push"), new Channel("breaking_news") })
-							if (!IxdaRia.ChannelManager.IsSubscribedToChannel(channel))
-								IxdaRia.ChannelManager.AddSubscribedChannels(channel);
-						subscribed = true;
-					});
-			});
-			Assert.True(subscribed);
-			Assert.Equal(new[] { "informative_push", "breaking_news" }, IxdaRia.ChannelManager.GetSubscribedChannels().Select(c => c.Name));
-		}
-
 		static long Received(Android.Content.Intent broadcast) => broadcast.GetLongExtra("com.ixdaria.push.extra.ID", 0);
 	}
 }

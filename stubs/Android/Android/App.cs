@@ -292,14 +292,17 @@ namespace Android.App
 		public void Finish()
 		{
 			IsFinishing = true;
-			MainLoop.Post(() => {
-				if (!task.Remove(this))
-					return;
-				if (Resumed == this)
-					OnPause();
-				OnStop();
-				OnDestroy();
-			});
+			MainLoop.Post(End);
+		}
+
+		void End()
+		{
+			if (!task.Remove(this))
+				return;
+			if (Resumed == this)
+				OnPause();
+			OnStop();
+			OnDestroy();
 		}
 
 		/// <summary>As the system starts an activity: a SingleTask one that is alive comes back with the intent, else a new one is made and the one in front stops.</summary>
@@ -350,8 +353,10 @@ namespace Android.App
 
 		/// <summary>The app's end (as a force stop): every activity paused if in front, stopped and destroyed.</summary>
 		internal static void FinishTask() => MainLoop.Post(() => {
-			foreach (var activity in task.AsEnumerable().Reverse().ToList())
-				activity.Finish();
+			foreach (var activity in task.AsEnumerable().Reverse().ToList()) {
+				activity.IsFinishing = true;
+				activity.End();
+			}
 		});
 
 		/// <summary>Permissions asked for are granted (as the user would) and reported back on the main loop.</summary>
