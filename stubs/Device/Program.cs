@@ -4,7 +4,7 @@
 // lists and the log. From standard input it takes what the device would deliver:
 //   push <json>      a push from the push service (to the push SDK, whose broadcast reaches the app)
 //   pause | resume   the home button / back to the app
-//   alert <button>   the answer to the alert shown
+//   alert <button>   the answer to the alert shown (its text, or 1 / 2)
 //   quit             (or end of input) the end
 using System;
 using System.Collections.Generic;
@@ -34,7 +34,7 @@ static class Program
 			FormsAppCompatActivity.ApplicationLoading += app => app.PageAppearing += (s, page) => Show(page);
 			MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Program), Page.AlertSignalName, (page, args) => {
 				alert = args;
-				Console.WriteLine($"alert: {args.Title} — {args.Message} [{string.Join(" | ", new[] { args.Accept, args.Cancel }.Where(b => b != null))}]");
+				Console.WriteLine($"alert: {args.Title} — {args.Message} [1: {args.Accept ?? args.Cancel}{(args.Accept != null && args.Cancel != null ? " | 2: " + args.Cancel : "")}]");
 			});
 			Console.CancelKeyPress += (s, e) => {
 				e.Cancel = true;
@@ -42,8 +42,10 @@ static class Program
 			};
 			new Thread(() => {
 				string line;
-				while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-					MainLoop.Post(() => Command(line.Trim()));
+				while ((line = Console.ReadLine()?.Trim()) != null && line != "quit") {
+					string command = line;
+					MainLoop.Post(() => Command(command));
+				}
 				MainLoop.Quit();
 			}) { IsBackground = true }.Start();
 			Host.Launch();
@@ -73,10 +75,10 @@ static class Program
 		case "resume":
 			Host.Resume();
 			break;
-		case "alert" when alert != null && (rest == alert.Accept || rest == alert.Cancel):
+		case "alert" when alert != null && new[] { "1", alert.Accept ?? alert.Cancel, "2", alert.Cancel }.Contains(rest):
 			var answered = alert;
 			alert = null;
-			answered.SetResult(rest == answered.Accept);
+			answered.SetResult(answered.Accept != null && (rest == "1" || rest == answered.Accept));
 			break;
 		case "":
 			break;

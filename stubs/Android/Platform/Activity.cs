@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
-// application current and shows its MainPage through the page's renderer (Platform); the
-// activity's start, pause and resume reach the application's OnStart, OnSleep and OnResume. The host
-// (stubs/Device, tests) hears of each application loaded, before its MainPage is shown.
+// application current and shows its MainPage through the page's renderer (Platform), and a modal
+// page pushed on the application above it until popped; the activity's start, pause and resume
+// reach the application's OnStart, OnSleep and OnResume. The host (stubs/Device, tests) hears of
+// each application loaded, before its MainPage is shown.
 using System;
 using Android.Support.V7.App;
 
@@ -31,17 +32,30 @@ namespace Xamarin.Forms.Platform.Android
 				if (e.PropertyName == nameof(Application.MainPage))
 					ShowMainPage();
 			};
+			application.ModalPushed += (s, e) => Content.AddView(Renderer(e.Modal).View);
+			application.ModalPopped += (s, e) => {
+				var renderer = Platform.GetRenderer(e.Modal);
+				Content.RemoveView(renderer.View);
+				Platform.SetRenderer(e.Modal, null);
+				renderer.Dispose();
+			};
 			ShowMainPage();
+		}
+
+		global::Android.Views.ViewGroup Content => (global::Android.Views.ViewGroup)FindViewById(global::Android.Views.Window.IdAndroidContent);
+
+		IVisualElementRenderer Renderer(Page page)
+		{
+			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
+			Platform.SetRenderer(page, renderer);
+			return renderer;
 		}
 
 		void ShowMainPage()
 		{
 			var page = application.MainPage;
-			if (page == null)
-				return;
-			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
-			Platform.SetRenderer(page, renderer);
-			SetContentView(renderer.View);
+			if (page != null)
+				SetContentView(Renderer(page).View);
 		}
 
 		protected override void OnStart()

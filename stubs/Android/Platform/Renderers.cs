@@ -212,7 +212,9 @@ namespace Xamarin.Forms.Platform.Android
 		static readonly object gate = new object();
 		static bool registered;
 
-		public static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), null);
+		/// <summary>An element with a renderer is on the platform (Forms then sends it its alerts and lays it out).</summary>
+		public static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), null,
+			propertyChanged: (bindable, oldValue, newValue) => ((VisualElement)bindable).IsPlatformEnabled = newValue != null);
 
 		/// <summary>The activity that loaded the application (Forms' context for renderers made without one).</summary>
 		internal static Context Context { get; set; }
