@@ -3,10 +3,10 @@
 // (OnCreate, OnStart, OnResume; the one before it paused and stopped; a SingleTask activity that
 // is alive is brought back), the window's content view is attached on the first resume,
 // permissions requested are granted as a user would and reported back, dialogs and notifications
-// keep what they are built with (a notification only on a channel the app made). Broadcasts go to the
-// app's [BroadcastReceiver] classes whose [IntentFilter] takes the action, on the main loop. Host
-// is the device's side: launching the app, the home button, coming back, ending it. The device is
-// API level 29; the app's package and icon come from its AndroidManifest.xml shipped beside it.
+// keep what they are built with (a notification only on a channel the app made). Broadcasts go to
+// the app's [BroadcastReceiver] classes whose [IntentFilter] takes the action, on the main loop.
+// The device is API level 29; the app's package and icon come from its AndroidManifest.xml
+// shipped beside it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -450,16 +450,9 @@ namespace Android.App
 	[Register("android/app/NotificationChannel")]
 	public class NotificationChannel : Java.Lang.Object
 	{
-		public NotificationChannel(string id, string name, NotificationImportance importance)
-		{
-			Id = id;
-			Name = name;
-			Importance = importance;
-		}
+		public NotificationChannel(string id, string name, NotificationImportance importance) { Id = id; }
 
 		public string Id { get; }
-		public string Name { get; }
-		public NotificationImportance Importance { get; }
 	}
 
 	/// <summary>The app's notification channels; a notification posted to no channel is not shown (from API 26).</summary>
