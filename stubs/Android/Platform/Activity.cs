@@ -1,6 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
-// application current and shows its MainPage through the page's renderer (Platform); the
-// activity's start, pause and resume reach the application's OnStart, OnSleep and OnResume.
+// application current and shows its MainPage through the page's renderer (Platform), and a modal
+// page pushed on the application above it until popped; the activity's start, pause and resume
+// reach the application's OnStart, OnSleep and OnResume. The host (stubs/Device, tests) hears of
+// each application loaded, before its MainPage is shown.
 using System;
 using Android.Support.V7.App;
 
@@ -17,26 +19,43 @@ namespace Xamarin.Forms.Platform.Android
 
 		public static int ToolbarResource { get; set; }
 
+		/// <summary>For the host: an application is loaded, its MainPage not yet shown.</summary>
+		public static event Action<Application> ApplicationLoading;
+
 		protected void LoadApplication(Application application)
 		{
 			this.application = application ?? throw new ArgumentNullException(nameof(application));
 			Application.Current = application;
 			Platform.Context = this;
+			ApplicationLoading?.Invoke(application);
 			application.PropertyChanged += (s, e) => {
 				if (e.PropertyName == nameof(Application.MainPage))
 					ShowMainPage();
 			};
+			application.ModalPushed += (s, e) => Content.AddView(Renderer(e.Modal).View);
+			application.ModalPopped += (s, e) => {
+				var renderer = Platform.GetRenderer(e.Modal);
+				Content.RemoveView(renderer.View);
+				Platform.SetRenderer(e.Modal, null);
+				renderer.Dispose();
+			};
 			ShowMainPage();
+		}
+
+		global::Android.Views.ViewGroup Content => (global::Android.Views.ViewGroup)FindViewById(global::Android.Views.Window.IdAndroidContent);
+
+		IVisualElementRenderer Renderer(Page page)
+		{
+			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
+			Platform.SetRenderer(page, renderer);
+			return renderer;
 		}
 
 		void ShowMainPage()
 		{
 			var page = application.MainPage;
-			if (page == null)
-				return;
-			var renderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, this);
-			Platform.SetRenderer(page, renderer);
-			SetContentView(renderer.View);
+			if (page != null)
+				SetContentView(Renderer(page).View);
 		}
 
 		protected override void OnStart()
