@@ -368,6 +368,9 @@ namespace Android.App
 
 		internal PendingIntent(Action send) { this.send = send; }
 
+		/// <summary>Sends the intent as a broadcast when the pending intent is sent.</summary>
+		public static PendingIntent GetBroadcast(Android.Content.Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(() => context.SendBroadcast(intent));
+
 		public void Send() => send();
 	}
 
@@ -384,6 +387,7 @@ namespace Android.App
 		public bool AutoCancel { get; internal set; }
 		public PendingIntent ContentIntent { get; internal set; }
 		public PendingIntent DeleteIntent { get; internal set; }
+		public RemoteViews ContentView { get; internal set; }
 	}
 
 	public enum AppOpsManagerMode

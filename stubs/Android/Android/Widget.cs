@@ -1,7 +1,8 @@
 // Stand-in for Android.Widget, Android.Text and Android.Database: text and image views keep their
 // text, colours, typeface, size, line settings and images; lists and spinners build their rows from
 // their adapter (on the main loop, as a layout pass would) and keep selection and scroll position;
-// adapters tell their observers of changes; RemoteViews keep their layout. Nothing draws.
+// adapters tell their observers of changes; RemoteViews keep their layout and the calls made on them,
+// applied when shown. Nothing draws.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -452,10 +453,13 @@ namespace Android.Widget
 		}
 	}
 
-	/// <summary>A view hierarchy for another process (a notification): its package and layout.</summary>
+	/// <summary>A view hierarchy for another process (a notification): its package, layout and the
+	/// calls made on it, applied to the layout's views when the other process shows it.</summary>
 	[Register("android/widget/RemoteViews")]
 	public class RemoteViews : Java.Lang.Object
 	{
+		readonly List<Action<View>> actions = new List<Action<View>>();
+
 		public RemoteViews(string packageName, int layoutId)
 		{
 			Package = packageName;
@@ -465,6 +469,24 @@ namespace Android.Widget
 		public string Package { get; }
 
 		public int LayoutId { get; }
+
+		public void SetTextViewText(int viewId, string text) => actions.Add(root => Find<TextView>(root, viewId).Text = text);
+
+		public void SetImageViewResource(int viewId, int srcId) => actions.Add(root => Find<ImageView>(root, viewId).SetImageResource(srcId));
+
+		/// <summary>A tap on the view sends the pending intent.</summary>
+		public void SetOnClickPendingIntent(int viewId, Android.App.PendingIntent pendingIntent) => actions.Add(root => Find<View>(root, viewId).Click += (s, e) => pendingIntent.Send());
+
+		/// <summary>The layout inflated with the calls applied, as the notification shade shows it.</summary>
+		public View Apply(Context context, ViewGroup parent)
+		{
+			var root = LayoutInflater.From(context).Inflate(LayoutId, parent, false);
+			actions.ForEach(a => a(root));
+			return root;
+		}
+
+		static T Find<T>(View root, int viewId) where T : View
+			=> root.FindViewById(viewId) as T ?? throw new InvalidOperationException($"RemoteViews: no {typeof(T).Name} with id 0x{viewId:x} in the layout.");
 	}
 
 }

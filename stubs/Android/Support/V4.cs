@@ -1,6 +1,6 @@
 // Stand-in for the Android support library v4 (Android.Support.V4.*): ActivityCompat's permission
 // calls, ContextCompat's resource lookups, DrawableCompat's tint, NotificationCompat's builder,
-// NotificationManagerCompat (posted notifications kept and logged), ViewPager (current page,
+// NotificationManagerCompat (posted notifications kept and logged, cancelled), ViewPager (current page,
 // offscreen limit, page-change listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
 using System;
 using System.Collections.Generic;
@@ -59,6 +59,7 @@ namespace Android.Support.V4.App
 			public Builder SetContentTitle(string title) => Set(n => n.Title = title);
 			public Builder SetContentText(string text) => Set(n => n.Text = text);
 			public Builder SetStyle(Style style) => Set(n => n.BigText = style?.Text);
+			public Builder SetCustomContentView(Android.Widget.RemoteViews contentView) => Set(n => n.ContentView = contentView);
 
 			public Notification Build() => notification;
 		}
@@ -86,6 +87,12 @@ namespace Android.Support.V4.App
 			lock (posted)
 				posted[id] = notification;
 			Console.WriteLine($"[Android] notification #{id} ({notification.ChannelId}): {notification.Title} — {notification.Text}");
+		}
+
+		public void Cancel(int id)
+		{
+			lock (posted)
+				posted.Remove(id);
 		}
 	}
 }
