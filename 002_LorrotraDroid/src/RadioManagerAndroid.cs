@@ -5,6 +5,8 @@ using Lorrotra.Managers;
 using Android.Content;
 using CO.Pririnor.Library.Radio;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Lorrotra.Droid.RadioManagerAndroid))]
+
 namespace Lorrotra.Droid
 {
     /// <summary>

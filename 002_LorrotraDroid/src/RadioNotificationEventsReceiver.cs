@@ -10,6 +10,7 @@ namespace Lorrotra.Droid
     /// Not exported, so only intents from this app's package reach it.
     /// </summary>
     [BroadcastReceiver(Name = "gr.lorrotra.radio.RadioNotificationEventsReceiver", Exported = false)]
+    [IntentFilter(new[] { ActionPlayPause, ActionClose })]
     public class RadioNotificationEventsReceiver : BroadcastReceiver
     {
         public const string ActionPlayPause = "gr.lorrotra.radio.intent.action.ACTION_PLAY_PAUSE";
@@ -58,16 +59,22 @@ namespace Lorrotra.Droid
 
         private bool IsRadioPlayerPlaying()
         {
-            // Always reports not playing, so play/pause always takes the start branch.
-            return false;
+            return RadioManager.Shared.IsPlaying;
         }
 
         private void StartRadioPlayer(Context context)
         {
+            RadioManager.Shared.PlayRadioAsync();
         }
 
         private void StopRadioPlayer(Context context, bool showNotification)
         {
+            RadioManager.Shared.StopRadioAsync();
+            // Letting the player service go takes the library's notification away.
+            if (!showNotification)
+            {
+                CO.Pririnor.Library.Radio.RadioManager.With(context).Disconnect();
+            }
         }
     }
 }
