@@ -195,11 +195,12 @@ namespace Lorrotra
 
 		/// <summary>
 		/// Returns the Greek day name used in the feed's eventDays, e.g. Monday gives "ΔΕΥΤΕΡΑ". It
-		/// uses device local time, so the match depends on the phone's time zone.
+		/// uses the station's time (Athens), as the feed's days and hours are, whatever the phone's
+		/// time zone.
 		/// </summary>
 		string GetTodayAsString()
 		{
-			DateTime today = DateTime.Now;
+			DateTime today = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Europe/Athens");
 			switch (today.DayOfWeek)
 			{
 				case DayOfWeek.Sunday:
@@ -245,13 +246,12 @@ namespace Lorrotra
 					// Split treats '-' and ' ' as separate separators, so "10:00 - 12:00" gives
 					// ["10:00", "", "", "12:00"]. The start is at index 0 and the end at index 3.
 					string[] timesTable = entry.eventDuration.Split("- -".ToCharArray());
-					// With exactly three parts, index 3 is out of range and the catch below turns
-					// the whole call into null.
-					if (timesTable.Count() >= 3)
+					// Entries in another shape are skipped.
+					if (timesTable.Count() >= 4)
 					{
 						TimeSpan duratiomFrom = TimeSpan.Parse(timesTable[0]);
 						TimeSpan durationTo = TimeSpan.Parse(timesTable[3]);
-						TimeSpan now = DateTime.Now.TimeOfDay;
+						TimeSpan now = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Europe/Athens").TimeOfDay;
 
 						// The end is exclusive and there is no wrap past midnight, so a show such
 						// as 23:00 - 01:00 never matches.

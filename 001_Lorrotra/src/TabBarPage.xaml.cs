@@ -11,24 +11,28 @@ namespace Lorrotra
 			var bookmark = GetMyArticlesPage();
 			var flow = GetNewsStreamPage();
 			var headlines = GetNewspaperPage();
+			var radio = GetRadioPage();
 			//Titles
 
 			home.Title = "ΑΡΧΙΚΗ";
 			bookmark.Title = "ΤΑ ΑΡΘΡΑ ΜΟΥ";
 			flow.Title = "ΡΟΗ";
 			headlines.Title = "ΠΡΩΤΟΣΕΛΙΔΑ";
+			radio.Title = "ΡΑΔΙΟΦΩΝΟ";
 
 			//Icons
 			home.Icon = "home.png";
 			flow.Icon = "flow.png";
 			bookmark.Icon = "bookmark.png";
 			headlines.Icon = "headlines.png";
+			radio.Icon = "radio.png";
 
 			//Adding Pages
 			Children.Add (home);
 			Children.Add (bookmark);
 			Children.Add (flow);
 			Children.Add (headlines);
+			Children.Add (radio);
 		}
 
 		protected override void OnAppearing()
