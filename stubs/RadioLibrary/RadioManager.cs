@@ -43,8 +43,6 @@ namespace RadioLibrary
 				listeners.Add(listener);
 		}
 
-		public void unregisterListener(object listener) => listeners.Remove(listener);
-
 		/// <summary>Binds the player service; the listeners hear onRadioConnected once it is bound.</summary>
 		public void connect() => MainLoop.Post(Bind);
 
@@ -56,13 +54,11 @@ namespace RadioLibrary
 			connected = false;
 		});
 
-		/// <summary>The app's description of the notification, read each time it is shown; null shows none.</summary>
+		/// <summary>The app's description of the notification, read each time it is shown.</summary>
 		public void setRadioNotification(object radioNotification)
 		{
 			notification = radioNotification;
-			if (notification == null)
-				NotificationManagerCompat.From(context).Cancel(NotificationId);
-			else if (playing)
+			if (playing)
 				ShowNotification();
 		}
 
