@@ -47,7 +47,7 @@ namespace Lorrotra.Tests.App
 				FormsAppCompatActivity.ApplicationLoading -= loading;
 			}
 			var tabs = (TabBarPage)Application.Current.MainPage;
-			Assert.Equal(new[] { "ΑΡΧΙΚΗ", "ΤΑ ΑΡΘΡΑ ΜΟΥ", "ΡΟΗ", "ΠΡΩΤΟΣΕΛΙΔΑ" }, tabs.Children.Select(p => p.Title));
+			Assert.Equal(new[] { "ΑΡΧΙΚΗ", "ΤΑ ΑΡΘΡΑ ΜΟΥ", "ΡΟΗ", "ΠΡΩΤΟΣΕΛΙΔΑ", "ΡΑΔΙΟΦΩΝΟ" }, tabs.Children.Select(p => p.Title));
 			// 002's renderers, made as the pages are shown: the bottom bar, the home tab's toolbar, the section page's interstitial.
 			var home = (NavigationPage)tabs.CurrentPage;
 			Assert.Equal(new[] { "MainPageRenderer", "CustomNavigationPageRenderer", "SectionContentPageRenderer" },

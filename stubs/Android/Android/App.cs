@@ -487,6 +487,7 @@ namespace Android.App
 		public bool AutoCancel { get; internal set; }
 		public PendingIntent ContentIntent { get; internal set; }
 		public PendingIntent DeleteIntent { get; internal set; }
+		public RemoteViews ContentView { get; internal set; }
 	}
 
 	public enum AppOpsManagerMode

@@ -1,8 +1,8 @@
 // Stand-in for the Android support library v4 (Android.Support.V4.*): ActivityCompat's permission
 // calls, ContextCompat's resource lookups, DrawableCompat's tint, NotificationCompat's builder,
-// NotificationManagerCompat (posted notifications kept and logged; one on a channel the app has
-// not made is dropped, as from Android 8), ViewPager (current page, offscreen limit, page-change
-// listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
+// NotificationManagerCompat (posted notifications kept and logged, cancelled; one on a channel the
+// app has not made is dropped, as from Android 8), ViewPager (current page, offscreen limit,
+// page-change listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -60,6 +60,7 @@ namespace Android.Support.V4.App
 			public Builder SetContentTitle(string title) => Set(n => n.Title = title);
 			public Builder SetContentText(string text) => Set(n => n.Text = text);
 			public Builder SetStyle(Style style) => Set(n => n.BigText = style?.Text);
+			public Builder SetCustomContentView(Android.Widget.RemoteViews contentView) => Set(n => n.ContentView = contentView);
 
 			public Notification Build() => notification;
 		}
@@ -91,6 +92,12 @@ namespace Android.Support.V4.App
 			lock (posted)
 				posted[id] = notification;
 			Console.WriteLine($"[Android] notification #{id} ({notification.ChannelId}): {notification.Title} — {notification.Text}");
+		}
+
+		public void Cancel(int id)
+		{
+			lock (posted)
+				posted.Remove(id);
 		}
 	}
 }
