@@ -1,7 +1,9 @@
 // Stand-in for Xamarin.Forms.Platform.Android's Forms.Init: the Android platform services (main
 // loop, timers, named sizes, hashes, streams, app storage), the system resources Application
-// reads, and the app's [assembly: Dependency] registrations.
+// reads, and the app's [assembly: Dependency] registrations. Addresses opened outside the app
+// (Device.OpenUri) are logged ("open: <uri>") and kept in Forms.Opened.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -18,6 +20,9 @@ namespace Xamarin.Forms
 {
 	public static class Forms
 	{
+		/// <summary>The addresses handed to the system to open (browser, store), in order.</summary>
+		public static List<Uri> Opened { get; } = new List<Uri>();
+
 		public static void Init(Context activity, Bundle bundle)
 		{
 			Device.PlatformServices = new AndroidPlatformServices();
@@ -85,7 +90,11 @@ namespace Xamarin.Forms
 
 			public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage();
 
-			public void OpenUriAction(Uri uri) => Console.WriteLine($"[Android] open {uri}");
+			public void OpenUriAction(Uri uri)
+			{
+				Opened.Add(uri);
+				Console.WriteLine($"open: {uri.OriginalString}");
+			}
 
 			public void QuitApplication() => MainLoop.Quit();
 
