@@ -4,6 +4,7 @@ using System.Linq;
 using Android.OS;
 using Lorrotra.Models;
 using Lorrotra.Pages;
+using Lorrotra.Utility;
 using Lorrotra.Widgets;
 using Xamarin.Forms;
 using Xunit;
@@ -42,7 +43,33 @@ namespace Lorrotra.Tests.App
 
 		public static void Tap(ToolbarItem item) => Do(() => ((IMenuItemController)item).Activate());
 
+		/// <summary>A tap on the bottom bar's tab i.</summary>
+		public static void SelectTab(int i)
+		{
+			var tabs = Xamarin.Forms.Platform.Android.Platform.GetRenderer(Tabs).ViewGroup;
+			var bar = Enumerable.Range(0, tabs.ChildCount).Select(tabs.GetChildAt).OfType<BottomNavigationBar.BottomBar>().Single();
+			Do(() => bar.ItemContainer.GetChildAt(i).PerformClick());
+		}
+
 		public static void Back(NavigationPage nav) => Do(() => nav.PopAsync());
+
+		/// <summary>The cell the list made for item (a row's cell, as the platform's adapter shows it).</summary>
+		public static Cell CellOf(ListView list, object item)
+		{
+			var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+			if (!list.IsGroupingEnabled)
+				return cells[list.ItemsSource.Cast<object>().ToList().IndexOf(item)];
+			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
+			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
+			return cells.GetGroup(g)[groups[g].Cast<object>().ToList().IndexOf(item)];
+		}
+
+		/// <summary>Scrolling down to item: its row appears.</summary>
+		public static void ScrollTo(ListView list, object item)
+		{
+			var cell = CellOf(list, item);
+			Do(() => list.SendCellAppearing(cell));
+		}
 	}
 
 	/// <summary>Jobs 2–6: the home page's taps, the menu, the section lists, the stream and the newspapers.</summary>
@@ -142,6 +169,90 @@ namespace Lorrotra.Tests.App
 			User.Tap(menu.ToolbarItems.Single(t => t.Text == "CloseMainMenu"));
 			User.Wait(() => modals.Count == 0);
 			OpenMenu();
+		}
+	
+		/// <summary>Each section the menu lists (other than home and the front pages): its feed, grouped by date for the
+		/// generic ones, with ads at their places, the next page when its last row appears, refresh and read-it-later.</summary>
+		[Fact]
+		public void SectionListsShowTheirFeedsPageOnScrollAndRefresh()
+		{
+			using var site = TestSetup.StartApp();
+			var served = new System.Collections.Concurrent.ConcurrentQueue<string>();
+			site.Served += served.Enqueue;
+			var nav = (ArticleListPage)User.Tab(0);
+			foreach (var section in Section.GetSections().Where(s => s.Type != SectionType.Main && s.Type != SectionType.Newspapers)) {
+				User.Do(() => nav.ChooseSectionAction(section));
+				User.Wait(() => nav.CurrentPage is SectionContentPage p && p.Title == section.Title);
+				var page = (SectionContentPage)nav.CurrentPage;
+				var list = page.FindByName<ListView>("ArticleListView");
+				var model = (ViewModels.SectionViewModel)page.Context;
+				User.Wait(() => model.ArticleList.Count > 0 && list.ItemsSource.Cast<object>().Any() && !list.IsRefreshing);
+				var articles = model.ArticleList.Cast<CommonArticleListItem>().ToList();
+				Assert.Equal(section.Type == SectionType.Flow ? 40 : 20, articles.Count);
+				var rows = list.IsGroupingEnabled ? list.ItemsSource.Cast<IEnumerable>().SelectMany(g => g.Cast<BaseListItem>()).ToList() : list.ItemsSource.Cast<BaseListItem>().ToList();
+				Assert.Equal(articles, rows.OfType<CommonArticleListItem>());
+				Assert.Equal(new[] { 3, 7, 12, 17 }, rows.Select((r, i) => r is AdListItem ? i : -1).Where(i => i >= 0));
+				if (page is GenericSectionPage) {
+					// Grouped by the day each was published, newest first; every fourth a large row.
+					var groups = list.ItemsSource.Cast<ListViewGrouping<string, BaseListItem>>().ToList();
+					Assert.All(groups, g => Assert.All(g.OfType<CommonArticleListItem>(), a => Assert.Equal(g.Key, a.Entry.PublishedDate)));
+					Assert.Equal(groups.Count, groups.Select(g => g.Key).Distinct().Count());
+					Assert.Equal(articles.Select((a, i) => i % 4 == 0 ? CommonArticleListItem.ArticleType.LargeImage : CommonArticleListItem.ArticleType.SmallImage), articles.Select(a => a.Type));
+				} else
+					Assert.All(articles, a => Assert.Equal(CommonArticleListItem.ArticleType.LargeImage, a.Type));
+
+				// The last row appears: the next page is asked for and added.
+				User.ScrollTo(list, rows.Last());
+				User.Wait(() => model.ArticleList.Count > articles.Count && !model.IsLoadingPages);
+				Assert.Contains(served, l => l.Contains("&page=2 200"));
+				Assert.Equal(articles, model.ArticleList.Take(articles.Count));
+				served.Clear();
+				if (section.Type != SectionType.Politics)
+					continue;
+
+				// Pull to refresh: the first page again.
+				User.Do(list.BeginRefresh);
+				User.Wait(() => !served.IsEmpty && !list.IsRefreshing && model.ArticleList.Count == articles.Count);
+				// A row's read-it-later button saves the article, a second tap removes it.
+				var first = (CommonArticleListItem)model.ArticleList[0];
+				var button = (Button)Descendants(((ViewCell)User.CellOf(list, first)).View).OfType<ReadItLaterButtonView>().Single().Content;
+				User.Do(button.SendClicked);
+				User.Wait(() => StorageManager.Shared.MyArticlesContains(first.Entry));
+				User.Do(button.SendClicked);
+				User.Wait(() => !StorageManager.Shared.MyArticlesContains(first.Entry));
+			}
+		}
+
+		static System.Collections.Generic.IEnumerable<Element> Descendants(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.SelectMany(Descendants));
+	
+		/// <summary>The stream tab: the news flow 40 a page as "HH:mm title", each article once, the next page on
+		/// scroll, refresh, and a tap opening the carousel.</summary>
+		[Fact]
+		public void StreamListsTheNewsFlowOnceEachAndPages()
+		{
+			using var site = TestSetup.StartApp();
+			User.SelectTab(2);
+			var nav = User.Tab(2);
+			User.Wait(() => User.Tabs.CurrentPage == nav);
+			var page = (StreamPage)nav.CurrentPage;
+			var list = page.FindByName<ListView>("ArticleListView");
+			User.Wait(() => page.ViewModel.ArticleList.Count > 0 && !list.IsRefreshing);
+			var rows = list.ItemsSource.Cast<CommonArticleListItem>().ToList();
+			// The flow's first page has 40 entries, some of them repeats (updated articles): each is shown once.
+			Assert.Equal(rows.Select(r => r.Entry.Id).Distinct(), rows.Select(r => r.Entry.Id));
+			Assert.InRange(rows.Count, 30, 39);
+			var first = site.Articles.Single(a => a.Id.ToString() == rows[0].Entry.Id);
+			var texts = Descendants(((ViewCell)User.CellOf(list, rows[0])).View).OfType<Label>().Where(l => l.IsVisible).Select(l => l.Text);
+			// The app shows the time in Greece (UTC + 2 hours).
+			Assert.Equal(new[] { first.Published.AddHours(2).ToString("HH:mm"), first.Title }, texts);
+
+			User.ScrollTo(list, rows.Last());
+			User.Wait(() => page.ViewModel.ArticleList.Count == rows.Count + 40);
+			User.Do(list.BeginRefresh);
+			User.Wait(() => !list.IsRefreshing && page.ViewModel.ArticleList.Count == rows.Count);
+
+			User.Tap(list, page.ViewModel.ArticleList[1]);
+			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == rows[1].Entry.Id);
 		}
 	}
 }
