@@ -254,5 +254,62 @@ namespace Lorrotra.Tests.App
 			User.Tap(list, page.ViewModel.ArticleList[1]);
 			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == rows[1].Entry.Id);
 		}
+	
+		/// <summary>The front pages tab: all categories' front pages joined (ads among them), a category alone, refresh,
+		/// the no-internet panel, and a front page opened full size among the others.</summary>
+		[Fact]
+		public void NewspapersListFrontPagesByCategoryAndOpenThemFullSize()
+		{
+			var site = TestSetup.StartApp();
+			User.SelectTab(3);
+			var nav = User.Tab(3);
+			var page = (NewspaperSectionPage)nav.CurrentPage;
+			var model = page.ViewModel;
+			User.Wait(() => model.NewspaperArticles != null && !model.Refreshing);
+			// Sundays have their own list (no political or financial papers); the first entry joins all the others.
+			var categories = model.NewspaperCategories;
+			bool sunday = DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
+			Assert.Equal(sunday ? 8 : 10, categories.Length);
+			Assert.Same(categories[0], model.CurrentNewspaperCategory);
+			// Sunday's 17 front pages get four ads, a weekday's 24 five.
+			var rows = model.NewspaperArticles;
+			Assert.Equal(new[] { 3, 7, 12, 17, 22 }.Take(sunday ? 4 : 5), rows.Select((r, i) => r is AdListItem ? i : -1).Where(i => i >= 0));
+			var papers = rows.OfType<CommonArticleListItem>().ToList();
+			Assert.Equal(categories.Skip(1).Select(c => c.Title), papers.Select(p => p.Entry.Summary).Distinct());
+			// Each a thumbnail in the list (the mobile size of its small image) and a full page to open.
+			Assert.All(papers, p => Assert.Matches("^https://frontpages.media.example/BINARY/w980/9[0-9]+-[0-9]{8}.jpg$", p.Entry.NewspaperUrlHD));
+			Assert.All(papers, p => Assert.Equal(p.Entry.NewspaperUrlHD.Replace("/w980/", "/w460mobile/"), p.Entry.NewspaperUrlSD));
+
+			var sports = categories.Single(c => c.Title == "Αθλητικές");
+			User.Do(() => page.OnNewspapersCategoryChanged(sports));
+			User.Wait(() => model.NewspaperArticles != rows && !model.Refreshing);
+			Assert.Equal(new[] { "Γκολ", "Η Κερκίδα", "Σπορ Σήμερα" }, model.NewspaperArticles.Take(3).Select(r => ((ArticleListItem)r).Entry.Title));
+			Assert.IsType<AdListItem>(model.NewspaperArticles.Last());
+
+			// A front page opened: the pages to swipe through with an ad every four, the one opened marked read.
+			User.Do(() => page.OnNewspapersCategoryChanged(categories[0]));
+			User.Wait(() => model.CurrentNewspaperCategory == categories[0] && !model.Refreshing);
+			papers = model.NewspaperArticles.OfType<CommonArticleListItem>().ToList();
+			User.Do(() => page.OnNewspaperArticleClick(papers[5]));
+			User.Wait(() => nav.CurrentPage is NewspaperArticlePage);
+			var viewer = (NewspaperArticlePage)nav.CurrentPage;
+			User.Wait(() => viewer.CurrentItemId == papers[5].Entry.Id);
+			var items = viewer.ItemsSource.Cast<BaseListItem>().ToList();
+			Assert.Equal(items.Select((r, i) => i > 0 && i % 4 == 0), items.Select(r => r is AdListItem));
+			Assert.Equal(papers, items.OfType<CommonArticleListItem>());
+			Assert.True(StorageManager.Shared.ReadArticlesContains(papers[5].Entry.Id));
+			User.Do(() => viewer.CurrentPage = viewer.Children[items.IndexOf(papers[6])]);
+			User.Wait(() => viewer.CurrentItemId == papers[6].Entry.Id);
+			Assert.Equal(papers[6].Entry.NewspaperUrlHD, ((UriImageSource)Descendants(viewer.CurrentPage).OfType<PhotoView>().Single().Source).Uri.AbsoluteUri);
+
+			// Refresh with the site down: the no-internet panel.
+			User.Back(nav);
+			User.Wait(() => nav.CurrentPage == page);
+			site.Stop();
+			User.Do(page.OnRefreshNewspaperArticles);
+			User.Wait(() => model.NewspaperArticles == null && !model.Refreshing);
+			var panel = Xamarin.Forms.Platform.Android.Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
+			Assert.Equal(Android.Views.ViewStates.Visible, panel.Visibility);
+		}
 	}
 }
