@@ -14,64 +14,6 @@ namespace Lorrotra.Tests.App
 	using Application = Xamarin.Forms.Application;
 	using ListView = Xamarin.Forms.ListView;
 
-	/// <summary>The user's gestures, each posted to the main loop as the platform would deliver it.</summary>
-	static class User
-	{
-		public static TabBarPage Tabs => (TabBarPage)Application.Current.MainPage;
-
-		public static NavigationPage Tab(int i) => (NavigationPage)Tabs.Children[i];
-
-		public static void Wait(Func<bool> done) => Assert.True(TestSetup.RunLoop(done));
-
-		public static void Do(Action action) => MainLoop.Post(action);
-
-		/// <summary>A tap on the row that shows item (the list's adapter tells the list its group and index).</summary>
-		public static void Tap(ListView list, object item)
-		{
-			if (!list.IsGroupingEnabled) {
-				int index = list.ItemsSource.Cast<object>().ToList().IndexOf(item);
-				Do(() => list.NotifyRowTapped(index, null));
-				return;
-			}
-			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
-			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
-			int i = groups[g].Cast<object>().ToList().IndexOf(item);
-			Do(() => list.NotifyRowTapped(g, i, null));
-		}
-
-		public static void Tap(View view) => Do(() => ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view));
-
-		public static void Tap(ToolbarItem item) => Do(() => ((IMenuItemController)item).Activate());
-
-		/// <summary>A tap on the bottom bar's tab i.</summary>
-		public static void SelectTab(int i)
-		{
-			var tabs = Xamarin.Forms.Platform.Android.Platform.GetRenderer(Tabs).ViewGroup;
-			var bar = Enumerable.Range(0, tabs.ChildCount).Select(tabs.GetChildAt).OfType<BottomNavigationBar.BottomBar>().Single();
-			Do(() => bar.ItemContainer.GetChildAt(i).PerformClick());
-		}
-
-		public static void Back(NavigationPage nav) => Do(() => nav.PopAsync());
-
-		/// <summary>The cell the list made for item (a row's cell, as the platform's adapter shows it).</summary>
-		public static Cell CellOf(ListView list, object item)
-		{
-			var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
-			if (!list.IsGroupingEnabled)
-				return cells[list.ItemsSource.Cast<object>().ToList().IndexOf(item)];
-			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
-			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
-			return cells.GetGroup(g)[groups[g].Cast<object>().ToList().IndexOf(item)];
-		}
-
-		/// <summary>Scrolling down to item: its row appears.</summary>
-		public static void ScrollTo(ListView list, object item)
-		{
-			var cell = CellOf(list, item);
-			Do(() => list.SendCellAppearing(cell));
-		}
-	}
-
 	/// <summary>Jobs 2–6: the home page's taps, the menu, the section lists, the stream and the newspapers.</summary>
 	[Collection("Android")]
 	public class BrowsingTests
@@ -215,7 +157,7 @@ namespace Lorrotra.Tests.App
 				User.Wait(() => !served.IsEmpty && !list.IsRefreshing && model.ArticleList.Count == articles.Count);
 				// A row's read-it-later button saves the article, a second tap removes it.
 				var first = (CommonArticleListItem)model.ArticleList[0];
-				var button = (Button)Descendants(((ViewCell)User.CellOf(list, first)).View).OfType<ReadItLaterButtonView>().Single().Content;
+				var button = (Button)User.Descendants(((ViewCell)User.CellOf(list, first)).View).OfType<ReadItLaterButtonView>().Single().Content;
 				User.Do(button.SendClicked);
 				User.Wait(() => StorageManager.Shared.MyArticlesContains(first.Entry));
 				User.Do(button.SendClicked);
@@ -223,7 +165,6 @@ namespace Lorrotra.Tests.App
 			}
 		}
 
-		static System.Collections.Generic.IEnumerable<Element> Descendants(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.SelectMany(Descendants));
 	
 		/// <summary>The stream tab: the news flow 40 a page as "HH:mm title", each article once, the next page on
 		/// scroll, refresh, and a tap opening the carousel.</summary>
@@ -242,7 +183,7 @@ namespace Lorrotra.Tests.App
 			Assert.Equal(rows.Select(r => r.Entry.Id).Distinct(), rows.Select(r => r.Entry.Id));
 			Assert.InRange(rows.Count, 30, 39);
 			var first = site.Articles.Single(a => a.Id.ToString() == rows[0].Entry.Id);
-			var texts = Descendants(((ViewCell)User.CellOf(list, rows[0])).View).OfType<Label>().Where(l => l.IsVisible).Select(l => l.Text);
+			var texts = User.Descendants(((ViewCell)User.CellOf(list, rows[0])).View).OfType<Label>().Where(l => l.IsVisible).Select(l => l.Text);
 			// The app shows the time in Greece (UTC + 2 hours).
 			Assert.Equal(new[] { first.Published.AddHours(2).ToString("HH:mm"), first.Title }, texts);
 
@@ -300,7 +241,7 @@ namespace Lorrotra.Tests.App
 			Assert.True(StorageManager.Shared.ReadArticlesContains(papers[5].Entry.Id));
 			User.Do(() => viewer.CurrentPage = viewer.Children[items.IndexOf(papers[6])]);
 			User.Wait(() => viewer.CurrentItemId == papers[6].Entry.Id);
-			Assert.Equal(papers[6].Entry.NewspaperUrlHD, ((UriImageSource)Descendants(viewer.CurrentPage).OfType<PhotoView>().Single().Source).Uri.AbsoluteUri);
+			Assert.Equal(papers[6].Entry.NewspaperUrlHD, ((UriImageSource)User.Descendants(viewer.CurrentPage).OfType<PhotoView>().Single().Source).Uri.AbsoluteUri);
 
 			// Refresh with the site down: the no-internet panel.
 			User.Back(nav);

@@ -2,7 +2,7 @@
 // renderers derive from: Label (its text view in the private field _view), Button, Entry, WebView
 // (loads the element's source, raises Navigating/Navigated, goes back and forward), ListView (a
 // cell adapter whose non-public GetCellForPosition gives the Forms cell of a row, groups with
-// their header rows), CarouselPage (its pager in the private field _viewPager) and the AppCompat
+// their header rows), CarouselPage (its pager in the private field _viewPager; the page it shows appears) and the AppCompat
 // NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource, the current
 // page's renderer under it). Each keeps its native views in step with the element's properties;
 // nothing draws.
@@ -304,6 +304,7 @@ namespace Xamarin.Forms.Platform.Android
 	public class CarouselPageRenderer : VisualElementRenderer<CarouselPage>
 	{
 		ViewPager _viewPager;
+		ContentPage shown;
 
 		public CarouselPageRenderer(Context context) : base(context) { }
 
@@ -326,8 +327,16 @@ namespace Xamarin.Forms.Platform.Android
 
 		void UpdateCurrentItem()
 		{
-			if (Element?.CurrentPage != null)
-				_viewPager.CurrentItem = Element.Children.IndexOf(Element.CurrentPage);
+			if (Element?.CurrentPage == null)
+				return;
+			_viewPager.CurrentItem = Element.Children.IndexOf(Element.CurrentPage);
+			// Once laid out, the page the pager shows appears and the one it left disappears.
+			global::Android.OS.MainLoop.Post(() => {
+				if (!IsAttachedToWindow || Element?.CurrentPage == shown)
+					return;
+				shown?.SendDisappearing();
+				(shown = Element.CurrentPage)?.SendAppearing();
+			});
 		}
 	}
 }

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Lorrotra.Models;
+using Plugin.Connectivity;
+using Plugin.Share;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Lorrotra.Tests.App
+{
+	using ListView = Xamarin.Forms.ListView;
+
+	/// <summary>Jobs 7 and 8: reading articles in the carousel and on their own page, and the saved articles.</summary>
+	[Collection("Android")]
+	public class ReadingTests
+	{
+		public ReadingTests()
+		{
+			TestSetup.InitForms();
+		}
+
+		/// <summary>The politics section open, and its article i tapped: the carousel that shows it.</summary>
+		static (ArticleCarouselPage Carousel, List<CommonArticleListItem> Articles) OpenCarousel(int i)
+		{
+			var nav = (ArticleListPage)User.Tab(0);
+			User.Do(() => nav.ChooseSectionAction(Section.GetSection(SectionType.Politics)));
+			User.Wait(() => nav.CurrentPage is GenericSectionPage);
+			var section = (GenericSectionPage)nav.CurrentPage;
+			var list = section.FindByName<ListView>("ArticleListView");
+			User.Wait(() => section.Context.ArticleList.Count > 0 && !list.IsRefreshing);
+			var articles = section.Context.ArticleList.Cast<CommonArticleListItem>().ToList();
+			User.Tap(list, articles[i]);
+			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == articles[i].Entry.Id);
+			return ((ArticleCarouselPage)nav.CurrentPage, articles);
+		}
+
+		static ArticlePage Page(ArticleCarouselPage carousel, CommonArticleListItem article) => (ArticlePage)carousel.Children.Single(p => p.BindingContext == article);
+
+		static List<int> Built(ArticleCarouselPage carousel) => carousel.Children.Cast<ArticlePage>().Select((p, i) => p.IsInitialized && p.IsArticleWebViewLoaded ? i : -1).Where(i => i >= 0).ToList();
+
+		[Fact]
+		public void CarouselSwipesThroughTheSectionsArticlesWithAdsAndMarksThemRead()
+		{
+			using var site = TestSetup.StartApp();
+			var (carousel, articles) = OpenCarousel(9);
+			var items = carousel.ItemsSource.Cast<BaseListItem>().ToList();
+			// The section's articles with an ad after every four pages.
+			Assert.Equal(articles, items.OfType<CommonArticleListItem>());
+			Assert.Equal(items.Select((r, i) => i > 0 && i % 4 == 0), items.Select(r => r is AdListItem));
+			int at = items.IndexOf(articles[9]);
+			Assert.Equal(Enumerable.Range(at - 3, 7), Built(carousel));
+			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[9].Entry.Id));
+			// The page shown loads the article's address for the app.
+			var page = Page(carousel, articles[9]);
+			User.Wait(() => (page.GetWebView()?.Source as UrlWebViewSource)?.Url == articles[9].Entry.ArticleUrl);
+			Assert.EndsWith(".html?lorrotraapp=true", articles[9].Entry.ArticleUrl);
+
+			// A swipe to the next article: read, and the pages kept built follow.
+			User.Do(() => carousel.CurrentPage = Page(carousel, articles[10]));
+			User.Wait(() => carousel.CurrentItemId == articles[10].Entry.Id);
+			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[10].Entry.Id));
+			Assert.Equal(Enumerable.Range(items.IndexOf(articles[10]) - 3, 7), Built(carousel));
+		}
+	
+		/// <summary>The article page's toolbar: share (title and desktop address), read it later (on and off), the text size popup.</summary>
+		[Fact]
+		public void ArticlePageSharesSavesAndResizesItsText()
+		{
+			using var site = TestSetup.StartApp();
+			var (carousel, articles) = OpenCarousel(2);
+			var page = Page(carousel, articles[2]);
+			var entry = articles[2].Entry;
+			ToolbarItem Item(string text) => page.ToolbarItems.Single(t => t.Text == text);
+
+			User.Tap(Item("Share"));
+			User.Wait(() => CrossShare.Current.LastMessage?.Url == entry.ArticleDesktopUrl);
+			Assert.Equal(entry.Title, CrossShare.Current.LastMessage.Title);
+
+			User.Tap(Item("Read it Later"));
+			User.Wait(() => StorageManager.Shared.MyArticlesContains(entry));
+			Assert.Equal("bookmark_added.png", Item("Read it Later").IconImageSource.ToString().Split(' ').Last());
+			User.Tap(Item("Read it Later"));
+			User.Wait(() => !StorageManager.Shared.MyArticlesContains(entry));
+
+			// The popup: its larger A asks the page's script for one point more; a tap beside it closes it.
+			var script = new List<string>();
+			page.GetWebView().EvalRequested += (s, e) => script.Add(e.Script);
+			User.Tap(Item("Font Size"));
+			User.Wait(() => page.fontPopup.IsVisible);
+			var buttons = User.Descendants(page.fontPopup.Body).OfType<Button>().ToList();
+			User.Do(buttons[1].SendClicked);
+			User.Wait(() => script.Count > 0);
+			Assert.All(script, line => Assert.Equal("changeFontSize(17)", line));
+			User.Tap(((AbsoluteLayout)page.fontPopup.Content).Children[0]);
+			User.Wait(() => !page.fontPopup.IsVisible);
+		}
+
+		/// <summary>Offline, a page not yet loaded shows the no-connection view; a tap once online loads the article.</summary>
+		[Fact]
+		public void OfflineArticleShowsTheNoConnectionViewAndRetries()
+		{
+			using var site = TestSetup.StartApp();
+			var (carousel, articles) = OpenCarousel(0);
+			var page = Page(carousel, articles[18]);
+			try {
+				CrossConnectivity.Current.IsConnected = false;
+				User.Do(() => carousel.CurrentPage = page);
+				User.Wait(() => page.IsInitialized && page.GetNoInternetLabel() != null);
+				Assert.Null(page.GetWebView());
+			} finally {
+				CrossConnectivity.Current.IsConnected = true;
+			}
+			User.Tap((View)page.GetNoInternetLabel().Parent);
+			User.Wait(() => (page.GetWebView()?.Source as UrlWebViewSource)?.Url == articles[18].Entry.ArticleUrl);
+		}
+
+		/// <summary>Links in an article: one to another of the site's articles opens it as a new article page (from
+		/// its article feed), one to another site opens outside, one of the site's that names no article opens in
+		/// the app's browser page.</summary>
+		[Fact]
+		public void ArticleLinksAreRoutedByWhereTheyPoint()
+		{
+			using var site = TestSetup.StartApp();
+			var (carousel, articles) = OpenCarousel(1);
+			var nav = (NavigationPage)carousel.Parent;
+			var web = Page(carousel, articles[1]).GetWebView();
+			void Follow(string url) => User.Do(() => web.UserNavigatingCommand.Execute(url));
+
+			var other = site.Articles.First(a => a.Section == "kosmos");
+			Follow(other.Link);
+			User.Wait(() => nav.CurrentPage is ArticlePage p && (p.BindingContext as FeedEntry)?.Id == other.Id.ToString());
+			var opened = (ArticlePage)nav.CurrentPage;
+			Assert.Equal(other.Title, ((FeedEntry)opened.BindingContext).Title);
+			Assert.Equal(other.Link + "?lorrotraapp=true", ((UrlWebViewSource)opened.GetWebView().Source).Url);
+			User.Back(nav);
+			User.Wait(() => nav.CurrentPage == carousel);
+
+			Follow("https://www.news-agency.example/");
+			User.Wait(() => Forms.Opened.LastOrDefault()?.OriginalString == "https://www.news-agency.example/");
+
+			Follow("https://www.lorrotra.example/newsletter/");
+			User.Wait(() => nav.Navigation.ModalStack.LastOrDefault() is NavigationPage m && m.CurrentPage is WebViewPage);
+			Assert.Equal("https://www.lorrotra.example/newsletter/", ((UrlWebViewSource)((NavigationPage)nav.Navigation.ModalStack.Last()).CurrentPage.FindByName<WebView>("Browser").Source).Url);
+		}
+	}
+}
