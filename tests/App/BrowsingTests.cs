@@ -60,6 +60,16 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => nav.CurrentPage == home);
 			User.Do(() => ((Button)parts[0].Children[1]).SendClicked());
 			User.Wait(() => !banner.IsVisible);
+			// X hides it for an hour: a refresh 59 minutes later leaves it hidden, one 61 minutes later shows it.
+			int pools = 0;
+			site.Served += line => pools += line.Contains("/pool.xml") ? 1 : 0;
+			foreach (int minutes in new[] { 59, 61 }) {
+				StorageManager.Shared.DismissedBreakingNews.Date = DateTime.UtcNow.AddMinutes(-minutes);
+				int before = pools;
+				User.Do(list.BeginRefresh);
+				User.Wait(() => pools > before && !list.IsRefreshing);
+				Assert.Equal(minutes > 60, banner.IsVisible);
+			}
 		}
 	
 		[Fact]
@@ -251,6 +261,36 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => model.NewspaperArticles == null && !model.Refreshing);
 			var panel = Xamarin.Forms.Platform.Android.Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
 			Assert.Equal(Android.Views.ViewStates.Visible, panel.Visibility);
+		}
+	
+		/// <summary>The feeds as the app reads them: each entry as the site has it, with the article's address for the
+		/// app; advertorials are the entries whose link is not one of the site's own .html pages (front pages never).</summary>
+		[Fact]
+		public void FeedEntriesAreTheSitesArticlesAndAdvertorialsThoseOffItsPages()
+		{
+			using var site = TestSetup.StartApp();
+			System.Collections.Generic.List<FeedEntry> Feed(string url)
+			{
+				System.Threading.Tasks.Task<System.Collections.Generic.List<FeedEntry>> load = null;
+				User.Do(() => load = ArticleManager.Shared.GetFeed(url));
+				User.Wait(() => load?.IsCompleted == true);
+				return load.Result;
+			}
+			var pool = Feed("https://dailyfeed.example/pool.xml?profile=mstat");
+			Assert.Equal(site.Articles.Count(a => a.Slot != null), pool.Count);
+			foreach (var entry in pool) {
+				var article = site.Articles.Single(a => a.Id.ToString() == entry.Id);
+				Assert.Equal((article.Title, article.SuperTitle ?? "", article.MobileTitle ?? article.Title, article.Author ?? "", article.AuthorImage ?? ""),
+					(entry.Title, entry.SuperTitle, entry.MobileOrNormalTitle, entry.Author, entry.AuthorImageUrl));
+				Assert.Equal(article.Link + "?lorrotraapp=true", entry.ArticleUrl);
+				Assert.Equal(article.Published.AddHours(2).ToString("HH:mm"), entry.PublishedTime);
+				Assert.Equal(article.Type == "advertorial", entry.IsAdvertorial());
+			}
+			// One advertorial is on the site's own host, but not an .html page.
+			Assert.Contains(pool, e => e.IsAdvertorial() && new Uri(e.ArticleDesktopUrl).Host == "www.lorrotra.example");
+			Assert.DoesNotContain(Feed("https://frontpages.example/public/xml/atom?widgetId=2"), e => e.IsAdvertorial());
+			Assert.Empty(new CommonFeedParser().Parse("<feed"));
+			Assert.Empty(new CommonFeedParser().Parse(""));
 		}
 	}
 }

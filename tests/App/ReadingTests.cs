@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using Android.App;
 using Lorrotra.Models;
 using Plugin.Connectivity;
 using Plugin.Share;
@@ -142,6 +144,46 @@ namespace Lorrotra.Tests.App
 			Follow("https://www.lorrotra.example/newsletter/");
 			User.Wait(() => nav.Navigation.ModalStack.LastOrDefault() is NavigationPage m && m.CurrentPage is WebViewPage);
 			Assert.Equal("https://www.lorrotra.example/newsletter/", ((UrlWebViewSource)((NavigationPage)nav.Navigation.ModalStack.Last()).CurrentPage.FindByName<WebView>("Browser").Source).Url);
+		}
+	
+		/// <summary>Articles saved while reading are in the saved-articles tab after a force stop and a new start,
+		/// newest first; one opens, one is removed.</summary>
+		[Fact]
+		public void SavedArticlesOutliveAForceStopAndOpenAndGo()
+		{
+			List<CommonArticleListItem> articles;
+			using (var site = TestSetup.StartApp()) {
+				StorageManager.Shared.ResetMyArticles();
+				ArticleCarouselPage carousel;
+				(carousel, articles) = OpenCarousel(4);
+				foreach (var article in articles.Skip(4).Take(2)) {
+					User.Do(() => carousel.CurrentPage = Page(carousel, article));
+					User.Wait(() => carousel.CurrentItemId == article.Entry.Id);
+					User.Tap(Page(carousel, article).ToolbarItems.Single(t => t.Text == "Read it Later"));
+					User.Wait(() => StorageManager.Shared.MyArticlesContains(article.Entry));
+				}
+			}
+			// A force stop ends the app's process, and with it what StorageManager kept in memory.
+			Host.Stop();
+			typeof(StorageManager).GetField("shared", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			using var again = TestSetup.StartApp();
+			User.SelectTab(1);
+			var nav = User.Tab(1);
+			var page = (MyArticlesPage)nav.CurrentPage;
+			var list = page.FindByName<ListView>("ArticleListView");
+			User.Wait(() => list.ItemsSource?.Cast<FeedEntry>().Count() == 2);
+			var saved = list.ItemsSource.Cast<FeedEntry>().ToList();
+			Assert.Equal(new[] { articles[5].Entry.Title, articles[4].Entry.Title }, saved.Select(e => e.Title));
+
+			User.Tap(list, saved[1]);
+			User.Wait(() => nav.CurrentPage is ArticlePage p && p.BindingContext == saved[1] && (p.GetWebView()?.Source as UrlWebViewSource)?.Url == saved[1].ArticleUrl);
+			User.Back(nav);
+			User.Wait(() => nav.CurrentPage == page);
+
+			User.Do(((IMenuItemController)((ViewCell)User.CellOf(list, saved[0])).ContextActions.Single(a => a.Text == "Διαγραφή")).Activate);
+			User.Wait(() => list.ItemsSource.Cast<FeedEntry>().Count() == 1);
+			Assert.False(StorageManager.Shared.MyArticlesContains(articles[5].Entry));
+			Assert.True(StorageManager.Shared.MyArticlesContains(articles[4].Entry));
 		}
 	}
 }
