@@ -39,16 +39,29 @@ namespace Lorrotra.Tests.App
 			User.Back(nav);
 			User.Wait(() => nav.CurrentPage == home);
 
+			// A block's header, and the opinions' footer: that section.
 			var header = rows.OfType<MainSectionArticleHeaderListItem>().First();
-			User.Tap(list, header);
-			User.Wait(() => nav.CurrentPage is GenericSectionPage p && p.Title == header.Section.Title);
-			User.Back(nav);
-			User.Wait(() => nav.CurrentPage == home);
+			var footer = rows.OfType<MainSectionOpinionsFooterListItem>().Single();
+			foreach (var (row, section) in new (BaseListItem, Section)[] { (header, header.Section), (footer, footer.Section) }) {
+				User.Tap(list, row);
+				User.Wait(() => nav.CurrentPage is SectionContentPage p && p.Title == section.Title && p.GetType() == section.PageType);
+				User.Back(nav);
+				User.Wait(() => nav.CurrentPage == home);
+			}
 
 			var advertorial = rows.OfType<ArticleListItem>().First(r => r.Entry.IsAdvertorial());
 			User.Tap(list, advertorial);
 			User.Wait(() => Forms.Opened.LastOrDefault()?.AbsoluteUri == advertorial.Entry.ArticleUrl);
 			Assert.Same(home, nav.CurrentPage);
+			// The paired row: its strip is the advertorial (outside), the rest the article beside it (carousel).
+			var pair = rows.OfType<MainSectionAdvertorialArticleListItem>().First();
+			var strip = User.Descendants(((ViewCell)User.CellOf(list, pair)).View).OfType<View>().Single(v => v.GestureRecognizers.Any());
+			User.Do(() => ((TapGestureRecognizer)strip.GestureRecognizers[0]).SendTapped(strip));
+			User.Wait(() => Forms.Opened.LastOrDefault()?.AbsoluteUri == pair.FirstEntry.ArticleDesktopUrl);
+			User.Tap(list, pair);
+			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == pair.SecondEntry.Id);
+			User.Back(nav);
+			User.Wait(() => nav.CurrentPage == home);
 
 			var banner = home.FindByName<BreakingNewsWidget>("BreakingNews");
 			User.Wait(() => banner.IsVisible);
