@@ -363,6 +363,7 @@ namespace Lorrotra
             }
    
             if (CrossConnectivity.Current.IsConnected) {
+                RemoveNoInternetView();
                 // Setup
                 webView = new CustomArticleWebView();
                 webView.HeightRequest = 1000;

@@ -115,6 +115,8 @@ namespace Lorrotra.Tests.App
 			}
 			User.Tap((View)page.GetNoInternetLabel().Parent);
 			User.Wait(() => (page.GetWebView()?.Source as UrlWebViewSource)?.Url == articles[18].Entry.ArticleUrl);
+			// The article replaces the no-connection view (which would keep the text size from reaching it).
+			Assert.Null(page.GetNoInternetLabel());
 		}
 
 		/// <summary>Links in an article: one to another of the site's articles opens it as a new article page (from
