@@ -175,9 +175,13 @@ namespace Lorrotra.Tests.App
 				if (section.Type != SectionType.Politics)
 					continue;
 
-				// Pull to refresh: the first page again.
+				// Pull to refresh: the first page again, and scrolling then gives the second.
 				User.Do(list.BeginRefresh);
 				User.Wait(() => !served.IsEmpty && !list.IsRefreshing && model.ArticleList.Count == articles.Count);
+				User.ScrollTo(list, list.ItemsSource.Cast<IEnumerable>().Last().Cast<object>().Last());
+				User.Wait(() => served.Any(l => l.Contains("&page=")) && !model.IsLoadingPages);
+				Assert.Contains(served, l => l.Contains("&page=2 200"));
+				Assert.Equal(25, model.ArticleList.Count);
 				// A row's read-it-later button saves the article, a second tap removes it.
 				var first = (CommonArticleListItem)model.ArticleList[0];
 				var button = (Button)User.Descendants(((ViewCell)User.CellOf(list, first)).View).OfType<ReadItLaterButtonView>().Single().Content;
@@ -219,8 +223,8 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == rows[1].Entry.Id);
 		}
 	
-		/// <summary>The front pages tab: all categories' front pages joined (ads among them), a category alone, refresh,
-		/// the no-internet panel, and a front page opened full size among the others.</summary>
+		/// <summary>The front pages tab: all categories' front pages joined (ads among them), a category alone, a front
+		/// page opened full size among the others, and a refresh with the site down (the no-internet panel) and up.</summary>
 		[Fact]
 		public void NewspapersListFrontPagesByCategoryAndOpenThemFullSize()
 		{
@@ -274,6 +278,11 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => model.NewspaperArticles == null && !model.Refreshing);
 			var panel = Xamarin.Forms.Platform.Android.Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
 			Assert.Equal(Android.Views.ViewStates.Visible, panel.Visibility);
+			using var back = NewsServer.NewsSite.Start();
+			back.Trust();
+			User.Do(page.OnRefreshNewspaperArticles);
+			User.Wait(() => model.NewspaperArticles != null && !model.Refreshing);
+			Assert.Equal(Android.Views.ViewStates.Invisible, panel.Visibility);
 		}
 	
 		/// <summary>The feeds as the app reads them: each entry as the site has it, with the article's address for the

@@ -116,6 +116,8 @@ namespace Lorrotra.ViewModels
 			if (PropertyChanged != null) {
 				PropertyChanged (this, new PropertyChangedEventArgs ("Output"));
 			}
+			// A new first page (a refresh too): the next page is the second again.
+			CurrentPage = 1;
 			ResetArticleList (articleList, isNetworkError);
 		}
 
