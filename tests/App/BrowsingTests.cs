@@ -1,17 +1,22 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.OS;
 using Lorrotra.Models;
 using Lorrotra.Pages;
 using Lorrotra.Utility;
 using Lorrotra.Widgets;
+using NewsServer;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace Lorrotra.Tests.App
 {
-	using Application = Xamarin.Forms.Application;
 	using ListView = Xamarin.Forms.ListView;
 
 	/// <summary>Jobs 2–6: the home page's taps, the menu, the section lists, the stream and the newspapers.</summary>
@@ -84,7 +89,7 @@ namespace Lorrotra.Tests.App
 				Assert.Equal(minutes > 60, banner.IsVisible);
 			}
 		}
-	
+
 		[Fact]
 		public void MenuOpensSectionsSportsWeatherSearchAndSettings()
 		{
@@ -135,14 +140,14 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => modals.Count == 0);
 			OpenMenu();
 		}
-	
+
 		/// <summary>Each section the menu lists (other than home and the front pages): its feed, grouped by date for the
 		/// generic ones, with ads at their places, the next page when its last row appears, refresh and read-it-later.</summary>
 		[Fact]
 		public void SectionListsShowTheirFeedsPageOnScrollAndRefresh()
 		{
 			using var site = TestSetup.StartApp();
-			var served = new System.Collections.Concurrent.ConcurrentQueue<string>();
+			var served = new ConcurrentQueue<string>();
 			site.Served += served.Enqueue;
 			var nav = (ArticleListPage)User.Tab(0);
 			foreach (var section in Section.GetSections().Where(s => s.Type != SectionType.Main && s.Type != SectionType.Newspapers)) {
@@ -192,7 +197,6 @@ namespace Lorrotra.Tests.App
 			}
 		}
 
-	
 		/// <summary>The stream tab: the news flow 40 a page as "HH:mm title", each article once, the next page on
 		/// scroll, refresh, and a tap opening the carousel.</summary>
 		[Fact]
@@ -222,18 +226,22 @@ namespace Lorrotra.Tests.App
 			User.Tap(list, page.ViewModel.ArticleList[1]);
 			User.Wait(() => nav.CurrentPage is ArticleCarouselPage c && c.CurrentItemId == rows[1].Entry.Id);
 		}
-	
+
 		/// <summary>The front pages tab: all categories' front pages joined (ads among them), a category alone, a front
 		/// page opened full size among the others, and a refresh with the site down (the no-internet panel) and up.</summary>
 		[Fact]
 		public void NewspapersListFrontPagesByCategoryAndOpenThemFullSize()
 		{
-			var site = TestSetup.StartApp();
+			using var site = TestSetup.StartApp();
+			int feeds = 0;
+			site.Served += line => Interlocked.Add(ref feeds, line.Contains("//frontpages.example/") ? 1 : 0);
+			void Settle() => MainLoop.RunUntil(() => false, TimeSpan.FromMilliseconds(200));
 			User.SelectTab(3);
 			var nav = User.Tab(3);
 			var page = (NewspaperSectionPage)nav.CurrentPage;
 			var model = page.ViewModel;
 			User.Wait(() => model.NewspaperArticles != null && !model.Refreshing);
+			Settle();
 			// Sundays have their own list (no political or financial papers); the first entry joins all the others.
 			var categories = model.NewspaperCategories;
 			bool sunday = DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
@@ -248,9 +256,15 @@ namespace Lorrotra.Tests.App
 			Assert.All(papers, p => Assert.Matches("^https://frontpages.media.example/BINARY/w980/9[0-9]+-[0-9]{8}.jpg$", p.Entry.NewspaperUrlHD));
 			Assert.All(papers, p => Assert.Equal(p.Entry.NewspaperUrlHD.Replace("/w980/", "/w460mobile/"), p.Entry.NewspaperUrlSD));
 
+			// A category picked while another still loads (all of them, one feed after another): only its own papers.
 			var sports = categories.Single(c => c.Title == "Αθλητικές");
-			User.Do(() => page.OnNewspapersCategoryChanged(sports));
-			User.Wait(() => model.NewspaperArticles != rows && !model.Refreshing);
+			int before = feeds;
+			User.Do(() => {
+				page.OnNewspapersCategoryChanged(categories[0]);
+				page.OnNewspapersCategoryChanged(sports);
+			});
+			User.Wait(() => feeds >= before + categories.Length && !model.Refreshing);
+			Settle();
 			Assert.Equal(new[] { "Γκολ", "Η Κερκίδα", "Σπορ Σήμερα" }, model.NewspaperArticles.Take(3).Select(r => ((ArticleListItem)r).Entry.Title));
 			Assert.IsType<AdListItem>(model.NewspaperArticles.Last());
 
@@ -276,24 +290,24 @@ namespace Lorrotra.Tests.App
 			site.Stop();
 			User.Do(page.OnRefreshNewspaperArticles);
 			User.Wait(() => model.NewspaperArticles == null && !model.Refreshing);
-			var panel = Xamarin.Forms.Platform.Android.Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
+			var panel = Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
 			Assert.Equal(Android.Views.ViewStates.Visible, panel.Visibility);
-			using var back = NewsServer.NewsSite.Start();
+			using var back = NewsSite.Start();
 			back.Trust();
 			User.Do(page.OnRefreshNewspaperArticles);
 			User.Wait(() => model.NewspaperArticles != null && !model.Refreshing);
 			Assert.Equal(Android.Views.ViewStates.Invisible, panel.Visibility);
 		}
-	
+
 		/// <summary>The feeds as the app reads them: each entry as the site has it, with the article's address for the
 		/// app; advertorials are the entries whose link is not one of the site's own .html pages (front pages never).</summary>
 		[Fact]
 		public void FeedEntriesAreTheSitesArticlesAndAdvertorialsThoseOffItsPages()
 		{
 			using var site = TestSetup.StartApp();
-			System.Collections.Generic.List<FeedEntry> Feed(string url)
+			List<FeedEntry> Feed(string url)
 			{
-				System.Threading.Tasks.Task<System.Collections.Generic.List<FeedEntry>> load = null;
+				Task<List<FeedEntry>> load = null;
 				User.Do(() => load = ArticleManager.Shared.GetFeed(url));
 				User.Wait(() => load?.IsCompleted == true);
 				return load.Result;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -64,7 +63,7 @@ namespace Lorrotra.Tests.App
 			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[10].Entry.Id));
 			Assert.Equal(Enumerable.Range(items.IndexOf(articles[10]) - 3, 7), Built(carousel));
 		}
-	
+
 		/// <summary>The article page's toolbar: share (title and desktop address), read it later (on and off), the text size popup.</summary>
 		[Fact]
 		public void ArticlePageSharesSavesAndResizesItsText()
@@ -81,7 +80,7 @@ namespace Lorrotra.Tests.App
 
 			User.Tap(Item("Read it Later"));
 			User.Wait(() => StorageManager.Shared.MyArticlesContains(entry));
-			Assert.Equal("bookmark_added.png", Item("Read it Later").IconImageSource.ToString().Split(' ').Last());
+			Assert.Equal("bookmark_added.png", ((FileImageSource)Item("Read it Later").IconImageSource).File);
 			User.Tap(Item("Read it Later"));
 			User.Wait(() => !StorageManager.Shared.MyArticlesContains(entry));
 
@@ -147,7 +146,7 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => nav.Navigation.ModalStack.LastOrDefault() is NavigationPage m && m.CurrentPage is WebViewPage);
 			Assert.Equal("https://www.lorrotra.example/newsletter/", ((UrlWebViewSource)((NavigationPage)nav.Navigation.ModalStack.Last()).CurrentPage.FindByName<WebView>("Browser").Source).Url);
 		}
-	
+
 		/// <summary>Articles saved while reading are in the saved-articles tab after a force stop and a new start,
 		/// newest first; one opens, one is removed.</summary>
 		[Fact]

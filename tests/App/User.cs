@@ -22,18 +22,26 @@ namespace Lorrotra.Tests.App
 
 		public static void Do(Action action) => MainLoop.Post(action);
 
+		/// <summary>Where the list shows item: its group (-1 if not grouped) and index.</summary>
+		static (int Group, int Index) Locate(ListView list, object item)
+		{
+			if (!list.IsGroupingEnabled)
+				return (-1, list.ItemsSource.Cast<object>().ToList().IndexOf(item));
+			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
+			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
+			return (g, groups[g].Cast<object>().ToList().IndexOf(item));
+		}
+
 		/// <summary>A tap on the row that shows item (the list's adapter tells the list its group and index).</summary>
 		public static void Tap(ListView list, object item)
 		{
-			if (!list.IsGroupingEnabled) {
-				int index = list.ItemsSource.Cast<object>().ToList().IndexOf(item);
-				Do(() => list.NotifyRowTapped(index, null));
-				return;
-			}
-			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
-			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
-			int i = groups[g].Cast<object>().ToList().IndexOf(item);
-			Do(() => list.NotifyRowTapped(g, i, null));
+			var (g, i) = Locate(list, item);
+			Do(() => {
+				if (g < 0)
+					list.NotifyRowTapped(i, null);
+				else
+					list.NotifyRowTapped(g, i, null);
+			});
 		}
 
 		public static void Tap(View view) => Do(() => ((TapGestureRecognizer)view.GestureRecognizers[0]).SendTapped(view));
@@ -55,12 +63,9 @@ namespace Lorrotra.Tests.App
 		/// <summary>The cell the list made for item (a row's cell, as the platform's adapter shows it).</summary>
 		public static Cell CellOf(ListView list, object item)
 		{
+			var (g, i) = Locate(list, item);
 			var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
-			if (!list.IsGroupingEnabled)
-				return cells[list.ItemsSource.Cast<object>().ToList().IndexOf(item)];
-			var groups = list.ItemsSource.Cast<IEnumerable>().ToList();
-			int g = groups.FindIndex(group => group.Cast<object>().Contains(item));
-			return cells.GetGroup(g)[groups[g].Cast<object>().ToList().IndexOf(item)];
+			return g < 0 ? cells[i] : cells.GetGroup(g)[i];
 		}
 
 		/// <summary>Scrolling down to item: its row appears.</summary>
