@@ -80,7 +80,7 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => !banner.IsVisible);
 			// X hides it for an hour: a refresh 59 minutes later leaves it hidden, one 61 minutes later shows it.
 			int pools = 0;
-			site.Served += line => pools += line.Contains("/pool.xml") ? 1 : 0;
+			site.Served += line => Interlocked.Add(ref pools, line.Contains("/pool.xml") ? 1 : 0);
 			foreach (int minutes in new[] { 59, 61 }) {
 				StorageManager.Shared.DismissedBreakingNews.Date = DateTime.UtcNow.AddMinutes(-minutes);
 				int before = pools;
