@@ -276,7 +276,7 @@ namespace Lorrotra
 
 		bool ShouldOpenInNewArticlePage(Uri articleUri)
 		{
-			if (articleUri.Host == "content.mediagroup.example" || articleUri.Host == "newsportal.example" || articleUri.Host == "www.newsportal.example")
+			if (articleUri.Host == "content.mediagroup.example" || articleUri.Host == "www.lorrotra.example" || articleUri.Host == "newsportal.example" || articleUri.Host == "www.newsportal.example")
 			{
 				return true;
 			}

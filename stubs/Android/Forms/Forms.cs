@@ -85,7 +85,7 @@ namespace Xamarin.Forms
 
 			public IIsolatedStorageFile GetUserStoreForApplication() => new AppStorage();
 
-			public void OpenUriAction(Uri uri) => Console.WriteLine($"[Android] open {uri}");
+			public void OpenUriAction(Uri uri) => Console.WriteLine($"open: {uri}");
 
 			public void QuitApplication() => MainLoop.Quit();
 

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Android.OS;
+using Android.Views;
+using Lorrotra.Pages;
+using Lorrotra.Widgets;
+using Plugin.Connectivity;
+using Plugin.Share;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace Lorrotra.Tests.App
+{
+	using Application = Xamarin.Forms.Application;
+	using AWebView = Android.Webkit.WebView;
+	using ListView = Xamarin.Forms.ListView;
+
+	/// <summary>What the service tests do as the user: open the menu, tap, type, follow links; and what they watch (the log).</summary>
+	static class User
+	{
+		public static TabBarPage Tabs => (TabBarPage)Application.Current.MainPage;
+
+		public static Page Modal => Tabs.Navigation.ModalStack.LastOrDefault();
+
+		/// <summary>Runs the main loop until found() gives something, and returns it.</summary>
+		public static T Wait<T>(Func<T> found) where T : class
+		{
+			T value = null;
+			Assert.True(TestSetup.RunLoop(() => (value = found()) != null), "not reached: " + typeof(T).Name);
+			return value;
+		}
+
+		/// <summary>A gesture on the main loop, run to its end.</summary>
+		public static void Do(Action gesture)
+		{
+			bool done = false;
+			MainLoop.Post(() => { gesture(); done = true; });
+			Assert.True(TestSetup.RunLoop(() => done));
+		}
+
+		/// <summary>The home tab's menu button: the menu (MainMenuPage) with its section list.</summary>
+		public static MainMenuPage OpenMenu()
+		{
+			var home = (ArticleListPage)Tabs.Children[0];
+			Do(() => home.ToolbarItems.Single(t => t.Text == "DisplayMainMenu").Command.Execute(null));
+			return Wait(() => Modal is MainMenuPage menu && menu.CurrentPage is SectionListPage ? menu : null);
+		}
+
+		public static SearchPage OpenSearch(MainMenuPage menu)
+		{
+			Do(() => ((SectionListPage)menu.CurrentPage).FindByName<ListView>("SectionListView").NotifyRowTapped(0));
+			return Wait(() => menu.CurrentPage as SearchPage);
+		}
+
+		public static void Search(SearchPage page, string text)
+		{
+			var entry = page.FindByName<CustomEntry>("SearchTextEntry");
+			Do(() => {
+				entry.Text = text;
+				entry.SendCompleted();
+			});
+		}
+
+		public static CustomArticleWebView Browser(Page page) => page.FindByName<CustomArticleWebView>("Browser");
+
+		public static string Url(WebView view) => (view.Source as UrlWebViewSource)?.Url;
+
+		/// <summary>The Android web view behind a page's browser. This branch's platform makes renderers
+		/// for pages only, so where the browser has none it is made and attached to the page's as the
+		/// platform would.</summary>
+		public static AWebView Native(Page page)
+		{
+			var renderer = Platform.GetRenderer(Browser(page));
+			if (renderer == null) {
+				renderer = Platform.CreateRendererWithContext(Browser(page), Android.App.Application.Context);
+				Platform.SetRenderer(Browser(page), renderer);
+				((ViewGroup)Platform.GetRenderer(page)).AddView(renderer.View);
+			}
+			return ((WebViewRenderer)renderer).Control;
+		}
+
+		/// <summary>A tap on a link in the page the browser shows.</summary>
+		public static void Follow(Page page, string link) => Do(() => Native(page).FollowLink(link));
+
+		/// <summary>The page at an address, as the web view would get it from the site.</summary>
+		public static string Fetch(string url)
+		{
+			using var http = new HttpClient();
+			return http.GetStringAsync(url).Result;
+		}
+
+		public static void Click(Page page, string button) => Do(() => ((IButtonController)page.FindByName<Button>(button)).SendClicked());
+	}
+
+	/// <summary>The console while a test runs (the stand-ins log there: opened addresses, ad requests).</summary>
+	sealed class ConsoleLog : IDisposable
+	{
+		readonly TextWriter before = Console.Out;
+		readonly StringWriter text = new StringWriter();
+
+		public ConsoleLog() => Console.SetOut(TextWriter.Synchronized(text));
+
+		public bool Has(string line) => text.ToString().Split(Environment.NewLine).Contains(line);
+
+		public void Dispose() => Console.SetOut(before);
+	}
+
+	/// <summary>Job 9: the search page and where its result links go.</summary>
+	[Collection("Android")]
+	public class SearchTests
+	{
+		public SearchTests()
+		{
+			TestSetup.InitForms();
+		}
+
+		static string ArticleId(string link) => Regex.Match(link, @"arthro-(\d+)\.html").Groups[1].Value;
+
+		[Fact]
+		public void SearchShowsTheSitesResultsAndAResultOpensItsArticle()
+		{
+			using var site = TestSetup.StartApp();
+			var menu = User.OpenMenu();
+			var search = User.OpenSearch(menu);
+			string query = site.Articles.First(a => a.Type == "news").Title;
+			User.Search(search, query);
+			string url = User.Url(User.Browser(search));
+			Assert.Equal("https://www.newsportal.example/search/?lorrotraapp=true&q=" + Uri.EscapeDataString(query), url);
+
+			// The site's results, each behind a Google redirect; the first one tapped.
+			string link = WebUtility.HtmlDecode(Regex.Match(User.Fetch(url), "<li><a href=\"([^\"]+)\"").Groups[1].Value);
+			Assert.StartsWith("https://www.google.com/url?q=https://www.newsportal.example/", link);
+			User.Follow(search, link);
+			var article = User.Wait(() => menu.CurrentPage as ArticlePage);
+			var entry = User.Wait(() => article.BindingContext as FeedEntry);
+			Assert.Equal(ArticleId(link), entry.Id);
+			Assert.Equal(site.Articles.Single(a => a.Id.ToString() == entry.Id).Title, entry.Title);
+		}
+
+		[Fact]
+		public void ResultLinksAreUnwrappedAndRoutedByWhereTheyPoint()
+		{
+			using var site = TestSetup.StartApp();
+			var menu = User.OpenMenu();
+			var search = User.OpenSearch(menu);
+			User.Search(search, "Κυβέρνηση");
+			var ids = site.Articles.Where(a => a.Type == "news").Select(a => a.Id.ToString()).Take(5).ToList();
+			void Opens(string link, string id)
+			{
+				User.Follow(search, link);
+				var page = User.Wait(() => menu.CurrentPage is ArticlePage p && p.BindingContext is FeedEntry e && e.Id == id ? p : null);
+				Do(() => menu.Navigation.PopAsync(false));
+			}
+			void Do(Action a) => User.Do(a);
+
+			// Google-wrapped links to the portal (any scheme, with or without www) and the mobile search page's own links.
+			Opens("https://www.google.com/url?q=http://newsportal.example/kosmos/arthro-" + ids[0] + ".html&sa=U", ids[0]);
+			Opens("https://www.google.com/url?q=https://newsportal.example/kosmos/arthro-" + ids[1] + ".html&sa=U", ids[1]);
+			Opens("https://www.google.com/url?q=http://www.newsportal.example/kosmos/arthro-" + ids[2] + ".html", ids[2]);
+			Opens("https://m.newsportal.example/search/?lorrotraapp=true&q=" + Uri.EscapeDataString("https://www.newsportal.example/kosmos/arthro-" + ids[3] + ".html"), ids[3]);
+			Opens("https://www.newsportal.example/kosmos/arthro-" + ids[4] + ".html", ids[4]);
+
+			using var log = new ConsoleLog();
+			// A mobile search link without a target is ignored; another site's link opens outside.
+			User.Follow(search, "http://m.newsportal.example/search/?lorrotraapp=true&page=2");
+			User.Follow(search, "https://www.news-agency.example/world/");
+			Assert.Same(search, menu.CurrentPage);
+			Assert.True(log.Has("open: https://www.news-agency.example/world/"));
+
+			// A portal page that is no article, and an article the site does not have, open in a web view page.
+			foreach (var link in new[] { "https://www.newsportal.example/newsletter/", "https://www.newsportal.example/kosmos/arthro-1.html" }) {
+				User.Follow(search, link);
+				var web = User.Wait(() => (User.Modal as NavigationPage)?.CurrentPage as WebViewPage);
+				Assert.Equal(link, User.Url(User.Browser(web)));
+				Do(() => menu.Navigation.PopModalAsync(false));
+			}
+		}
+
+		[Fact]
+		public void OfflineTheSearchShowsTheNoInternetViewAndRetrySearches()
+		{
+			using var site = TestSetup.StartApp();
+			var search = User.OpenSearch(User.OpenMenu());
+			var noInternet = search.FindByName<NoInternetView>("NoInternetView");
+			CrossConnectivity.Current.IsConnected = false;
+			try {
+				User.Search(search, "εκλογές");
+				Assert.True(noInternet.IsVisible);
+				Assert.False(User.Browser(search).IsVisible);
+				Assert.Null(User.Url(User.Browser(search)));
+			} finally {
+				CrossConnectivity.Current.IsConnected = true;
+			}
+			var retry = noInternet.FindByName<Frame>("RetryFrame");
+			User.Do(() => ((TapGestureRecognizer)retry.GestureRecognizers[0]).SendTapped(retry));
+			Assert.False(noInternet.IsVisible);
+			Assert.EndsWith("&q=" + Uri.EscapeDataString("εκλογές"), User.Url(User.Browser(search)));
+		}
+	}
+}
