@@ -24,7 +24,8 @@ namespace IxdaRiaSdk
 
 		public static void initialize(Context context, string applicationKey, string limitedApiKey) => initialize(context, applicationKey, limitedApiKey, DefaultBaseApiUrl);
 
-		/// <summary>Starts the SDK for the app; bad keys or URL leave it uninitialised (isInitialized tells).</summary>
+		/// <summary>Starts the SDK for the app and fetches the application's channels from the push backend; bad keys
+		/// or URL leave it uninitialised (isInitialized tells).</summary>
 		public static void initialize(Context context, string applicationKey, string limitedApiKey, string baseApiUrl)
 		{
 			string problem = context == null ? "no context"
@@ -42,6 +43,7 @@ namespace IxdaRiaSdk
 			IxdaRia.baseApiUrl = baseApiUrl;
 			deviceKey ??= Guid.NewGuid().ToString("N");
 			initialized = true;
+			syncManager.fetchApplicationChannels();
 		}
 
 		/// <summary>Stops the SDK for the app; the device's key, channels, tags and pushes stay.</summary>

@@ -9,7 +9,9 @@ using Android.OS;
 using Android.Views;
 using Lorrotra.Pages;
 using Lorrotra.Widgets;
+using IxdaRiaSdk;
 using Plugin.Connectivity;
+using Plugin.GoogleAnalytics;
 using Plugin.Share;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -19,6 +21,7 @@ namespace Lorrotra.Tests.App
 {
 	using Application = Xamarin.Forms.Application;
 	using AWebView = Android.Webkit.WebView;
+	using IxdaRia = global::LormeTix.IxdaRia;
 	using ListView = Xamarin.Forms.ListView;
 
 	/// <summary>What the service tests do as the user: open the menu, tap, type, follow links; and what they watch (the log).</summary>
@@ -201,6 +204,88 @@ namespace Lorrotra.Tests.App
 			User.Do(() => ((TapGestureRecognizer)retry.GestureRecognizers[0]).SendTapped(retry));
 			Assert.False(noInternet.IsVisible);
 			Assert.EndsWith("&q=" + Uri.EscapeDataString("εκλογές"), User.Url(User.Browser(search)));
+		}
+	}
+
+	/// <summary>Job 10: the settings page, from the menu's settings button.</summary>
+	[Collection("Android")]
+	public class SettingsTests
+	{
+		public SettingsTests()
+		{
+			TestSetup.InitForms();
+		}
+
+		static TableView Open(MainMenuPage menu)
+		{
+			User.Do(() => menu.LeftToolbarItem.Command.Execute(null));
+			return (TableView)User.Wait(() => menu.CurrentPage as SettingsPage).Content;
+		}
+
+		/// <summary>A tap on a row, as the table's renderer reports it.</summary>
+		static void Tap(TableView table, int section, int row) => User.Do(() => ((ITableViewController)table).Model.RowSelected(section, row));
+
+		static IEnumerable<string> Subscribed() => IxdaRia.ChannelManager.GetSubscribedChannels().Select(c => c.Name);
+
+		[Fact]
+		public void TheSwitchesChangeTheChannelsAndTheChoiceOutlastsARestart()
+		{
+			// A new device (no settings yet, push never enabled); the push platform has the app's two channels.
+			string settings = Environment.GetEnvironmentVariable("LORROTRA_SETTINGS_FILE");
+			Environment.SetEnvironmentVariable("LORROTRA_SETTINGS_FILE", Path.Combine(Path.GetTempPath(), "lorrotra-device-" + Guid.NewGuid().ToString("N") + ".json"));
+			try {
+				IxdaRia.Initialize("app-key", "app-secret");
+				IxdaRia.PushNotificationManager.Android.DisablePushNotifications();
+				IxdaRia.ChannelManager.RemoveAllSubscribedChannels();
+				PushBackend.ApplicationChannels.UnionWith(new[] { SettingsViewModel.InformativePush, SettingsViewModel.BreakingNewsPush });
+				using (var site = TestSetup.StartApp()) {
+					Assert.True(TestSetup.RunLoop(() => Subscribed().Count() == 2));
+					var table = Open(User.OpenMenu());
+					var switches = table.Root[0].Cast<SwitchCell>().ToList();
+					Assert.Equal(new[] { "Breaking News", "Γενικές Ενημερώσεις" }, switches.Select(s => s.Text));
+					Assert.All(switches, s => Assert.True(s.On && s.IsEnabled));
+					Assert.Equal(IxdaRia.DeviceKey, ((TextCell)table.Root[4][0]).Text);
+
+					// Breaking News off: unsubscribed, and the push platform told; on, and off again.
+					var device = PushBackend.DeviceOf(IxdaRia.DeviceKey);
+					User.Do(() => switches[0].On = false);
+					Assert.Equal(new[] { SettingsViewModel.InformativePush }, Subscribed());
+					Assert.Equal(new[] { SettingsViewModel.InformativePush }, device.Channels);
+					User.Do(() => switches[0].On = true);
+					Assert.Equal(new[] { SettingsViewModel.InformativePush, SettingsViewModel.BreakingNewsPush }, device.Channels);
+					User.Do(() => switches[0].On = false);
+				}
+				// The next start leaves Breaking News off: the user's choice is kept.
+				using (var site = TestSetup.StartApp())
+					Assert.Equal(new[] { SettingsViewModel.InformativePush }, Subscribed());
+			} finally {
+				Environment.SetEnvironmentVariable("LORROTRA_SETTINGS_FILE", settings);
+			}
+		}
+
+		[Fact]
+		public void NewsletterPrivacyAndAboutOpenInWebViewPagesAndEmailOpensTheMailApp()
+		{
+			using var site = TestSetup.StartApp();
+			var menu = User.OpenMenu();
+			var table = Open(menu);
+			var sent = GoogleAnalytics.Current.Tracker.Sent;
+			Assert.EndsWith("&t=screenview&cd=" + Uri.EscapeDataString("ΡΥΘΜΙΣΕΙΣ"), sent.Last().Data);
+			var pages = new[] {
+				(1, 0, "https://www.newsportal.example/newsletter/?inapp=true", "NEWSLETTER", "NEWSLETTER"),
+				(3, 0, "https://www.newsportal.example/privacy-policy-android.html?inapp=true", "ΠΟΛΙΤΙΚΗ ΑΠΟΡΡΗΤΟΥ", "ΟΡΟΙ ΧΡΗΣΗΣ"),
+				(3, 1, "https://www.newsportal.example/about-the-app.html?inapp=true", "ΣΧΕΤΙΚΑ ΜΕ ΤΟ NEWS24/7 APP", "ΣΧΕΤΙΚΑ"),
+			};
+			foreach (var (section, row, url, title, screen) in pages) {
+				Tap(table, section, row);
+				var page = User.Wait(() => menu.CurrentPage as WebViewPage);
+				Assert.Equal((url, title, false), (User.Url(User.Browser(page)), page.Title, page.HasBottomToolbar));
+				Assert.EndsWith("&cd=" + Uri.EscapeDataString(screen), sent.Last().Data);
+				User.Do(() => menu.Navigation.PopAsync(false));
+			}
+			using var log = new ConsoleLog();
+			Tap(table, 2, 0);
+			Assert.True(log.Has("open: mailto:contact@mail.example"));
 		}
 	}
 }
