@@ -288,4 +288,57 @@ namespace Lorrotra.Tests.App
 			Assert.True(log.Has("open: mailto:contact@mail.example"));
 		}
 	}
+
+	/// <summary>Job 11: the web view page, here the one a second search from the results page opens.</summary>
+	[Collection("Android")]
+	public class WebViewPageTests
+	{
+		public WebViewPageTests()
+		{
+			TestSetup.InitForms();
+		}
+
+		[Fact]
+		public void TheWebViewPageGoesBackAndForwardSharesOpensOutsideAndRoutesLinks()
+		{
+			using var site = TestSetup.StartApp();
+			var search = User.OpenSearch(User.OpenMenu());
+			User.Search(search, "Κυβέρνηση");
+			// The results page's own search form, sent with other words: not an article, so a web view page shows it.
+			string again = "https://www.newsportal.example/search/?lorrotraapp=true&q=" + Uri.EscapeDataString("Οικονομία");
+			User.Follow(search, again);
+			var nav = User.Wait(() => User.Modal is NavigationPage n && n.CurrentPage is WebViewPage ? n : null);
+			var page = (WebViewPage)nav.CurrentPage;
+			Assert.Equal(again, User.Url(User.Browser(page)));
+			Assert.True(page.HasBottomToolbar);
+
+			// The newsletter link loads in the page; back and forward move through what it showed.
+			const string newsletter = "https://m.lorrotra.example/newsletter/";
+			var back = page.FindByName<Button>("BackButton");
+			var forward = page.FindByName<Button>("ForwardButton");
+			User.Follow(page, newsletter);
+			Assert.True(TestSetup.RunLoop(() => back.IsEnabled && !forward.IsEnabled));
+			User.Click(page, "BackButton");
+			Assert.True(TestSetup.RunLoop(() => !back.IsEnabled && forward.IsEnabled));
+			Assert.Equal(again, User.Native(page).Url);
+			User.Click(page, "ForwardButton");
+			Assert.True(TestSetup.RunLoop(() => back.IsEnabled && !forward.IsEnabled));
+			Assert.Equal(newsletter, User.Native(page).Url);
+
+			using var log = new ConsoleLog();
+			User.Click(page, "ShareButton");
+			Assert.Equal(newsletter, CrossShare.Current.LastMessage.Url);
+			User.Click(page, "BrowserButton");
+			Assert.True(log.Has("open: " + newsletter));
+
+			// A result (a Google redirect to the portal) opens outside; a Google redirect to the site's article opens it here.
+			string result = WebUtility.HtmlDecode(Regex.Match(User.Fetch(again), "<li><a href=\"([^\"]+)\"").Groups[1].Value);
+			User.Follow(page, result);
+			Assert.True(log.Has("open: " + result));
+			var article = site.Articles.First(a => a.Type == "news");
+			User.Follow(page, "https://www.google.com/url?q=https://lorrotra.example" + new Uri(article.Link).AbsolutePath + "&sa=U");
+			var opened = User.Wait(() => nav.CurrentPage is ArticlePage p ? p.BindingContext as FeedEntry : null);
+			Assert.Equal(article.Id.ToString(), opened.Id);
+		}
+	}
 }

@@ -130,7 +130,7 @@ namespace Xamarin.Forms.Platform.Android
 		}
 	}
 
-	/// <summary>A web view: loads the element's source and tells the element where it navigates.</summary>
+	/// <summary>A web view: loads the element's source and tells the element where it navigates and whether it can go back or forward.</summary>
 	public class WebViewRenderer : ViewRenderer<Xamarin.Forms.WebView, AWebView>, IWebViewDelegate
 	{
 		public WebViewRenderer(Context context) : base(context) { }
@@ -149,7 +149,7 @@ namespace Xamarin.Forms.Platform.Android
 			if (e.NewElement is IWebViewController controller) {
 				controller.GoBackRequested += OnGoBack;
 				controller.GoForwardRequested += OnGoForward;
-				Element.Source?.Load(this);
+				Load();
 			}
 		}
 
@@ -157,12 +157,32 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			base.OnElementPropertyChanged(sender, e);
 			if (e.PropertyName == Xamarin.Forms.WebView.SourceProperty.PropertyName)
-				Element.Source?.Load(this);
+				Load();
 		}
 
-		void OnGoBack(object sender, EventArgs e) => Control.GoBack();
+		void Load()
+		{
+			Element.Source?.Load(this);
+			UpdateCanGoBackForward();
+		}
 
-		void OnGoForward(object sender, EventArgs e) => Control.GoForward();
+		void OnGoBack(object sender, EventArgs e)
+		{
+			Control.GoBack();
+			UpdateCanGoBackForward();
+		}
+
+		void OnGoForward(object sender, EventArgs e)
+		{
+			Control.GoForward();
+			UpdateCanGoBackForward();
+		}
+
+		void UpdateCanGoBackForward()
+		{
+			((IWebViewController)Element).CanGoBack = Control.CanGoBack();
+			((IWebViewController)Element).CanGoForward = Control.CanGoForward();
+		}
 
 		public void LoadHtml(string html, string baseUrl) => Control.LoadDataWithBaseURL(baseUrl, html, "text/html", "UTF-8", null);
 
