@@ -56,6 +56,8 @@ namespace Lorrotra
 		protected override void OnStart()
 		{
 			// Handle when your app starts
+			// The push manager outlives an app that went to sleep in the same process; a new start is in front.
+			PushManager.Shared.IsInForeground = true;
 		}
 
 		protected override void OnSleep()

@@ -4,6 +4,7 @@
 // lists and the log. From standard input it takes what the device would deliver:
 //   push <json>      a push from the push service (to the push SDK, whose broadcast reaches the app)
 //   pause | resume   the home button / back to the app
+//   tap              a tap on the newest notification
 //   alert <button>   the answer to the alert shown (its text, or 1 / 2)
 //   quit             (or end of input) the end
 using System;
@@ -75,6 +76,9 @@ static class Program
 		case "resume":
 			Host.Resume();
 			break;
+		case "tap":
+			Android.Support.V4.App.NotificationManagerCompat.Active.Values.LastOrDefault()?.ContentIntent?.Send();
+			break;
 		case "alert" when alert != null && new[] { "1", alert.Accept ?? alert.Cancel, "2", alert.Cancel }.Contains(rest):
 			var answered = alert;
 			alert = null;
@@ -83,7 +87,7 @@ static class Program
 		case "":
 			break;
 		default:
-			Console.WriteLine($"? {line} (push <json> | pause | resume | alert <button> | quit)");
+			Console.WriteLine($"? {line} (push <json> | pause | resume | tap | alert <button> | quit)");
 			break;
 		}
 	}

@@ -5,15 +5,19 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using Android.App;
 using Android.OS;
+using Android.Support.V4.App;
 using Android.Views;
 using Lorrotra.Pages;
 using Lorrotra.Widgets;
+using NewsServer;
 using IxdaRiaSdk;
 using Plugin.Connectivity;
 using Plugin.GoogleAnalytics;
 using Plugin.Share;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 
@@ -339,6 +343,95 @@ namespace Lorrotra.Tests.App
 			User.Follow(page, "https://www.google.com/url?q=https://lorrotra.example" + new Uri(article.Link).AbsolutePath + "&sa=U");
 			var opened = User.Wait(() => nav.CurrentPage is ArticlePage p ? p.BindingContext as FeedEntry : null);
 			Assert.Equal(article.Id.ToString(), opened.Id);
+		}
+	}
+
+	/// <summary>Job 13: pushes from the push service through the push SDK, 005's receiver and 002's
+	/// CustomPushBroadcastReceiver to PushManager. (StartTests has a plain push in the background.)</summary>
+	[Collection("Android")]
+	public class PushTests : IDisposable
+	{
+		readonly List<AlertArguments> alerts = new List<AlertArguments>();
+
+		public PushTests()
+		{
+			TestSetup.InitForms();
+			MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alerts.Add(alert));
+		}
+
+		public void Dispose() => MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
+
+		static NewsSite Start()
+		{
+			var site = TestSetup.StartApp();
+			Assert.True(TestSetup.RunLoop(() => IxdaRia.PushNotificationManager.Android.IsPushNotificationsEnabled));
+			return site;
+		}
+
+		static void Push(string json) => User.Do(() => Android.App.Application.Context.SendBroadcast(PushService.Receive(json)));
+
+		static string LinkPush(string title, string link) => $$"""{"gcm":{"header":"{{title}}","text":"Read it"},"custom_data":"{\"link\":\"{{link}}\"}"}""";
+
+		const string RichPush = """{"gcm":{"header":"Live","text":"Watch"},"rennedor":{"rich_push_url":"https://www.lorrotra.example/live.html"}}""";
+
+		AlertArguments Alert() => User.Wait(() => alerts.LastOrDefault());
+
+		static T Shown<T>() where T : Page => User.Wait(() => (User.Modal as NavigationPage)?.CurrentPage as T);
+
+		[Fact]
+		public void InTheForegroundAPushAsksAndShowOpensItsArticle()
+		{
+			using var site = Start();
+			var article = site.Articles.First(a => a.Type == "news");
+			Push(LinkPush("Storm", article.Link));
+			var alert = Alert();
+			Assert.Equal(("Storm", "Read it", "Εμφάνιση", "Ακύρωση"), (alert.Title, alert.Message, alert.Accept, alert.Cancel));
+			User.Do(() => alert.SetResult(true));
+			var entry = User.Wait(() => Shown<ArticlePage>().BindingContext as FeedEntry);
+			Assert.Equal((article.Id.ToString(), article.Title), (entry.Id, entry.Title));
+		}
+
+		[Fact]
+		public void InTheForegroundPushesAreAlertsByKind()
+		{
+			using var site = Start();
+			// No custom data: a plain alert. Deep link: its own alert. Cancelled: nothing opens.
+			Push("""{"gcm":{"header":"Storm","text":"Schools closed"}}""");
+			Assert.Equal(("Storm", "Schools closed", null, "ΟΚ"), (Alert().Title, Alert().Message, Alert().Accept, Alert().Cancel));
+			Push("""{"gcm":{"header":"Politics","text":"Vote today"},"rennedor":{"deep_link":"lorrotra://article/7"}}""");
+			Assert.Equal(("Deep Link Push", "Politics"), (Alert().Title, Alert().Message));
+			Push(LinkPush("Later", site.Articles[0].Link));
+			User.Do(() => Alert().SetResult(false));
+			Assert.Empty(User.Tabs.Navigation.ModalStack);
+
+			// A rich push: shown, it opens its page in a web view page without the bottom bar.
+			Push(RichPush);
+			Assert.Equal(("Live", "Watch", "Εμφάνιση"), (Alert().Title, Alert().Message, Alert().Accept));
+			User.Do(() => Alert().SetResult(true));
+			var page = Shown<WebViewPage>();
+			Assert.Equal(("Live", "https://www.lorrotra.example/live.html", false), (page.Title, User.Url(User.Browser(page)), page.HasBottomToolbar));
+		}
+
+		[Fact]
+		public void InTheBackgroundATappedNotificationIsThePendingPushTheTabsOpenOnAppearing()
+		{
+			using var site = Start();
+			var article = site.Articles.First(a => a.Type == "news");
+			foreach (var json in new[] { RichPush, LinkPush("Night", article.Link) }) {
+				Host.Pause();
+				Push(json);
+				var notification = NotificationManagerCompat.Active.Values.Last();
+				Assert.Equal(json.Contains("Live") ? "Live" : "Night", notification.Title);
+				User.Do(() => notification.ContentIntent.Send());
+				Assert.True(TestSetup.RunLoop(() => PushManager.Shared.IsInForeground && !PushManager.Shared.HasPendingPush()));
+				Assert.Empty(alerts);
+			}
+			// The rich push's page, and above it the article.
+			Assert.True(TestSetup.RunLoop(() => User.Tabs.Navigation.ModalStack.Count == 2));
+			var modals = User.Tabs.Navigation.ModalStack.Cast<NavigationPage>().ToList();
+			Assert.Equal("https://www.lorrotra.example/live.html", User.Url(User.Browser(modals[0].CurrentPage)));
+			var entry = User.Wait(() => modals[1].CurrentPage.BindingContext as FeedEntry);
+			Assert.Equal(article.Id.ToString(), entry.Id);
 		}
 	}
 }
