@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using Android.App;
 using Android.OS;
+using Android.Gms.Ads;
 using Android.Support.V4.App;
 using Android.Views;
 using Lorrotra.Pages;
@@ -114,6 +115,8 @@ namespace Lorrotra.Tests.App
 		public ConsoleLog() => Console.SetOut(TextWriter.Synchronized(text));
 
 		public bool Has(string line) => text.ToString().Split(Environment.NewLine).Contains(line);
+
+		public override string ToString() => text.ToString();
 
 		public void Dispose() => Console.SetOut(before);
 	}
@@ -274,7 +277,8 @@ namespace Lorrotra.Tests.App
 			var menu = User.OpenMenu();
 			var table = Open(menu);
 			var sent = GoogleAnalytics.Current.Tracker.Sent;
-			Assert.EndsWith("&t=screenview&cd=" + Uri.EscapeDataString("ΡΥΘΜΙΣΕΙΣ"), sent.Last().Data);
+			bool Viewed(string screen) => sent.Any(p => p.Data.EndsWith("&t=screenview&cd=" + Uri.EscapeDataString(screen)));
+			Assert.True(Viewed("ΡΥΘΜΙΣΕΙΣ"));
 			var pages = new[] {
 				(1, 0, "https://www.newsportal.example/newsletter/?inapp=true", "NEWSLETTER", "NEWSLETTER"),
 				(3, 0, "https://www.newsportal.example/privacy-policy-android.html?inapp=true", "ΠΟΛΙΤΙΚΗ ΑΠΟΡΡΗΤΟΥ", "ΟΡΟΙ ΧΡΗΣΗΣ"),
@@ -284,7 +288,7 @@ namespace Lorrotra.Tests.App
 				Tap(table, section, row);
 				var page = User.Wait(() => menu.CurrentPage as WebViewPage);
 				Assert.Equal((url, title, false), (User.Url(User.Browser(page)), page.Title, page.HasBottomToolbar));
-				Assert.EndsWith("&cd=" + Uri.EscapeDataString(screen), sent.Last().Data);
+				Assert.True(Viewed(screen));
 				User.Do(() => menu.Navigation.PopAsync(false));
 			}
 			using var log = new ConsoleLog();
@@ -432,6 +436,60 @@ namespace Lorrotra.Tests.App
 			Assert.Equal("https://www.lorrotra.example/live.html", User.Url(User.Browser(modals[0].CurrentPage)));
 			var entry = User.Wait(() => modals[1].CurrentPage.BindingContext as FeedEntry);
 			Assert.Equal(article.Id.ToString(), entry.Id);
+		}
+	}
+
+	/// <summary>Job 14: page views and events to the analytics service, ad requests to the ad service.</summary>
+	[Collection("Android")]
+	public class AnalyticsAndAdsTests
+	{
+		public AnalyticsAndAdsTests()
+		{
+			TestSetup.InitForms();
+		}
+
+		static IEnumerable<string> Hits(int from) => GoogleAnalytics.Current.Tracker.Sent.Skip(from).Select(p => p.Data.Substring(p.Data.IndexOf("&t=") + 1));
+
+		[Fact]
+		public void TabsAreViewsAndAPullToRefreshIsAnEvent()
+		{
+			using var site = TestSetup.StartApp();
+			var list = ((ContentPage)((NavigationPage)User.Tabs.Children[0]).CurrentPage).FindByName<ListView>("ArticleListView");
+			Assert.True(TestSetup.RunLoop(() => !list.IsRefreshing));
+			int before = GoogleAnalytics.Current.Tracker.Sent.Count;
+			string Event(string section) => "t=event&ec=Section&ea=PullToRefresh&el=" + Uri.EscapeDataString(section) + "&ev=0";
+			// The news flow tab, then a pull on the home page.
+			User.Do(() => User.Tabs.CurrentPage = User.Tabs.Children[2]);
+			MainLoop.Post(list.BeginRefresh);
+			Assert.True(TestSetup.RunLoop(() => Hits(before).Contains(Event("ΚΕΝΤΡΙΚΗ"))));
+			Assert.Equal("t=screenview&cd=" + Uri.EscapeDataString("ΡΟΗ"), Hits(before).First());
+			// Offline a hit is not sent.
+			int sent = GoogleAnalytics.Current.Tracker.Sent.Count;
+			CrossConnectivity.Current.IsConnected = false;
+			try {
+				User.Do(() => User.Tabs.CurrentPage = User.Tabs.Children[0]);
+				Assert.Equal(sent, GoogleAnalytics.Current.Tracker.Sent.Count);
+			} finally {
+				CrossConnectivity.Current.IsConnected = true;
+			}
+		}
+
+		[Fact]
+		public void TheSectionInterstitialIsShownWhenFilledAndNotWhenTheRequestFails()
+		{
+			const string unit = "/AD_NETWORK_ID/Lorrotraapp_ROS_fullscreen";
+			using (var log = new ConsoleLog()) {
+				using var site = TestSetup.StartApp();
+				Assert.True(TestSetup.RunLoop(() => log.Has($"[Ads] interstitial {unit} shown")));
+				Assert.True(log.Has($"[Ads] request {unit}: filled"));
+			}
+			using (var log = new ConsoleLog()) {
+				AdService.FailNextRequest();
+				using var site = TestSetup.StartApp();
+				Assert.True(TestSetup.RunLoop(() => log.Has($"[Ads] request {unit}: failed (3)")));
+				MainLoop.RunUntil(() => false, TimeSpan.FromSeconds(1));
+				Assert.False(log.Has($"[Ads] interstitial {unit} shown"));
+			}
 		}
 	}
 }

@@ -191,12 +191,11 @@ namespace Lorrotra.Tests
 			MessagingCenter.Subscribe<PushNotifier, Tuple<string, string, string>>(subscriber, "RichPushNotificationReceived", (s, t) => messages.Add("rich " + t.Item3));
 			try {
 				var receiver = new global::LormeTix.Android.PushBroadcastReceiver();
-				var context = Android.App.Application.Context;
 				var plain = PushService.Receive(PlainPush);
-				receiver.OnReceive(context, plain);
-				receiver.OnReceive(context, PushService.Receive(DeepPush));
+				Deliver(receiver, plain);
+				Deliver(receiver, PushService.Receive(DeepPush));
 				long rich = Received(PushService.Receive(RichPush));
-				receiver.OnReceive(context, PushService.Open(rich));
+				Deliver(receiver, PushService.Open(rich));
 				Assert.Equal(new[] { "plain Breaking/ic_stat_push", "deep Politics", "rich https://www.lorrotra.example/live.html" }, messages);
 				// The SDK's default handling ran after 005's: a notification shown, the rich push opened.
 				Assert.Contains(Received(plain), PushService.Notifications);
@@ -205,13 +204,24 @@ namespace Lorrotra.Tests
 				// A push removed before its notification is opened converts to null: no message.
 				var open = PushService.Open(Received(plain));
 				IxdaRia.PushNotificationManager.Common.RemoveAllPushNotifications();
-				receiver.OnReceive(context, open);
+				Deliver(receiver, open);
 				Assert.Equal(3, messages.Count);
 			} finally {
 				MessagingCenter.Unsubscribe<PushNotifier, PushNotification>(subscriber, "PushNotificationReceived");
 				MessagingCenter.Unsubscribe<PushNotifier, Tuple<string, string>>(subscriber, "DeepLinkPushNotificationReceived");
 				MessagingCenter.Unsubscribe<PushNotifier, Tuple<string, string, string>>(subscriber, "RichPushNotificationReceived");
 			}
+		}
+
+		/// <summary>A broadcast handed to the receiver on the main thread, as Android does (a loaded app's listeners run there too).</summary>
+		static void Deliver(global::LormeTix.Android.PushBroadcastReceiver receiver, Android.Content.Intent broadcast)
+		{
+			bool done = false;
+			Android.OS.MainLoop.Post(() => {
+				receiver.OnReceive(Android.App.Application.Context, broadcast);
+				done = true;
+			});
+			Assert.True(TestSetup.RunLoop(() => done));
 		}
 
 		static long Received(Android.Content.Intent broadcast) => broadcast.GetLongExtra("com.ixdaria.push.extra.ID", 0);
