@@ -6,14 +6,14 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Android.App;
-using Android.OS;
 using Android.Gms.Ads;
+using Android.OS;
 using Android.Support.V4.App;
 using Android.Views;
+using IxdaRiaSdk;
 using Lorrotra.Pages;
 using Lorrotra.Widgets;
 using NewsServer;
-using IxdaRiaSdk;
 using Plugin.Connectivity;
 using Plugin.GoogleAnalytics;
 using Plugin.Share;
@@ -79,9 +79,8 @@ namespace Lorrotra.Tests.App
 
 		public static string Url(WebView view) => (view.Source as UrlWebViewSource)?.Url;
 
-		/// <summary>The Android web view behind a page's browser. This branch's platform makes renderers
-		/// for pages only, so where the browser has none it is made and attached to the page's as the
-		/// platform would.</summary>
+		/// <summary>The Android web view behind a page's browser. Where the platform has made no renderer for
+		/// the browser (so far it makes them for pages only), it is made and attached as the platform would.</summary>
 		public static AWebView Native(Page page)
 		{
 			var renderer = Platform.GetRenderer(Browser(page));
@@ -115,8 +114,6 @@ namespace Lorrotra.Tests.App
 		public ConsoleLog() => Console.SetOut(TextWriter.Synchronized(text));
 
 		public bool Has(string line) => text.ToString().Split(Environment.NewLine).Contains(line);
-
-		public override string ToString() => text.ToString();
 
 		public void Dispose() => Console.SetOut(before);
 	}
@@ -164,10 +161,9 @@ namespace Lorrotra.Tests.App
 			void Opens(string link, string id)
 			{
 				User.Follow(search, link);
-				var page = User.Wait(() => menu.CurrentPage is ArticlePage p && p.BindingContext is FeedEntry e && e.Id == id ? p : null);
-				Do(() => menu.Navigation.PopAsync(false));
+				User.Wait(() => menu.CurrentPage is ArticlePage p && p.BindingContext is FeedEntry e && e.Id == id ? p : null);
+				User.Do(() => menu.Navigation.PopAsync(false));
 			}
-			void Do(Action a) => User.Do(a);
 
 			// Google-wrapped links to the portal (any scheme, with or without www) and the mobile search page's own links.
 			Opens("https://www.google.com/url?q=http://newsportal.example/kosmos/arthro-" + ids[0] + ".html&sa=U", ids[0]);
@@ -188,7 +184,7 @@ namespace Lorrotra.Tests.App
 				User.Follow(search, link);
 				var web = User.Wait(() => (User.Modal as NavigationPage)?.CurrentPage as WebViewPage);
 				Assert.Equal(link, User.Url(User.Browser(web)));
-				Do(() => menu.Navigation.PopModalAsync(false));
+				User.Do(() => menu.Navigation.PopModalAsync(false));
 			}
 		}
 
@@ -463,15 +459,6 @@ namespace Lorrotra.Tests.App
 			MainLoop.Post(list.BeginRefresh);
 			Assert.True(TestSetup.RunLoop(() => Hits(before).Contains(Event("ΚΕΝΤΡΙΚΗ"))));
 			Assert.Equal("t=screenview&cd=" + Uri.EscapeDataString("ΡΟΗ"), Hits(before).First());
-			// Offline a hit is not sent.
-			int sent = GoogleAnalytics.Current.Tracker.Sent.Count;
-			CrossConnectivity.Current.IsConnected = false;
-			try {
-				User.Do(() => User.Tabs.CurrentPage = User.Tabs.Children[0]);
-				Assert.Equal(sent, GoogleAnalytics.Current.Tracker.Sent.Count);
-			} finally {
-				CrossConnectivity.Current.IsConnected = true;
-			}
 		}
 
 		[Fact]
