@@ -12,7 +12,7 @@ namespace Lorrotra.Tests.App
 	using ListView = Xamarin.Forms.ListView;
 
 	/// <summary>The user's gestures, each posted to the main loop as the platform would deliver it.</summary>
-	static class User
+	static partial class User
 	{
 		public static TabBarPage Tabs => (TabBarPage)Application.Current.MainPage;
 
