@@ -6,6 +6,8 @@
 //   pause | resume   the home button / back to the app
 //   tap              a tap on the newest notification
 //   alert <button>   the answer to the alert shown (its text, or 1 / 2)
+//   tab <n>          a finger on the bottom bar's tab n (from 1)
+//   press <name>     a finger on the button of that name on the page the current tab shows
 //   quit             (or end of input) the end
 using System;
 using System.Collections.Generic;
@@ -79,6 +81,15 @@ static class Program
 		case "tap":
 			Android.Support.V4.App.NotificationManagerCompat.Active.Values.LastOrDefault()?.ContentIntent?.Send();
 			break;
+		case "tab" when int.TryParse(rest, out int tab) && Xamarin.Forms.Application.Current?.MainPage != null:
+			var tabs = Platform.GetRenderer(Xamarin.Forms.Application.Current.MainPage).ViewGroup;
+			var bar = Enumerable.Range(0, tabs.ChildCount).Select(tabs.GetChildAt).OfType<BottomNavigationBar.BottomBar>().Single();
+			bar.ItemContainer.GetChildAt(tab - 1)?.PerformClick();
+			break;
+		case "press" when Xamarin.Forms.Application.Current?.MainPage != null:
+			var current = ((TabbedPage)Xamarin.Forms.Application.Current.MainPage).CurrentPage;
+			(((current as NavigationPage)?.CurrentPage ?? current).FindByName(rest) as IButtonController)?.SendClicked();
+			break;
 		case "alert" when alert != null && new[] { "1", alert.Accept ?? alert.Cancel, "2", alert.Cancel }.Contains(rest):
 			var answered = alert;
 			alert = null;
@@ -87,7 +98,7 @@ static class Program
 		case "":
 			break;
 		default:
-			Console.WriteLine($"? {line} (push <json> | pause | resume | tap | alert <button> | quit)");
+			Console.WriteLine($"? {line} (push <json> | pause | resume | tap | tab <n> | press <name> | alert <button> | quit)");
 			break;
 		}
 	}
