@@ -282,8 +282,9 @@ namespace Xamarin.Forms.Platform.Android
 			var layout = convertView as LinearLayout ?? new LinearLayout(context);
 			layout.RemoveAllViews();
 			if (cell is ViewCell viewCell && viewCell.View != null) {
-				var renderer = Platform.CreateRendererWithContext(viewCell.View, context);
+				var renderer = Platform.GetRenderer(viewCell.View) ?? Platform.CreateRendererWithContext(viewCell.View, context);
 				Platform.SetRenderer(viewCell.View, renderer);
+				renderer.View.RemoveFromParent();
 				layout.AddView(renderer.View);
 			} else if (cell is TextCell textCell)
 				layout.AddView(new TextView(context) { Text = textCell.Text });

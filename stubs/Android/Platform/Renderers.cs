@@ -3,10 +3,14 @@
 // renderer) and Platform, which makes a renderer for an element through the Registrar (the
 // [assembly: ExportRenderer] handlers of the app and of this stand-in) and keeps it on the element.
 // A renderer is a view group: it follows its element's property changes and lays out its native
-// control; it does not build renderers for the element's children (AutoPackage is only kept). A
-// page appears when its renderer is attached to the window and disappears when it is detached.
+// control. With AutoPackage (the default) it makes a renderer for each child view of its element
+// (pages are shown by their containers' renderers), adds their native views to itself, follows
+// children added and removed, and drops them with itself. A page appears when its renderer is
+// attached to the window and disappears when it is detached.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Android.Content;
 using Android.Views;
 using Xamarin.Forms;
@@ -66,6 +70,7 @@ namespace Xamarin.Forms.Platform.Android
 	public abstract class VisualElementRenderer<TElement> : ViewGroup, IVisualElementRenderer where TElement : VisualElement
 	{
 		EventHandler<VisualElementChangedEventArgs> elementChanged;
+		readonly List<VisualElement> packaged = new List<VisualElement>();
 
 		protected VisualElementRenderer(Context context) : base(context) { }
 
@@ -77,7 +82,7 @@ namespace Xamarin.Forms.Platform.Android
 
 		public AView View => this;
 
-		/// <summary>Whether the platform should make renderers for the element's children (kept; the stand-in makes none).</summary>
+		/// <summary>Whether this renderer makes renderers for the element's child views (else the subclass shows them).</summary>
 		protected bool AutoPackage { get; set; } = true;
 
 		public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
@@ -96,6 +101,48 @@ namespace Xamarin.Forms.Platform.Android
 			if (element != null)
 				element.PropertyChanged += OnElementPropertyChanged;
 			OnElementChanged(new ElementChangedEventArgs<TElement>(old, element));
+			if (AutoPackage)
+				Package(old, element);
+		}
+
+		/// <summary>The children's renderers follow the element: the old element's are dropped, the new one's made.</summary>
+		void Package(TElement old, TElement element)
+		{
+			if (old != null) {
+				old.ChildAdded -= OnChildAdded;
+				old.ChildRemoved -= OnChildRemoved;
+			}
+			foreach (var child in packaged.ToList())
+				OnChildRemoved(old, new ElementEventArgs(child));
+			if (element == null)
+				return;
+			element.ChildAdded += OnChildAdded;
+			element.ChildRemoved += OnChildRemoved;
+			foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+				OnChildAdded(element, new ElementEventArgs(child));
+		}
+
+		void OnChildAdded(object sender, ElementEventArgs e)
+		{
+			if (!(e.Element is VisualElement view) || view is Page)
+				return;
+			var renderer = Platform.GetRenderer(view) ?? Platform.CreateRendererWithContext(view, Context);
+			Platform.SetRenderer(view, renderer);
+			renderer.View.RemoveFromParent();
+			AddView(renderer.View);
+			packaged.Add(view);
+		}
+
+		void OnChildRemoved(object sender, ElementEventArgs e)
+		{
+			if (!(e.Element is VisualElement view) || !packaged.Remove(view))
+				return;
+			var renderer = Platform.GetRenderer(view);
+			if (renderer == null)
+				return;
+			RemoveView(renderer.View);
+			Platform.SetRenderer(view, null);
+			renderer.Dispose();
 		}
 
 		void IVisualElementRenderer.SetElement(VisualElement element)
@@ -150,8 +197,11 @@ namespace Xamarin.Forms.Platform.Android
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && Element != null)
+			if (disposing && Element != null) {
 				Element.PropertyChanged -= OnElementPropertyChanged;
+				if (AutoPackage)
+					Package(Element, null);
+			}
 			base.Dispose(disposing);
 		}
 	}
