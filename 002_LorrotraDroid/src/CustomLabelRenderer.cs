@@ -167,7 +167,8 @@ namespace Lorrotra.Droid
             }
             else if (e.PropertyName == CustomLabel.MaxLinesProperty.PropertyName)
             {
-                _view.SetMaxLines(FormsElement.MaxLines);
+                // The plain MaxLines is copied from the bindable value only after this event.
+                _view.SetMaxLines((int)Element.GetValue(CustomLabel.MaxLinesProperty));
             }
         }
 
@@ -423,9 +424,11 @@ namespace Lorrotra.Droid
 
             this.textView = new ReducedLineSpacingTextView(base.Context);
 
-            this.AddView(this.textView);
+            this.SetNativeControl(this.textView);
 
             prop.SetValue(this, textView);
+            // The label's text and font go to the new view as they went to the old one.
+            base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.TextProperty.PropertyName));
 
             
             if (this.Control !=null)

@@ -2,11 +2,13 @@
 // renderers derive from: Label (its text view in the private field _view), Button, Entry, WebView
 // (loads the element's source, raises Navigating/Navigated, goes back and forward), ListView (a
 // cell adapter whose non-public GetCellForPosition gives the Forms cell of a row, groups with
-// their header rows), CarouselPage (its pager in the private field _viewPager) and the AppCompat
+// their header rows; a row's cell view gets its renderers), CarouselPage (its pager in the private
+// field _viewPager, given the pages' renderers when the carousel is attached) and the AppCompat
 // NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource, the current
 // page's renderer under it). Each keeps its native views in step with the element's properties;
 // nothing draws.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
@@ -301,10 +303,12 @@ namespace Xamarin.Forms.Platform.Android
 		}
 	}
 
-	/// <summary>A carousel: its pager shows the element's current page.</summary>
+	/// <summary>A carousel: while attached, its pager (the one in _viewPager then) holds the renderers of the element's pages
+	/// around the current one and follows the current page both ways.</summary>
 	public class CarouselPageRenderer : VisualElementRenderer<CarouselPage>
 	{
 		ViewPager _viewPager;
+		PagesAdapter adapter;
 
 		public CarouselPageRenderer(Context context) : base(context) { }
 
@@ -318,6 +322,25 @@ namespace Xamarin.Forms.Platform.Android
 			UpdateCurrentItem();
 		}
 
+		protected override void OnAttachedToWindow()
+		{
+			adapter = new PagesAdapter(this);
+			_viewPager.Adapter = adapter;
+			_viewPager.AddOnPageChangeListener(adapter);
+			Element.PagesChanged += OnPagesChanged;
+			UpdateCurrentItem();
+			base.OnAttachedToWindow();
+		}
+
+		protected override void OnDetachedFromWindow()
+		{
+			base.OnDetachedFromWindow();
+			Element.PagesChanged -= OnPagesChanged;
+			_viewPager.RemoveOnPageChangeListener(adapter);
+			_viewPager.Adapter = null;
+			adapter = null;
+		}
+
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			base.OnElementPropertyChanged(sender, e);
@@ -325,10 +348,60 @@ namespace Xamarin.Forms.Platform.Android
 				UpdateCurrentItem();
 		}
 
+		void OnPagesChanged(object sender, NotifyCollectionChangedEventArgs e)
+		{
+			adapter?.NotifyDataSetChanged();
+			UpdateCurrentItem();
+		}
+
 		void UpdateCurrentItem()
 		{
 			if (Element?.CurrentPage != null)
 				_viewPager.CurrentItem = Element.Children.IndexOf(Element.CurrentPage);
+		}
+
+		/// <summary>A page's item is its renderer (made once, dropped when the page leaves the carousel); a page selected by the user becomes current.</summary>
+		sealed class PagesAdapter : PagerAdapter, ViewPager.IOnPageChangeListener
+		{
+			readonly CarouselPageRenderer renderer;
+
+			public PagesAdapter(CarouselPageRenderer renderer) { this.renderer = renderer; }
+
+			IList<ContentPage> Pages => renderer.Element.Children;
+
+			public override int Count => Pages.Count;
+
+			public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+			{
+				var page = Pages[position];
+				var pageRenderer = Platform.GetRenderer(page) ?? Platform.CreateRendererWithContext(page, renderer.Context);
+				Platform.SetRenderer(page, pageRenderer);
+				pageRenderer.View.RemoveFromParent();
+				container.AddView(pageRenderer.View);
+				return pageRenderer.View;
+			}
+
+			public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
+			{
+				var pageRenderer = (IVisualElementRenderer)@object;
+				container.RemoveView(pageRenderer.View);
+				if (!Pages.Contains(pageRenderer.Element)) {
+					Platform.SetRenderer(pageRenderer.Element, null);
+					pageRenderer.Dispose();
+				}
+			}
+
+			public override int GetItemPosition(Java.Lang.Object @object)
+			{
+				int position = Pages.IndexOf(((IVisualElementRenderer)@object).Element as ContentPage);
+				return position < 0 ? PositionNone : position;
+			}
+
+			public void OnPageSelected(int position)
+			{
+				if (position >= 0 && position < Pages.Count)
+					renderer.Element.CurrentPage = Pages[position];
+			}
 		}
 	}
 }

@@ -1,10 +1,12 @@
 // Stand-in for the Android support library v4 (Android.Support.V4.*): ActivityCompat's permission
 // calls, ContextCompat's resource lookups, DrawableCompat's tint, NotificationCompat's builder,
 // NotificationManagerCompat (posted notifications kept and logged; one on a channel the app has
-// not made is dropped, as from Android 8), ViewPager (current page, offscreen limit, page-change
-// listeners) and SwipeRefreshLayout (refreshing state, Refresh event).
+// not made is dropped, as from Android 8), ViewPager (its adapter's pages within the offscreen
+// limit of the current one, page-change listeners, a swipe taken only if the pager takes the touch)
+// and SwipeRefreshLayout (refreshing state, Refresh event).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
@@ -120,11 +122,34 @@ namespace Android.Support.V4.Graphics.Drawable
 
 namespace Android.Support.V4.View
 {
+	/// <summary>The source of a pager's pages: it makes the page at a position and takes it back.</summary>
+	public abstract class PagerAdapter : Java.Lang.Object
+	{
+		public const int PositionUnchanged = -1;
+		public const int PositionNone = -2;
+
+		internal event Action Changed;
+
+		public abstract int Count { get; }
+
+		public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
+
+		public abstract void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object);
+
+		/// <summary>Where a page made before now is (PositionNone: gone).</summary>
+		public virtual int GetItemPosition(Java.Lang.Object @object) => PositionUnchanged;
+
+		public void NotifyDataSetChanged() => Changed?.Invoke();
+	}
+
 	[Register("android/support/v4/view/ViewPager")]
 	public class ViewPager : ViewGroup
 	{
 		readonly List<IOnPageChangeListener> listeners = new List<IOnPageChangeListener>();
+		Dictionary<int, Java.Lang.Object> items = new Dictionary<int, Java.Lang.Object>();
+		PagerAdapter adapter;
 		int currentItem;
+		int offscreenPageLimit = 1;
 
 		public ViewPager(Context context) : base(context) { }
 
@@ -132,7 +157,30 @@ namespace Android.Support.V4.View
 
 		protected ViewPager(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-		public int OffscreenPageLimit { get; set; } = 1;
+		/// <summary>The pages; the old adapter's are taken back.</summary>
+		public PagerAdapter Adapter {
+			get => adapter;
+			set {
+				if (adapter != null) {
+					adapter.Changed -= DataSetChanged;
+					foreach (var item in items)
+						adapter.DestroyItem(this, item.Key, item.Value);
+					items.Clear();
+				}
+				adapter = value;
+				if (adapter != null)
+					adapter.Changed += DataSetChanged;
+				Populate();
+			}
+		}
+
+		public int OffscreenPageLimit {
+			get => offscreenPageLimit;
+			set {
+				offscreenPageLimit = Math.Max(value, 1);
+				Populate();
+			}
+		}
 
 		/// <summary>The page shown; a change is told to the page-change listeners.</summary>
 		public int CurrentItem {
@@ -141,18 +189,59 @@ namespace Android.Support.V4.View
 				if (value == currentItem)
 					return;
 				currentItem = value;
+				Populate();
 				foreach (var l in listeners.ToArray())
 					l.OnPageSelected(value);
 			}
 		}
 
+		/// <summary>The pages made are those within the offscreen limit of the current one; the others are taken back.</summary>
+		void Populate()
+		{
+			if (adapter == null)
+				return;
+			long first = Math.Max(0L, (long)currentItem - offscreenPageLimit), last = Math.Min(adapter.Count - 1L, (long)currentItem + offscreenPageLimit);
+			foreach (var item in items.Where(i => i.Key < first || i.Key > last).ToList()) {
+				items.Remove(item.Key);
+				adapter.DestroyItem(this, item.Key, item.Value);
+			}
+			for (long position = first; position <= last; position++)
+				if (!items.ContainsKey((int)position))
+					items[(int)position] = adapter.InstantiateItem(this, (int)position);
+		}
+
+		/// <summary>The pages made move to where the adapter now has them; those it no longer has are taken back.</summary>
+		void DataSetChanged()
+		{
+			var moved = new Dictionary<int, Java.Lang.Object>();
+			foreach (var item in items) {
+				int position = adapter.GetItemPosition(item.Value);
+				if (position == PagerAdapter.PositionNone)
+					adapter.DestroyItem(this, item.Key, item.Value);
+				else
+					moved[position == PagerAdapter.PositionUnchanged ? item.Key : position] = item.Value;
+			}
+			items = moved;
+			Populate();
+		}
+
 		public void AddOnPageChangeListener(IOnPageChangeListener listener) => listeners.Add(listener);
+
+		public void RemoveOnPageChangeListener(IOnPageChangeListener listener) => listeners.Remove(listener);
 
 		public void ClearOnPageChangeListeners() => listeners.Clear();
 
 		public override bool OnTouchEvent(MotionEvent ev) => true;
 
 		public override bool OnInterceptTouchEvent(MotionEvent ev) => true;
+
+		/// <summary>The user's swipe to the next (1) or previous (-1) page: it turns the page only if the pager takes the touch.</summary>
+		public void Swipe(int direction)
+		{
+			var touch = new MotionEvent();
+			if (adapter != null && OnInterceptTouchEvent(touch) && OnTouchEvent(touch))
+				CurrentItem = Math.Clamp(currentItem + direction, 0, adapter.Count - 1);
+		}
 
 		[Register("android/support/v4/view/ViewPager$OnPageChangeListener", "", "")]
 		public interface IOnPageChangeListener : IJavaObject
