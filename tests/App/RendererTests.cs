@@ -60,5 +60,55 @@ namespace Lorrotra.Tests.App
 			});
 			Assert.True(TestSetup.RunLoop(() => v2.Control.Text == "Άλλος" && v2.Control.MaxLines == 3));
 		}
+
+		[Fact]
+		public void ButtonsAndEntriesTakeTheirPaddingsColoursAndTints()
+		{
+			using var site = TestSetup.StartApp();
+			var home = (NavigationPage)Tabs.CurrentPage;
+			var button = new CustomButton { Text = "OK", PaddingLeft = 4, PaddingTop = 2 };
+			var entry = new CustomEntry { Text = "λέξη" };
+			MainLoop.Post(() => home.PushAsync(new ContentPage { Content = new StackLayout { Children = { button, entry } } }));
+			// Paddings in dp, as pixels at the device's density of 3.
+			var nativeButton = Shown<CustomButtonRenderer>(r => r.Element == button).Control;
+			Assert.Equal((12, 6, 24, 24), (nativeButton.PaddingLeft, nativeButton.PaddingTop, nativeButton.PaddingRight, nativeButton.PaddingBottom));
+			var field = Shown<CustomEntryRenderer>(r => r.Element == entry).Control;
+			Assert.Equal(("λέξη", Android.Graphics.Color.White), (field.Text, ((Android.Graphics.Drawables.ColorDrawable)field.Background).Color));
+			Assert.Equal((48, 24, 48, 24), (field.PaddingLeft, field.PaddingTop, field.PaddingRight, field.PaddingBottom));
+
+			// The web view page's bar: icons tinted grey while disabled; the back button is disabled once the page has loaded with no history.
+			MainLoop.Post(() => home.PushAsync(new WebViewPage("https://www.lorrotra.example/", "Web")));
+			var back = Shown<WebNavigationButtonRenderer>(r => ((Button)r.Element).ImageSource.ToString().Contains("back.png"));
+			var icon = back.Control.GetCompoundDrawables()[0];
+			Assert.Equal("drawable/back", icon.ToString());
+			Assert.Equal(unchecked((int)0xFFBDBDBD), icon.TintList.GetColorForState(new int[0], 0));
+			Assert.Null(back.Control.Background);
+			Assert.True(TestSetup.RunLoop(() => !back.Control.Enabled));
+			Assert.False(back.Element.IsEnabled);
+		}
+
+		[Fact]
+		public void ArticleWebViewLoadsItsOwnArticleInPlaceAndHandsOtherLinksToTheApp()
+		{
+			using var site = TestSetup.StartApp();
+			const string article = "https://www.lorrotra.example/politiki/100123.html";
+			var page = new WebViewPage(article, "Web");
+			var browser = page.FindByName<CustomArticleWebView>("Browser");
+			int finished = 0;
+			var handed = new List<string>();
+			browser.NavigationFinished += (s, e) => finished++;
+			browser.UserNavigating += (s, e) => handed.Add(e.Url);
+			MainLoop.Post(() => ((NavigationPage)Tabs.CurrentPage).PushAsync(page));
+			var web = Shown<CustomArticleWebViewRenderer>(r => r.Element == browser).Control;
+			Assert.True(TestSetup.RunLoop(() => finished == 1));
+			Assert.Equal(article, web.Url);
+
+			MainLoop.Post(() => web.FollowLink(article + "#comments"));
+			Assert.True(TestSetup.RunLoop(() => finished == 2));
+			Assert.Equal(article + "#comments", web.Url);
+			MainLoop.Post(() => web.FollowLink("https://www.example.org/other.html"));
+			Assert.True(TestSetup.RunLoop(() => handed.Count == 1));
+			Assert.Equal(("https://www.example.org/other.html", article + "#comments", 2), (handed[0], web.Url, finished));
+		}
 	}
 }

@@ -167,7 +167,7 @@ namespace Android.Graphics.Drawables
 
 		internal Drawable(string name) { source = "drawable/" + name; }
 
-		internal ColorStateList TintList { get; private set; }
+		public ColorStateList TintList { get; private set; }
 
 		public virtual void SetTintList(ColorStateList tint) => TintList = tint;
 
