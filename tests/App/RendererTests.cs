@@ -110,5 +110,42 @@ namespace Lorrotra.Tests.App
 			Assert.True(TestSetup.RunLoop(() => handed.Count == 1));
 			Assert.Equal(("https://www.example.org/other.html", article + "#comments", 2), (handed[0], web.Url, finished));
 		}
+
+		/// <summary>The ad rows of the list's native rows, by ad unit id: collapsed (Gone, 1 px high) or shown.</summary>
+		static Dictionary<string, bool> AdRows(AdEnabledListViewRenderer list)
+		{
+			var adapter = (Android.Widget.BaseAdapter<object>)list.Control.Adapter;
+			return Enumerable.Range(0, list.Control.ChildCount).Where(i => adapter[i] is AdListItem).ToDictionary(i => ((AdListItem)adapter[i]).Id, i => {
+				var row = list.Control.GetChildAt(i);
+				Assert.Equal(row.Visibility == ViewStates.Gone ? 1 : Android.Widget.AbsListView.LayoutParams.WrapContent, row.LayoutParameters.Height);
+				return row.Visibility == ViewStates.Visible;
+			});
+		}
+
+		[Fact]
+		public void AdRowsStayCollapsedUntilTheirAdIsLoaded()
+		{
+			using var site = TestSetup.StartApp();
+			var home = (ArticleListPage)Tabs.CurrentPage;
+			AdEnabledListView list = null;
+			Dictionary<string, bool> first = null;
+			// A section's list: its rows as first built, before its ads (asked for as it is filled) have come.
+			MainLoop.Post(() => {
+				home.DisplaySectionCommand.Execute(Section.GetSection(SectionType.Politics));
+				list = home.CurrentPage.FindByName<AdEnabledListView>("ArticleListView");
+				list.PropertyChanged += (s, e) => MainLoop.Post(() => {
+					var rows = e.PropertyName == "ItemsSource" ? AdRows((AdEnabledListViewRenderer)Platform.GetRenderer(list)) : null;
+					if (first == null && rows?.Count > 0)
+						first = rows;
+				});
+			});
+			Assert.True(TestSetup.RunLoop(() => first != null));
+			Assert.DoesNotContain(true, first.Values);
+			Assert.True(TestSetup.RunLoop(() => list.LoadStateForAds.Count == first.Count && list.LoadStateForAds.Values.All(s => s == AdLoadState.Ready) && !list.IsRefreshing));
+			// Rows built again (the user's pull to refresh) show the loaded ads.
+			MainLoop.Post(list.BeginRefresh);
+			var renderer = (AdEnabledListViewRenderer)Platform.GetRenderer(list);
+			Assert.True(TestSetup.RunLoop(() => AdRows(renderer).Count == first.Count && AdRows(renderer).Values.All(shown => shown)));
+		}
 	}
 }
