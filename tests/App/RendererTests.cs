@@ -4,6 +4,7 @@ using System.Linq;
 using Android.OS;
 using Android.Views;
 using Lorrotra.Droid;
+using Lorrotra.Models;
 using Lorrotra.Widgets;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -34,6 +35,17 @@ namespace Lorrotra.Tests.App
 			T found = null;
 			Assert.True(TestSetup.RunLoop(() => (found = Tree(Platform.GetRenderer(Application.Current.MainPage).View).OfType<T>().FirstOrDefault(match ?? (_ => true))) != null));
 			return found;
+		}
+
+		/// <summary>Runs the action on the main loop (as the user's gesture or the app's own call would) and returns once it has run.</summary>
+		static void OnLoop(Action action)
+		{
+			bool done = false;
+			MainLoop.Post(() => {
+				action();
+				done = true;
+			});
+			Assert.True(TestSetup.RunLoop(() => done));
 		}
 
 		[Fact]
@@ -146,6 +158,35 @@ namespace Lorrotra.Tests.App
 			MainLoop.Post(list.BeginRefresh);
 			var renderer = (AdEnabledListViewRenderer)Platform.GetRenderer(list);
 			Assert.True(TestSetup.RunLoop(() => AdRows(renderer).Count == first.Count && AdRows(renderer).Values.All(shown => shown)));
+		}
+
+		[Fact]
+		public void ArticleCarouselPagerHoldsItsPagesAndLocksWhileAPageAsks()
+		{
+			using var site = TestSetup.StartApp();
+			var home = (SectionContentPage)((NavigationPage)Tabs.CurrentPage).CurrentPage;
+			var list = home.FindByName<AdEnabledListView>("ArticleListView");
+			Assert.True(TestSetup.RunLoop(() => home.Context.ArticleList.Count > 0));
+			MainLoop.Post(() => list.SelectedItem = home.Context.ArticleList.OfType<ArticleListItem>().First(a => !a.Entry.IsAdvertorial()));
+			var renderer = Shown<CustomCarouselPageRenderer>();
+			var carousel = (CustomCarouselPage)renderer.Element;
+			var pager = Tree(renderer).OfType<Android.Support.V4.View.ViewPager>().Single();
+			// Every page is kept (the renderer's offscreen limit), each by its renderer.
+			Assert.True(TestSetup.RunLoop(() => pager.ChildCount == carousel.Children.Count));
+			Assert.Equal(carousel.Children, Enumerable.Range(0, pager.ChildCount).Select(i => ((IVisualElementRenderer)pager.GetChildAt(i)).Element).OrderBy(p => carousel.Children.IndexOf((ContentPage)p)));
+			var before = carousel.CurrentPage;
+
+			OnLoop(() => {
+				carousel.DisableGestureRecognizersCommand.Execute(null);
+				pager.Swipe(1);
+			});
+			Assert.Same(before, carousel.CurrentPage);
+			OnLoop(() => {
+				carousel.EnableGestureRecognizersCommand.Execute(null);
+				pager.Swipe(1);
+			});
+			Assert.Equal(carousel.Children.IndexOf(before) + 1, carousel.Children.IndexOf(carousel.CurrentPage));
+			Assert.Equal(carousel.Children.IndexOf(carousel.CurrentPage), pager.CurrentItem);
 		}
 	}
 }
