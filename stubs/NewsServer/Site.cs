@@ -1,7 +1,8 @@
 // Stand-in for the news site: what each of its addresses answers, computed from SiteData —
 // Atom feeds (pool.xml with the home-page slot terms, latest.xml per section with paging, the
-// single article feed, the front pages per widgetId), the radio programme JSON, article pages,
-// the search page and the few plain pages the app opens. Any other address gets 404.
+// single article feed, the front pages per widgetId and their pictures), the radio programme
+// JSON, article pages, the search page and the few plain pages the app opens. Any other address
+// gets 404.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -85,6 +86,13 @@ namespace NewsServer
                 var pages = data.FrontPages.Where(f => f.Widget.ToString(CultureInfo.InvariantCulture) == query["widgetId"]).ToList();
                 if (pages.Count > 0)
                     return Feed(pages[0].Category, uri, pages.Select(Entry));
+            }
+            else if (host == "frontpages.media.example")
+            {
+                // A front page's picture, at any of the widths the app asks for (w300, w460mobile, w980).
+                var file = Regex.Match(path, @"^/BINARY/w\d+(?:mobile)?/(\d+)-\d{8}\.jpg$");
+                if (file.Success && data.FrontPages.Any(f => f.Id.ToString(CultureInfo.InvariantCulture) == file.Groups[1].Value))
+                    return Picture(int.Parse(file.Groups[1].Value, CultureInfo.InvariantCulture));
             }
             else if (PageHosts.Contains(host))
             {
@@ -176,6 +184,20 @@ namespace NewsServer
                 Link("alternate", $"https://frontpages.media.example/frontpage/{f.Id}.html", "text/html"),
                 Link("enclosure", "https://frontpages.media.example/BINARY/w300/" + file, "image/jpeg"),
                 Link("large", "https://frontpages.media.example/BINARY/w980/" + file, "image/jpeg"));
+        }
+
+        // A picture: a 1×1 bitmap (BMP) of a colour made from the id.
+        static Answer Picture(int id)
+        {
+            var bmp = new byte[58];
+            "BM"u8.CopyTo(bmp);
+            bmp[2] = 58;
+            bmp[10] = 54;
+            bmp[14] = 40;
+            bmp[18] = bmp[22] = bmp[26] = 1;
+            bmp[28] = 24;
+            BitConverter.TryWriteBytes(bmp.AsSpan(54), id & 0xFFFFFF);
+            return new Answer { Status = 200, ContentType = "image/bmp", Body = bmp };
         }
 
         // The programme in the shape RadioManager reads ({"data":[…]}); `types` and `items` apply.

@@ -188,5 +188,57 @@ namespace Lorrotra.Tests.App
 			Assert.Equal(carousel.Children.IndexOf(before) + 1, carousel.Children.IndexOf(carousel.CurrentPage));
 			Assert.Equal(carousel.Children.IndexOf(carousel.CurrentPage), pager.CurrentItem);
 		}
+
+		/// <summary>The Newspapers tab (the bottom bar's fourth), as the user taps it; its renderer once shown.</summary>
+		static NewspaperSectionPageRenderer NewspapersTab()
+		{
+			var bar = Tree(Platform.GetRenderer(Tabs).View).OfType<BottomNavigationBar.BottomBar>().Single();
+			OnLoop(() => bar.ItemContainer.GetChildAt(3).PerformClick());
+			return Shown<NewspaperSectionPageRenderer>();
+		}
+
+		[Fact]
+		public void NewspapersTabShowsTheCategoriesAndFrontPagesOfItsViewModel()
+		{
+			var site = TestSetup.StartApp();
+			var renderer = NewspapersTab();
+			var model = ((NewspaperSectionPage)renderer.Element).ViewModel;
+			Android.Widget.TextView Title(AView row) => row.FindViewById<Android.Widget.TextView>(Lorrotra.Droid.Resource.Id.titleLabel);
+			var spinner = Tree(renderer).OfType<Android.Widget.Spinner>().Single();
+			var list = Tree(renderer).OfType<Android.Widget.ListView>().Single();
+			var refreshing = Tree(renderer).OfType<Android.Support.V4.Widget.SwipeRefreshLayout>().Single();
+			var noInternet = renderer.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
+			Assert.True(TestSetup.RunLoop(() => model.NewspaperArticles?.Count > 0 && list.ChildCount == model.NewspaperArticles.Count && !refreshing.Refreshing));
+			Assert.Equal(model.NewspaperCategories.Select(c => c.Title.ToUpper()), Enumerable.Range(0, spinner.ChildCount).Select(i => Title(spinner.GetChildAt(i)).Text));
+			Assert.Equal((0, model.NewspaperCategories[0]), (spinner.SelectedItemPosition, model.CurrentNewspaperCategory));
+			Assert.Equal((ViewStates.Visible, ViewStates.Invisible), (refreshing.Visibility, noInternet.Visibility));
+			// Each front page by its title and its picture (Picasso), each ad row by its banner once loaded.
+			for (int i = 0; i < list.ChildCount; i++) {
+				var row = list.GetChildAt(i);
+				if (model.NewspaperArticles[i] is ArticleListItem paper) {
+					Assert.Equal(paper.Entry.Title, Title(row).Text);
+					var image = row.FindViewById<Android.Widget.ImageView>(Lorrotra.Droid.Resource.Id.image);
+					Assert.True(TestSetup.RunLoop(() => image.Drawable.ToString() == paper.Entry.NewspaperUrlSD));
+				} else {
+					var banner = row.FindViewById<ViewGroup>(Lorrotra.Droid.Resource.Id.bannerContainer);
+					Assert.True(TestSetup.RunLoop(() => banner.LayoutParameters.Height == 750));
+					Assert.Equal(((AdListItem)model.NewspaperArticles[i]).Id, ((Android.Gms.Ads.DoubleClick.PublisherAdView)banner.GetChildAt(0)).AdUnitId);
+				}
+			}
+
+			// Another category from the spinner; then a pull to refresh with the site down shows the panel, whose button brings the list back.
+			OnLoop(() => spinner.SetSelection(1));
+			Assert.True(TestSetup.RunLoop(() => model.CurrentNewspaperCategory == model.NewspaperCategories[1] && !model.Refreshing && Title(list.GetChildAt(0)).Text == ((ArticleListItem)model.NewspaperArticles[0]).Entry.Title));
+			site.Stop();
+			OnLoop(refreshing.PullToRefresh);
+			Assert.True(refreshing.Refreshing);
+			Assert.True(TestSetup.RunLoop(() => noInternet.Visibility == ViewStates.Visible));
+			Assert.Equal((ViewStates.Invisible, false, 0), (refreshing.Visibility, refreshing.Refreshing, list.ChildCount));
+			using var back = NewsServer.NewsSite.Start();
+			back.Trust();
+			OnLoop(() => renderer.FindViewById(Lorrotra.Droid.Resource.Id.refreshButton).PerformClick());
+			Assert.True(TestSetup.RunLoop(() => refreshing.Visibility == ViewStates.Visible && list.ChildCount > 0));
+			Assert.Equal(ViewStates.Invisible, noInternet.Visibility);
+		}
 	}
 }

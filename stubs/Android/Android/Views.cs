@@ -290,10 +290,10 @@ namespace Android.Views
 
 		public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
-		/// <summary>Without a fixed size, a group is as large as its largest child (measured with the same specs).</summary>
-		internal override int ContentWidth(int w, int h) => LayoutParameters?.Width >= 0 ? LayoutParameters.Width : MeasureChildren(w, h).Width;
+		/// <summary>Without a fixed size, or measured without limit, a group is as large as its largest child (measured with the same specs).</summary>
+		internal override int ContentWidth(int w, int h) => LayoutParameters?.Width >= 0 && MeasureSpec.GetMode(w) != MeasureSpecMode.Unspecified ? LayoutParameters.Width : MeasureChildren(w, h).Width;
 
-		internal override int ContentHeight(int w, int h) => LayoutParameters?.Height >= 0 ? LayoutParameters.Height : MeasureChildren(w, h).Height;
+		internal override int ContentHeight(int w, int h) => LayoutParameters?.Height >= 0 && MeasureSpec.GetMode(h) != MeasureSpecMode.Unspecified ? LayoutParameters.Height : MeasureChildren(w, h).Height;
 
 		(int Width, int Height) MeasureChildren(int w, int h)
 		{
