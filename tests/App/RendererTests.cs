@@ -240,5 +240,41 @@ namespace Lorrotra.Tests.App
 			Assert.True(TestSetup.RunLoop(() => refreshing.Visibility == ViewStates.Visible && list.ChildCount > 0));
 			Assert.Equal(ViewStates.Invisible, noInternet.Visibility);
 		}
+
+		[Fact]
+		public void FrontPagesShowTheirPictureZoomAndLockTheirPager()
+		{
+			using var site = TestSetup.StartApp();
+			var list = Tree(NewspapersTab()).OfType<Android.Widget.ListView>().Single();
+			Assert.True(TestSetup.RunLoop(() => list.ChildCount > 0));
+			OnLoop(() => list.GetChildAt(0).PerformClick());
+			var renderer = Shown<Lorrotra.Droid.NewspaperArticlePageRenderer>();
+			var carousel = (NewspaperArticlePage)renderer.Element;
+			var pager = Tree(renderer).OfType<Android.Support.V4.View.ViewPager>().Single();
+			// The pages within ten of the current one, each with its PhotoView showing the front page's full picture.
+			Assert.True(TestSetup.RunLoop(() => pager.ChildCount == Math.Min(carousel.Children.Count, 11)));
+			var page = (ContentPage)carousel.CurrentPage;
+			var photo = Shown<PhotoViewRenderer>(r => r.Element.Parent?.Parent == page);
+			Assert.True(TestSetup.RunLoop(() => photo.Control.Drawable.ToString() == ((ArticleListItem)page.BindingContext).Entry.NewspaperUrlHD));
+			var zoomed = new List<bool>();
+			photo.Element.DisableZoomCommand = new Command(() => zoomed.Add(true));
+			photo.Element.EnableZoomCommand = new Command(() => zoomed.Add(false));
+			OnLoop(() => {
+				photo.Control.SetScale(2.5f);
+				photo.Control.SetScale(1.004f);
+			});
+			Assert.Equal(new[] { true, false }, zoomed);
+
+			OnLoop(() => {
+				carousel.DisableGestureRecognizersCommand.Execute(null);
+				pager.Swipe(1);
+			});
+			Assert.Same(page, carousel.CurrentPage);
+			OnLoop(() => {
+				carousel.EnableGestureRecognizersCommand.Execute(null);
+				pager.Swipe(1);
+			});
+			Assert.Equal(1, carousel.Children.IndexOf(carousel.CurrentPage) - carousel.Children.IndexOf(page));
+		}
 	}
 }
