@@ -29,11 +29,12 @@ namespace Lorrotra.Tests.App
 		static IEnumerable<AView> Tree(AView view)
 			=> new[] { view }.Concat(view is ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Tree(g.GetChildAt(i))) : Enumerable.Empty<AView>());
 
-		/// <summary>The first native view of type T under the app's content that matches, once the loop has made one.</summary>
+		/// <summary>The first native view of type T in the activity's content (its MainPage, modal pages) that matches, once the loop has made one.</summary>
 		static T Shown<T>(Func<T, bool> match = null) where T : AView
 		{
 			T found = null;
-			Assert.True(TestSetup.RunLoop(() => (found = Tree(Platform.GetRenderer(Application.Current.MainPage).View).OfType<T>().FirstOrDefault(match ?? (_ => true))) != null));
+			var content = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.FindViewById(Window.IdAndroidContent);
+			Assert.True(TestSetup.RunLoop(() => (found = Tree(content).OfType<T>().FirstOrDefault(match ?? (_ => true))) != null));
 			return found;
 		}
 
@@ -275,6 +276,31 @@ namespace Lorrotra.Tests.App
 				pager.Swipe(1);
 			});
 			Assert.Equal(1, carousel.Children.IndexOf(carousel.CurrentPage) - carousel.Children.IndexOf(page));
+		}
+
+		[Fact]
+		public void NavigationToolbarShowsTheLogoAndTitleAndRunsTheCommandsOfItsIcons()
+		{
+			using var site = TestSetup.StartApp();
+			var home = (ArticleListPage)Tabs.CurrentPage;
+			var toolbar = Platform.GetRenderer(home).View.FindViewById<Android.Support.V7.Widget.Toolbar>(Lorrotra.Droid.Resource.Id.action_bar);
+			Assert.Equal(("drawable/blackBackground", "drawable/logo"), (toolbar.Background.ToString(), toolbar.Logo.ToString()));
+			var title = Tree(toolbar).OfType<Android.Widget.TextView>().Single();
+			Assert.Equal(("asset:fonts/RobotoSlab-Regular.ttf", unchecked((int)0xFFFFFFFF), GravityFlags.CenterHorizontal), (title.Typeface.ToString(), title.TextColors.DefaultColor, title.Gravity));
+			// The logo takes the user from a section back to the home page (the page's LogoClickedCommand).
+			OnLoop(() => home.DisplaySectionCommand.Execute(Section.GetSection(SectionType.Politics)));
+			Assert.True(TestSetup.RunLoop(() => home.CurrentPage is GenericSectionPage));
+			OnLoop(() => Tree(toolbar).OfType<Android.Widget.ImageView>().Single().PerformClick());
+			Assert.True(TestSetup.RunLoop(() => home.CurrentPage is MainSectionPage));
+
+			// The menu: its navigation icon runs the left item's command (settings); with no left item it goes back.
+			OnLoop(() => home.ToolbarItems.Single(t => t.Text == "DisplayMainMenu").Command.Execute(null));
+			var menu = Shown<CustomNavigationPageRenderer>(r => r.Element is MainMenuPage);
+			var menuBar = menu.FindViewById<Android.Support.V7.Widget.Toolbar>(Lorrotra.Droid.Resource.Id.action_bar);
+			OnLoop(menuBar.PerformNavigationClick);
+			Assert.True(TestSetup.RunLoop(() => ((MainMenuPage)menu.Element).CurrentPage is SettingsPage));
+			OnLoop(menuBar.PerformNavigationClick);
+			Assert.True(TestSetup.RunLoop(() => ((MainMenuPage)menu.Element).CurrentPage is Pages.SectionListPage));
 		}
 	}
 }
