@@ -302,5 +302,30 @@ namespace Lorrotra.Tests.App
 			OnLoop(menuBar.PerformNavigationClick);
 			Assert.True(TestSetup.RunLoop(() => ((MainMenuPage)menu.Element).CurrentPage is Pages.SectionListPage));
 		}
+
+		[Fact]
+		public void BottomBarHasATabAPageShowsTheSelectedOneAndTakesItsStackBackToTheRoot()
+		{
+			using var site = TestSetup.StartApp();
+			var main = Platform.GetRenderer(Tabs);
+			var bar = Tree(main.View).OfType<BottomNavigationBar.BottomBar>().Single();
+			var titles = Tree(bar).OfType<Android.Support.V7.Widget.AppCompatTextView>().ToList();
+			Assert.Equal(Tabs.Children.Select(p => p.Title), titles.Select(t => t.Text));
+			Assert.All(titles, t => Assert.Equal(("asset:fonts/RobotoSlab-Regular.ttf", 27f, 0), (t.Typeface.ToString(), t.TextSize, t.PaddingLeft)));
+			Assert.Equal(unchecked((int)0xFFE20005), (int)bar.ActiveTabColor);
+
+			// The user taps ΡΟΗ: its page is shown, the home tab's hidden.
+			var flow = (NavigationPage)Tabs.Children[2];
+			OnLoop(() => bar.ItemContainer.GetChildAt(2).PerformClick());
+			Assert.Same(flow, Tabs.CurrentPage);
+			Assert.True(TestSetup.RunLoop(() => Platform.GetRenderer(flow)?.View.Visibility == ViewStates.Visible));
+			Assert.Equal(ViewStates.Gone, Platform.GetRenderer(Tabs.Children[0]).View.Visibility);
+			// Tapped again with a page pushed on it, the tab goes back to its root.
+			OnLoop(() => flow.PushAsync(new ContentPage { Title = "Άρθρο" }));
+			Assert.True(TestSetup.RunLoop(() => flow.Navigation.NavigationStack.Count == 2));
+			OnLoop(() => bar.ItemContainer.GetChildAt(2).PerformClick());
+			Assert.True(TestSetup.RunLoop(() => flow.Navigation.NavigationStack.Count == 1));
+			Assert.IsType<StreamPage>(flow.CurrentPage);
+		}
 	}
 }
