@@ -327,5 +327,24 @@ namespace Lorrotra.Tests.App
 			Assert.True(TestSetup.RunLoop(() => flow.Navigation.NavigationStack.Count == 1));
 			Assert.IsType<StreamPage>(flow.CurrentPage);
 		}
+
+		[Fact]
+		public void SectionPageAsksForItsInterstitialWhenShown()
+		{
+			using var site = TestSetup.StartApp();
+			var home = (ArticleListPage)Tabs.CurrentPage;
+			var homeList = home.CurrentPage.FindByName<AdEnabledListView>("ArticleListView");
+			Assert.True(TestSetup.RunLoop(() => homeList.LoadStateForAds.Count > 0 && !homeList.IsRefreshing));
+			int before = Android.Gms.Ads.AdService.Log.Count;
+			// A section shown when the network has no ad, then another when it has one.
+			Android.Gms.Ads.AdService.FailNextRequest();
+			OnLoop(() => home.DisplaySectionCommand.Execute(Section.GetSection(SectionType.Politics)));
+			Assert.True(TestSetup.RunLoop(() => home.CurrentPage is GenericSectionPage && Platform.GetRenderer(home.CurrentPage) is SectionContentPageRenderer));
+			OnLoop(() => home.DisplaySectionCommand.Execute(Section.GetSection(SectionType.Society)));
+			const string unit = "/AD_NETWORK_ID/Lorrotraapp_ROS_fullscreen";
+			Assert.True(TestSetup.RunLoop(() => Android.Gms.Ads.AdService.Log.Skip(before).Contains($"interstitial {unit} shown")));
+			Assert.Equal(new[] { $"request {unit}: failed (3)", $"request {unit}: filled", $"interstitial {unit} shown" },
+				Android.Gms.Ads.AdService.Log.Skip(before).Where(l => l.Contains("fullscreen")));
+		}
 	}
 }

@@ -108,15 +108,15 @@ namespace Android.Graphics
 		public override string ToString() => source;
 	}
 
-	/// <summary>Fetches an image's bytes: over HTTP(S) (through the process's proxy) or from a file.</summary>
+	/// <summary>Fetches an image's bytes: over HTTP(S) (through the process's proxy of the moment) or from a file.</summary>
 	internal static class ImageDownload
 	{
-		static readonly HttpClient http = new HttpClient();
-
 		public static async Task<byte[]> Get(string uri)
 		{
-			if (Uri.TryCreate(uri, UriKind.Absolute, out var u) && (u.Scheme == "http" || u.Scheme == "https"))
+			if (Uri.TryCreate(uri, UriKind.Absolute, out var u) && (u.Scheme == "http" || u.Scheme == "https")) {
+				using var http = new HttpClient();
 				return await http.GetByteArrayAsync(u);
+			}
 			return await File.ReadAllBytesAsync(u?.IsFile == true ? u.LocalPath : uri);
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for Google Mobile Ads (Android.Gms.Ads, .DoubleClick): the ad service fills every
 // request with a blank ad (a plain view of the ad's size; the listener's OnAdLoaded on the main
 // loop), unless a test's own call (AdService.FailNextRequest) makes the next one fail
-// (OnAdFailedToLoad with the error code).
+// (OnAdFailedToLoad with the error code); it logs each request and each interstitial shown.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,6 +43,22 @@ namespace Android.Gms.Ads
 	public static class AdService
 	{
 		static readonly Queue<int> failures = new Queue<int>();
+		static readonly List<string> log = new List<string>();
+
+		/// <summary>What the network has seen: each request with its outcome, each interstitial shown.</summary>
+		public static IReadOnlyList<string> Log {
+			get {
+				lock (log)
+					return log.ToList();
+			}
+		}
+
+		internal static void Write(string line)
+		{
+			lock (log)
+				log.Add(line);
+			Console.WriteLine("[Ads] " + line);
+		}
 
 		/// <summary>Makes the next request fail with the error code (a test's own call).</summary>
 		public static void FailNextRequest(int errorCode = AdRequest.ErrorCodeNoFill)
@@ -59,7 +75,7 @@ namespace Android.Gms.Ads
 			int? failure;
 			lock (failures)
 				failure = failures.Count > 0 ? failures.Dequeue() : (int?)null;
-			Console.WriteLine($"[Ads] request {adUnitId}: " + (failure == null ? "filled" : $"failed ({failure})"));
+			Write($"request {adUnitId}: " + (failure == null ? "filled" : $"failed ({failure})"));
 			MainLoop.Post(() => {
 				if (failure == null)
 					loaded();
@@ -139,7 +155,7 @@ namespace Android.Gms.Ads.DoubleClick
 			if (!IsLoaded)
 				return;
 			IsLoaded = false;
-			Console.WriteLine($"[Ads] interstitial {AdUnitId} shown");
+			AdService.Write($"interstitial {AdUnitId} shown");
 		}
 	}
 }
