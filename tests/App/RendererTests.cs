@@ -304,7 +304,7 @@ namespace Lorrotra.Tests.App
 		}
 
 		[Fact]
-		public void BottomBarHasATabAPageShowsTheSelectedOneAndTakesItsStackBackToTheRoot()
+		public void BottomBarHasATabAPageShowsTheSelectedOneAndTakesItBackToItsTop()
 		{
 			using var site = TestSetup.StartApp();
 			var main = Platform.GetRenderer(Tabs);
@@ -313,6 +313,11 @@ namespace Lorrotra.Tests.App
 			Assert.Equal(Tabs.Children.Select(p => p.Title), titles.Select(t => t.Text));
 			Assert.All(titles, t => Assert.Equal(("asset:fonts/RobotoSlab-Regular.ttf", 27f, 0), (t.Typeface.ToString(), t.TextSize, t.PaddingLeft)));
 			Assert.Equal(unchecked((int)0xFFE20005), (int)bar.ActiveTabColor);
+			// Tapped again at its root, the home tab takes its list back to the top.
+			var homeList = Shown<AdEnabledListViewRenderer>(r => r.Control.ChildCount > 20).Control;
+			OnLoop(() => homeList.SetSelection(20));
+			OnLoop(() => bar.ItemContainer.GetChildAt(0).PerformClick());
+			Assert.True(TestSetup.RunLoop(() => homeList.FirstVisiblePosition == 0));
 
 			// The user taps ΡΟΗ: its page is shown, the home tab's hidden.
 			var flow = (NavigationPage)Tabs.Children[2];

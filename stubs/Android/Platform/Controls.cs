@@ -207,6 +207,15 @@ namespace Xamarin.Forms.Platform.Android
 			if (Control == null)
 				SetNativeControl(new AListView(Context));
 			Control.Adapter = new ListViewAdapter(Context, e.NewElement);
+			((IListViewController)e.NewElement).ScrollToRequested += OnScrollToRequested;
+		}
+
+		/// <summary>The list scrolls to the row of the item asked for.</summary>
+		void OnScrollToRequested(object sender, ScrollToRequestedEventArgs e)
+		{
+			int position = ((ITemplatedItemsView<Cell>)Element).TemplatedItems.GetGlobalIndexOfItem(((ITemplatedItemsListScrollToRequestedEventArgs)e).Item);
+			if (sender == Element && position >= 0)
+				Control.SmoothScrollToPositionFromTop(position, 0);
 		}
 	}
 
