@@ -61,7 +61,7 @@ namespace Lorrotra.Tests.App
 			Assert.Equal(0.8f, text.LineSpacingMultiplier);
 			Assert.Same(text, Tree(row).OfType<Android.Widget.TextView>().Single());
 
-			// CustomLabelV2 on a page pushed on the home tab.
+			// CustomLabelV2, which no page of the app uses: on a page of the test's own pushed on the home tab.
 			var label = new CustomLabelV2 { Text = "Τίτλος", FontFamily = "fonts/RobotoSlab-Bold.ttf#Roboto Slab Bold", FontSize = 20, LineHeightFactor = 0.7f };
 			label.SetValue(CustomLabel.MaxLinesProperty, 2);
 			MainLoop.Post(() => ((NavigationPage)Tabs.CurrentPage).PushAsync(new ContentPage { Content = new StackLayout { Children = { label } } }));
