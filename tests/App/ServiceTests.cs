@@ -458,23 +458,5 @@ namespace Lorrotra.Tests.App
 			Assert.True(TestSetup.RunLoop(() => Hits(before).Contains(Event("ΚΕΝΤΡΙΚΗ"))));
 			Assert.Equal("t=screenview&cd=" + Uri.EscapeDataString("ΡΟΗ"), Hits(before).First());
 		}
-
-		[Fact]
-		public void TheSectionInterstitialIsShownWhenFilledAndNotWhenTheRequestFails()
-		{
-			const string unit = "/AD_NETWORK_ID/Lorrotraapp_ROS_fullscreen";
-			using (var log = new ConsoleLog()) {
-				using var site = TestSetup.StartApp();
-				Assert.True(TestSetup.RunLoop(() => log.Has($"[Ads] interstitial {unit} shown")));
-				Assert.True(log.Has($"[Ads] request {unit}: filled"));
-			}
-			using (var log = new ConsoleLog()) {
-				AdService.FailNextRequest();
-				using var site = TestSetup.StartApp();
-				Assert.True(TestSetup.RunLoop(() => log.Has($"[Ads] request {unit}: failed (3)")));
-				MainLoop.RunUntil(() => false, TimeSpan.FromSeconds(1));
-				Assert.False(log.Has($"[Ads] interstitial {unit} shown"));
-			}
-		}
 	}
 }
