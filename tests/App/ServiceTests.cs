@@ -161,6 +161,8 @@ namespace Lorrotra.Tests.App
 				User.Follow(search, link);
 				User.Wait(() => menu.CurrentPage is ArticlePage p && p.BindingContext is FeedEntry e && e.Id == id ? p : null);
 				User.Run(() => menu.Navigation.PopAsync(false));
+				// Back on the results, shown again.
+				User.Wait(() => menu.CurrentPage == search && Platform.GetRenderer(search)?.View.IsAttachedToWindow == true ? search : null);
 			}
 
 			// Google-wrapped links to the portal (any scheme, with or without www) and the mobile search page's own links.
