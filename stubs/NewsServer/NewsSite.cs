@@ -1,7 +1,8 @@
 // Stand-in for the news site and the way to it: serves, on 127.0.0.1 and a free port, what the
 // app fetches from the hosts it names, as an HTTP proxy — absolute-URI GETs for http://host/…,
 // and CONNECT host:443 answered with TLS under a certificate for that host, signed by a test CA
-// made at start. Trust() makes the current process trust that CA and send HttpClient through it.
+// made once a process. Trust() makes the current process trust that CA (until it ends) and send
+// HttpClient through it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -24,7 +25,16 @@ namespace NewsServer
         readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         readonly SiteData data = new SiteData(DateTime.UtcNow);
         readonly Site site;
-        readonly X509Certificate2 authority = MakeAuthority();
+        // One CA for the process, trusted from the first Trust() to the process's end: the
+        // platform's chain builder sees changes to the user's Root store only seconds later, so
+        // sites started one after another must not change it.
+        static readonly X509Certificate2 authority = MakeAuthority();
+        static readonly Lazy<bool> authorityTrusted = new Lazy<bool>(() =>
+        {
+            ChangeRootStore(store => store.Add(X509CertificateLoader.LoadCertificate(authority.RawData)));
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => ChangeRootStore(store => store.Remove(authority));
+            return true;
+        });
         readonly ConcurrentDictionary<string, X509Certificate2> certificates = new ConcurrentDictionary<string, X509Certificate2>();
         readonly ConcurrentDictionary<TcpClient, bool> open = new ConcurrentDictionary<TcpClient, bool>();
         IWebProxy previousProxy;
@@ -53,16 +63,12 @@ namespace NewsServer
         }
 
         /// <summary>
-        /// Adds the test CA to the current user's Root store and routes every HttpClient made
-        /// afterwards through this server; Stop() undoes both.
+        /// Adds the test CA to the current user's Root store (until the process ends) and routes
+        /// every HttpClient made afterwards through this server; Stop() undoes the routing.
         /// </summary>
         public void Trust()
         {
-            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
-            {
-                store.Open(OpenFlags.ReadWrite);
-                store.Add(X509CertificateLoader.LoadCertificate(authority.RawData));
-            }
+            _ = authorityTrusted.Value;
             if (!trusted)
                 previousProxy = HttpClient.DefaultProxy;
             HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Port);
@@ -78,17 +84,19 @@ namespace NewsServer
             foreach (var client in open.Keys)
                 client.Dispose();
             if (trusted)
-            {
-                using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
-                {
-                    store.Open(OpenFlags.ReadWrite);
-                    store.Remove(authority);
-                }
                 HttpClient.DefaultProxy = previousProxy;
-            }
         }
 
         public void Dispose() => Stop();
+
+        static void ChangeRootStore(Action<X509Store> change)
+        {
+            using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+            {
+                store.Open(OpenFlags.ReadWrite);
+                change(store);
+            }
+        }
 
         static X509Certificate2 MakeAuthority()
         {
