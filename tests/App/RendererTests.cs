@@ -339,8 +339,6 @@ namespace Lorrotra.Tests.App
 			using var site = TestSetup.StartApp();
 			var home = (ArticleListPage)Tabs.CurrentPage;
 			var homeList = home.CurrentPage.FindByName<AdEnabledListView>("ArticleListView");
-			TestSetup.RunLoop(() => homeList.LoadStateForAds.Count > 0 && !homeList.IsRefreshing);
-			Console.WriteLine($"DBG3 {homeList.LoadStateForAds.Count} {homeList.IsRefreshing} {((MainSectionPage)home.CurrentPage).Context.ArticleList.Count} {Platform.GetRenderer(homeList)?.GetType().Name} {home.Navigation.NavigationStack.Count} {((System.Collections.IList)homeList.ItemsSource)?.Count}");
 			Assert.True(TestSetup.RunLoop(() => homeList.LoadStateForAds.Count > 0 && !homeList.IsRefreshing));
 			int before = Android.Gms.Ads.AdService.Log.Count;
 			// A section shown when the network has no ad, then another when it has one.
