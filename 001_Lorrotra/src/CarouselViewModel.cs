@@ -27,9 +27,9 @@ namespace Lorrotra
 
             int pageIndex = carousel.Children.IndexOf(currentPage);
             int pageCount = 3;
-            // Covers 7 positions, from 3 before the current page to 3 after it. With the page at
-            // 5, that is 2 to 8.
-            IEnumerable<int> Range = Enumerable.Range(pageIndex - pageCount, pageCount * 2 + 1);
+            // Covers 6 positions, from 3 before the current page to 2 after it. With the page at
+            // 5, that is 2 to 7.
+            IEnumerable<int> Range = Enumerable.Range(pageIndex - pageCount, pageCount * 2);
             List<ArticlePage> pagesToKeep = new List<ArticlePage>();
             foreach (int pageNumber in Range)
             {

@@ -195,12 +195,11 @@ namespace Lorrotra
 
 		/// <summary>
 		/// Returns the Greek day name used in the feed's eventDays, e.g. Monday gives "ΔΕΥΤΕΡΑ". It
-		/// uses the station's time (Athens), as the feed's days and hours are, whatever the phone's
-		/// time zone.
+		/// uses device local time, so the match depends on the phone's time zone.
 		/// </summary>
 		string GetTodayAsString()
 		{
-			DateTime today = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Europe/Athens");
+			DateTime today = DateTime.Now;
 			switch (today.DayOfWeek)
 			{
 				case DayOfWeek.Sunday:
@@ -251,7 +250,7 @@ namespace Lorrotra
 					{
 						TimeSpan duratiomFrom = TimeSpan.Parse(timesTable[0]);
 						TimeSpan durationTo = TimeSpan.Parse(timesTable[3]);
-						TimeSpan now = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Europe/Athens").TimeOfDay;
+						TimeSpan now = DateTime.Now.TimeOfDay;
 
 						// The end is exclusive and there is no wrap past midnight, so a show such
 						// as 23:00 - 01:00 never matches.

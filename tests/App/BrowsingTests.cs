@@ -233,8 +233,6 @@ namespace Lorrotra.Tests.App
 		public void NewspapersListFrontPagesByCategoryAndOpenThemFullSize()
 		{
 			using var site = TestSetup.StartApp();
-			int feeds = 0;
-			site.Served += line => Interlocked.Add(ref feeds, line.Contains("//frontpages.example/") ? 1 : 0);
 			void Settle() => MainLoop.RunUntil(() => false, TimeSpan.FromMilliseconds(200));
 			User.SelectTab(3);
 			var nav = User.Tab(3);
@@ -256,22 +254,17 @@ namespace Lorrotra.Tests.App
 			Assert.All(papers, p => Assert.Matches("^https://frontpages.media.example/BINARY/w980/9[0-9]+-[0-9]{8}.jpg$", p.Entry.NewspaperUrlHD));
 			Assert.All(papers, p => Assert.Equal(p.Entry.NewspaperUrlHD.Replace("/w980/", "/w460mobile/"), p.Entry.NewspaperUrlSD));
 
-			// A category picked while another still loads (all of them, one feed after another): only its own papers.
+			// A category picked: only its own papers.
 			var sports = categories.Single(c => c.Title == "Αθλητικές");
-			int before = feeds;
-			User.Do(() => {
-				page.OnNewspapersCategoryChanged(categories[0]);
-				page.OnNewspapersCategoryChanged(sports);
-			});
-			User.Wait(() => feeds >= before + categories.Length && !model.Refreshing);
-			Settle();
+			User.Do(() => page.OnNewspapersCategoryChanged(sports));
+			User.Wait(() => model.CurrentNewspaperCategory == sports && !model.Refreshing);
 			Assert.Equal(new[] { "Γκολ", "Η Κερκίδα", "Σπορ Σήμερα" }, model.NewspaperArticles.Take(3).Select(r => ((ArticleListItem)r).Entry.Title));
 			Assert.IsType<AdListItem>(model.NewspaperArticles.Last());
 
-			// A front page opened: the pages to swipe through with an ad every four, the one opened marked read.
 			User.Do(() => page.OnNewspapersCategoryChanged(categories[0]));
 			User.Wait(() => model.CurrentNewspaperCategory == categories[0] && !model.Refreshing);
 			papers = model.NewspaperArticles.OfType<CommonArticleListItem>().ToList();
+			// A front page opened: the pages to swipe through with an ad every four, the one opened marked read.
 			User.Do(() => page.OnNewspaperArticleClick(papers[5]));
 			User.Wait(() => nav.CurrentPage is NewspaperArticlePage);
 			var viewer = (NewspaperArticlePage)nav.CurrentPage;

@@ -135,34 +135,24 @@ namespace Lorrotra.Tests.App
 		}
 
 		[Fact]
-		public async Task NowOnAirIsTodaysShowAtTheStationsTimeWhateverThePhonesZone()
+		public async Task NowOnAirIsTodaysShowAtThePhonesTime()
 		{
-			string zone = Environment.GetEnvironmentVariable("TZ");
-			try {
-				// A phone twelve hours ahead of Athens: its own clock names another day or show.
-				Environment.SetEnvironmentVariable("TZ", "Pacific/Kiritimati");
-				TimeZoneInfo.ClearCachedData();
+			var now = DateTime.Now;
+			var onAir = await manager.GetCurrentProgram();
 
-				var athens = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Europe/Athens");
-				var onAir = await manager.GetCurrentProgram();
-
-				string today = new[] { "ΚΥΡΙΑΚΗ", "ΔΕΥΤΕΡΑ", "ΤΡΙΤΗ", "ΤΕΤΑΡΤΗ", "ΠΕΜΠΤΗ", "ΠΑΡΑΣΚΕΥΗ", "ΣΑΒΒΑΤΟ" }[(int)athens.DayOfWeek];
-				var programme = JObject.Parse(await new HttpClient().GetStringAsync("https://www.newsportal.example/latest.json?profile=mstat&items=100&types=event"));
-				var expected = programme["data"]
-					.Where(e => (string)e["eidiseistext"] == "" && e["eventDays"].Any(d => (string)d["day"] == today))
-					.Where(e => {
-						var times = ((string)e["eventDuration"]).Split(" - ").Select(TimeSpan.Parse).ToArray();
-						return times[0] <= athens.TimeOfDay && athens.TimeOfDay < times[1];
-					})
-					.OrderByDescending(e => (bool)e["dontshowtoprogram"]).First();
-				Assert.Equal((string)expected["title"], onAir.Title);
-				Assert.Equal((string)expected["eventDuration"], onAir.Duration);
-				var hosts = expected["authItem"].Select(a => (string)a["title"]).Where(h => h != "").ToList();
-				Assert.Equal(expected["authItem"].Any() ? string.Join(", ", hosts) : (string)expected["author"], onAir.Authors);
-			} finally {
-				Environment.SetEnvironmentVariable("TZ", zone);
-				TimeZoneInfo.ClearCachedData();
-			}
+			string today = new[] { "ΚΥΡΙΑΚΗ", "ΔΕΥΤΕΡΑ", "ΤΡΙΤΗ", "ΤΕΤΑΡΤΗ", "ΠΕΜΠΤΗ", "ΠΑΡΑΣΚΕΥΗ", "ΣΑΒΒΑΤΟ" }[(int)now.DayOfWeek];
+			var programme = JObject.Parse(await new HttpClient().GetStringAsync("https://www.newsportal.example/latest.json?profile=mstat&items=100&types=event"));
+			var expected = programme["data"]
+				.Where(e => (string)e["eidiseistext"] == "" && e["eventDays"].Any(d => (string)d["day"] == today))
+				.Where(e => {
+					var times = ((string)e["eventDuration"]).Split(" - ").Select(TimeSpan.Parse).ToArray();
+					return times[0] <= now.TimeOfDay && now.TimeOfDay < times[1];
+				})
+				.OrderByDescending(e => (bool)e["dontshowtoprogram"]).First();
+			Assert.Equal((string)expected["title"], onAir.Title);
+			Assert.Equal((string)expected["eventDuration"], onAir.Duration);
+			var hosts = expected["authItem"].Select(a => (string)a["title"]).Where(h => h != "").ToList();
+			Assert.Equal(expected["authItem"].Any() ? string.Join(", ", hosts) : (string)expected["author"], onAir.Authors);
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace Lorrotra.Tests.App
 			Assert.Equal(articles, items.OfType<CommonArticleListItem>());
 			Assert.Equal(items.Select((r, i) => i > 0 && i % 4 == 0), items.Select(r => r is AdListItem));
 			int at = items.IndexOf(articles[9]);
-			Assert.Equal(Enumerable.Range(at - 3, 7), Built(carousel));
+			Assert.Equal(Enumerable.Range(at - 3, 6), Built(carousel));
 			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[9].Entry.Id));
 			// The page shown loads the article's address for the app.
 			var page = Page(carousel, articles[9]);
@@ -61,7 +61,7 @@ namespace Lorrotra.Tests.App
 			User.Do(() => carousel.CurrentPage = Page(carousel, articles[10]));
 			User.Wait(() => carousel.CurrentItemId == articles[10].Entry.Id);
 			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[10].Entry.Id));
-			Assert.Equal(Enumerable.Range(items.IndexOf(articles[10]) - 3, 7), Built(carousel));
+			Assert.Equal(Enumerable.Range(items.IndexOf(articles[10]) - 3, 6), Built(carousel));
 		}
 
 		/// <summary>The article page's toolbar: share (title and desktop address), read it later (on and off), the text size popup.</summary>

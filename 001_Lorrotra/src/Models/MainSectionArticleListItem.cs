@@ -23,4 +23,30 @@ namespace Lorrotra.Models
         Central,
         Main
     }
+
+    public class MainSectionArticleListItem : ArticleListItem
+    {
+        public MainSectionFeedEntryType Type { get; private set; }
+        public string SuperTitle { get; private set; }
+        public bool HasTopBorder { get; private set; }
+        public bool HasSuperTitle { get; private set; }
+
+        /// <summary>
+        /// Rows built without a border flag get no top border.
+        /// </summary>
+        public MainSectionArticleListItem(
+            MainSectionFeedEntryType type, FeedEntry entry) : this(type, entry, false)
+        {
+        }
+
+        public MainSectionArticleListItem(
+            MainSectionFeedEntryType type, FeedEntry entry, bool hasTopBorder) : base(entry)
+        {
+            Type = type;
+            SuperTitle = Entry?.SuperTitle;
+            HasTopBorder = hasTopBorder;
+            // A null Entry gives false here and a null SuperTitle above, rather than throwing.
+            HasSuperTitle = Entry != null ? Entry.HasSuperTitle : false;
+        }
+    }
 }

@@ -98,11 +98,7 @@ namespace Lorrotra.ViewModels
 
 			Refreshing = true;
 
-			var category = CurrentNewspaperCategory;
 			var articles = await ArticleManager.Shared.GetNewspaperCategoryArticles(CurrentNewspaperCategory);
-			// A load for a category no longer chosen (another was picked meanwhile) is dropped.
-			if (category != CurrentNewspaperCategory)
-				return;
 			// A failed fetch yields null, which InsertAds passes through unchanged, so
 			// NewspaperArticles can become null.
 			articles = InsertAds(articles);

@@ -32,14 +32,14 @@ namespace Lorrotra.Widgets
 			MaxLines = int.MaxValue;
 		}
 
-			/// <summary>
-			/// A bindable change is copied into the plain property, but setting the plain property
-			/// never updates the bindable value.
-			/// </summary>
-			public static readonly BindableProperty MaxLinesProperty = BindableProperty.Create("MaxLines", typeof(int), typeof(CustomLabel), defaultValue: int.MaxValue, propertyChanged: MaxLinesPropertyChanged);
-			private static void MaxLinesPropertyChanged(BindableObject bindable, object oldValue, object newValue)
-			{
-				((CustomLabel)bindable).MaxLines = (int)newValue;
-			}
+		/// <summary>
+		/// A bindable change is copied into the plain property, but setting the plain property
+		/// never updates the bindable value.
+		/// </summary>
+		public static readonly BindableProperty MaxLinesProperty = BindableProperty.Create("MaxLines", typeof(int), typeof(CustomLabel), defaultValue: int.MaxValue, propertyChanged: MaxLinesPropertyChanged);
+		private static void MaxLinesPropertyChanged(BindableObject bindable, object oldValue, object newValue)
+		{
+			((CustomLabel)bindable).MaxLines = (int)newValue;
+		}
 	}
 }
