@@ -20,6 +20,11 @@ namespace IxdaRia.Android.Push
 		/// Returns:
 		///      The GCM Token String
 		/// </summary>
+		/// <remarks>
+		/// Read-only: the interface registers only a getter, "getGcmToken", with JNI signature
+		/// "()Ljava/lang/String;". The Java side holds the token, and this binding has no setter.
+		/// Adding a setter here needs a matching Java method, or the JNI lookup fails at run time.
+		/// </remarks>
 		/// <since version="1" />
 		unsafe global::System.String GcmToken {
 			[global::Android.Runtime.Register ("getGcmToken", "()Ljava/lang/String;", "GetGetGcmTokenHandler", ApiSince=1)]
@@ -32,6 +37,11 @@ namespace IxdaRia.Android.Push
 		/// Returns:
 		///      true if push notifications are enabled
 		/// </summary>
+		/// <remarks>
+		/// Only "isPushNotificationsEnabled" is bound, with return signature "Z", so this is a Java
+		/// boolean mapped to a C# bool. To change the state, call
+		/// EnablePushNotificationsWithProjectId or DisablePushNotifications, not a setter.
+		/// </remarks>
 		/// <since version="1" />
 		bool IsPushNotificationsEnabled {
 			[global::Android.Runtime.Register ("isPushNotificationsEnabled", "()Z", "GetIsPushNotificationsEnabledHandler", ApiSince=1)]
@@ -47,10 +57,19 @@ namespace IxdaRia.Android.Push
 		///          statusBarIcon
 		///          the id of the status bar notification last displayed after a push notification.
 		/// </summary>
+		/// <remarks>
+		/// This is the only property here with both a getter and a setter. Each accessor carries
+		/// its own Register attribute: "getStatusBarIcon" returns "I" and "setStatusBarIcon" takes
+		/// "I". Both bind to a Java int, so the value must fit in 32 bits. Renaming one accessor
+		/// without the other breaks only that half of the binding.
+		/// </remarks>
 		/// <since version="1" />
 		unsafe int StatusBarIcon {
 			[global::Android.Runtime.Register ("getStatusBarIcon", "()I", "GetGetStatusBarIconHandler", ApiSince=1)]
 			get;
+			// The setter's handler name "GetSetStatusBarIcon_IHandler" encodes the int parameter.
+			// It must match a method on the invoker type named in the Register attribute, or the
+			// managed override cannot be connected to Java.
 			[global::Android.Runtime.Register ("setStatusBarIcon", "(I)V", "GetSetStatusBarIcon_IHandler", ApiSince=1)]
 			set;
 		}
@@ -61,6 +80,12 @@ namespace IxdaRia.Android.Push
 		/// Returns:
 		///      the count of all the unopened push notifications
 		/// </summary>
+		/// <remarks>
+		/// Read-only int count bound to "getUnopenedCount" with signature "()I". MarkAsOpened,
+		/// RemovePushNotification and RemoveAllPushNotifications are the members here that act on
+		/// opened and stored notifications. This interface does not show how the Java side computes
+		/// the count.
+		/// </remarks>
 		/// <since version="1" />
 		int UnopenedCount {
 			[global::Android.Runtime.Register ("getUnopenedCount", "()I", "GetGetUnopenedCountHandler", ApiSince=1)]
