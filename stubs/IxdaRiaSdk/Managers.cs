@@ -148,7 +148,6 @@ namespace IxdaRiaSdk
 			IxdaRia.CheckInitialized();
 			var subscribed = IxdaRia.getChannelManager().Subscribed;
 			Device.Channels = subscribed.ToList();
-			PushBackend.ApplicationChannels.UnionWith(subscribed);
 		}
 
 		public void syncTags()
@@ -196,7 +195,8 @@ namespace IxdaRiaSdk
 		public void disableLocationTracking(object callback) => Callbacks.Run(callback, () => enabled = false);
 	}
 
-	/// <summary>What this device has sent to the push backend, per device key, and the application's channels there.</summary>
+	/// <summary>What this device has sent to the push backend, per device key, and the application's channels
+	/// there, as the push platform is set up for this app.</summary>
 	public static class PushBackend
 	{
 		public sealed class Device
@@ -210,7 +210,7 @@ namespace IxdaRiaSdk
 
 		static readonly Dictionary<string, Device> devices = new Dictionary<string, Device>();
 
-		public static readonly HashSet<string> ApplicationChannels = new HashSet<string>();
+		internal static readonly string[] ApplicationChannels = { "informative_push", "breaking_news" };
 
 		public static Device DeviceOf(string deviceKey) => devices.TryGetValue(deviceKey, out var d) ? d : devices[deviceKey] = new Device();
 	}

@@ -233,14 +233,13 @@ namespace Lorrotra.Tests.App
 		[Fact]
 		public void TheSwitchesChangeTheChannelsAndTheChoiceOutlastsARestart()
 		{
-			// A new device (no settings yet, push never enabled); the push platform has the app's two channels.
+			// A new device (no settings yet, push never enabled).
 			string settings = Environment.GetEnvironmentVariable("LORROTRA_SETTINGS_FILE");
 			Environment.SetEnvironmentVariable("LORROTRA_SETTINGS_FILE", Path.Combine(Path.GetTempPath(), "lorrotra-device-" + Guid.NewGuid().ToString("N") + ".json"));
 			try {
 				IxdaRia.Initialize("app-key", "app-secret");
 				IxdaRia.PushNotificationManager.Android.DisablePushNotifications();
 				IxdaRia.ChannelManager.RemoveAllSubscribedChannels();
-				PushBackend.ApplicationChannels.UnionWith(new[] { SettingsViewModel.InformativePush, SettingsViewModel.BreakingNewsPush });
 				using (var site = TestSetup.StartApp()) {
 					Assert.True(TestSetup.RunLoop(() => Subscribed().Count() == 2));
 					var table = Open(User.OpenMenu());

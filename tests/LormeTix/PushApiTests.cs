@@ -107,7 +107,7 @@ namespace Lorrotra.Tests
 			IxdaRia.Alias = "synced";
 			IxdaRia.SyncManager.SyncSubscribedChannels();
 			IxdaRia.SyncManager.FetchApplicationChannels();
-			Assert.Contains("culture", IxdaRia.ChannelManager.GetApplicationChannels().Select(c => c.Name));
+			Assert.Equal(new[] { "informative_push", "breaking_news" }, IxdaRia.ChannelManager.GetApplicationChannels().Select(c => c.Name));
 			IxdaRia.SyncManager.SyncTags();
 			IxdaRia.SyncManager.SyncDeviceInfo();
 			IxdaRia.SyncManager.SyncPushNotificationReports();
