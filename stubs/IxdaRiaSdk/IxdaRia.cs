@@ -1,7 +1,11 @@
 // Stand-in for the IxdaRia push SDK's Java side: com.ixdaria.IxdaRia (initialise with app key,
 // secret and optional base URL, device key, identity, the managers), its errors and the callback
-// calls. Its push backend is not rebuilt: what a sync would send is kept in PushBackend.
+// calls. Its push backend is not rebuilt: what a sync would send is kept in PushBackend. What the
+// SDK keeps on the phone lasts between starts in one file beside the app's settings file (PhoneStore).
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using Android.Content;
 using Java.Interop;
 
@@ -12,8 +16,9 @@ namespace IxdaRiaSdk
 	{
 		public const string DefaultBaseApiUrl = "https://api.ixdaria.example/v1/";
 
-		static string applicationKey, limitedApiKey, baseApiUrl, deviceKey, alias, identifier;
+		static string applicationKey, limitedApiKey, baseApiUrl;
 		static bool initialized;
+		static PhoneStore store;
 		static readonly ChannelManager channelManager = new ChannelManager();
 		static readonly TagManager tagManager = new TagManager();
 		static readonly SyncManager syncManager = new SyncManager();
@@ -22,10 +27,14 @@ namespace IxdaRiaSdk
 
 		internal static Context Context { get; private set; }
 
+		/// <summary>What the SDK keeps on the phone, read from its file when first needed and at each initialize.</summary>
+		internal static PhoneStore Store => store ??= PhoneStore.Load();
+
 		public static void initialize(Context context, string applicationKey, string limitedApiKey) => initialize(context, applicationKey, limitedApiKey, DefaultBaseApiUrl);
 
-		/// <summary>Starts the SDK for the app and fetches the application's channels from the push backend; bad keys
-		/// or URL leave it uninitialised (isInitialized tells).</summary>
+		/// <summary>Starts the SDK for the app, reading what it keeps on the phone afresh (a new device gets its key
+		/// here), and fetches the application's channels from the push backend; bad keys or URL leave it
+		/// uninitialised (isInitialized tells).</summary>
 		public static void initialize(Context context, string applicationKey, string limitedApiKey, string baseApiUrl)
 		{
 			string problem = context == null ? "no context"
@@ -41,7 +50,11 @@ namespace IxdaRiaSdk
 			IxdaRia.applicationKey = applicationKey;
 			IxdaRia.limitedApiKey = limitedApiKey;
 			IxdaRia.baseApiUrl = baseApiUrl;
-			deviceKey ??= Guid.NewGuid().ToString("N");
+			store = PhoneStore.Load();
+			if (store.DeviceKey == null) {
+				store.DeviceKey = Guid.NewGuid().ToString("N");
+				store.Save();
+			}
 			initialized = true;
 			syncManager.fetchApplicationChannels();
 		}
@@ -59,15 +72,23 @@ namespace IxdaRiaSdk
 
 		public static string getLimitedApiKey() => limitedApiKey;
 
-		public static string getDeviceKey() => deviceKey;
+		public static string getDeviceKey() => Store.DeviceKey;
 
-		public static string getAlias() => alias;
+		public static string getAlias() => Store.Alias;
 
-		public static void setAlias(string value) => alias = value;
+		public static void setAlias(string value)
+		{
+			Store.Alias = value;
+			Store.Save();
+		}
 
-		public static string getIdentifier() => identifier;
+		public static string getIdentifier() => Store.Identifier;
 
-		public static void setIdentifier(string value) => identifier = value;
+		public static void setIdentifier(string value)
+		{
+			Store.Identifier = value;
+			Store.Save();
+		}
 
 		public static ChannelManager getChannelManager() => channelManager;
 
@@ -83,6 +104,64 @@ namespace IxdaRiaSdk
 		{
 			if (!initialized)
 				throw new RennedorNotInitializedError();
+		}
+	}
+
+	/// <summary>What the SDK keeps on the phone, as JSON in one file beside the app's settings file
+	/// (LORROTRA_SETTINGS_FILE, else Lorrotra/settings.json under local app data): settings.json → settings.ixdaria.json.</summary>
+	sealed class PhoneStore
+	{
+		static readonly JsonSerializerOptions Json = new JsonSerializerOptions { IncludeFields = true };
+
+		public string DeviceKey, Alias, Identifier, PushToken;
+		public List<string> Subscribed = new List<string>();
+		public Dictionary<string, string> Tags = new Dictionary<string, string>();
+		public bool LocationTracking;
+		public List<StoredPush> Pushes = new List<StoredPush>();
+		public List<long> UnreportedOpens = new List<long>();
+		public long LastPushId;
+		string path;
+
+		public static PhoneStore Load()
+		{
+			var settings = Environment.GetEnvironmentVariable("LORROTRA_SETTINGS_FILE");
+			if (string.IsNullOrEmpty(settings))
+				settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Lorrotra", "settings.json");
+			string path = Path.ChangeExtension(settings, ".ixdaria.json");
+			PhoneStore kept = null;
+			try {
+				if (File.Exists(path))
+					kept = JsonSerializer.Deserialize<PhoneStore>(File.ReadAllText(path), Json);
+			} catch (JsonException) {
+				// An unreadable file counts as a new phone's and is replaced on the next write.
+			}
+			kept ??= new PhoneStore();
+			kept.path = path;
+			return kept;
+		}
+
+		/// <summary>Written after each change, to the file it was read from.</summary>
+		public void Save()
+		{
+			lock (this) {
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+				File.WriteAllText(path + ".tmp", JsonSerializer.Serialize(this, Json));
+				File.Move(path + ".tmp", path, true);
+			}
+		}
+	}
+
+	sealed class StoredPush
+	{
+		public long Id, Created;
+		public string Payload;
+		public bool Opened;
+
+		public PushNotificationImpl Model()
+		{
+			var push = PushNotificationImpl.For(Id, new PushNotificationPayload(Payload), Created);
+			push.Opened = Opened;
+			return push;
 		}
 	}
 

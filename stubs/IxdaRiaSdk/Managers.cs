@@ -1,5 +1,6 @@
 // Stand-in for the IxdaRia push SDK's Java-side managers: channels (subscribed, and the
 // application's as last fetched), tags, syncs to the push backend, and the location tracking flag.
+// What they change is kept on the phone (IxdaRia.Store).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -34,7 +35,7 @@ namespace IxdaRiaSdk
 	[JavaClass("com/ixdaria/ChannelManagerImpl", "com/ixdaria/ChannelManager")]
 	public class ChannelManager
 	{
-		internal readonly List<string> Subscribed = new List<string>();
+		internal List<string> Subscribed => IxdaRia.Store.Subscribed;
 		internal List<string> Application = new List<string>();
 
 		public List<object> getApplicationChannels() => Read(() => Application);
@@ -73,6 +74,7 @@ namespace IxdaRiaSdk
 			if (channels == null || channels.Any(string.IsNullOrWhiteSpace))
 				return false;
 			change();
+			IxdaRia.Store.Save();
 			return true;
 		}
 	}
@@ -81,7 +83,7 @@ namespace IxdaRiaSdk
 	[JavaClass("com/ixdaria/TagManagerImpl", "com/ixdaria/TagManager")]
 	public class TagManager
 	{
-		internal readonly Dictionary<string, string> Tags = new Dictionary<string, string>();
+		internal Dictionary<string, string> Tags => IxdaRia.Store.Tags;
 
 		public List<object> getTags()
 		{
@@ -127,6 +129,7 @@ namespace IxdaRiaSdk
 			if (keys == null || keys.Any(string.IsNullOrWhiteSpace))
 				return false;
 			change();
+			IxdaRia.Store.Save();
 			return true;
 		}
 	}
@@ -171,6 +174,7 @@ namespace IxdaRiaSdk
 			var opened = IxdaRia.getPushNotificationManager().UnreportedOpens;
 			Device.OpenedPushes.AddRange(opened);
 			opened.Clear();
+			IxdaRia.Store.Save();
 		}
 
 		public void syncAll()
@@ -186,13 +190,17 @@ namespace IxdaRiaSdk
 	[JavaClass("com/ixdaria/location/LocationManagerImpl", "com/ixdaria/location/LocationManager")]
 	public class LocationManager
 	{
-		bool enabled;
+		public bool isLocationTrackingEnabled() => IxdaRia.Store.LocationTracking;
 
-		public bool isLocationTrackingEnabled() => enabled;
+		public void enableLocationTracking(object callback) => Callbacks.Run(callback, () => Track(true));
 
-		public void enableLocationTracking(object callback) => Callbacks.Run(callback, () => enabled = true);
+		public void disableLocationTracking(object callback) => Callbacks.Run(callback, () => Track(false));
 
-		public void disableLocationTracking(object callback) => Callbacks.Run(callback, () => enabled = false);
+		static void Track(bool enabled)
+		{
+			IxdaRia.Store.LocationTracking = enabled;
+			IxdaRia.Store.Save();
+		}
 	}
 
 	/// <summary>What this device has sent to the push backend, per device key, and the application's channels

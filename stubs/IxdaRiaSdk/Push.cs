@@ -2,7 +2,8 @@
 // id, the stored pushes (by id, by range, opened, removed), the push models and raw payload, the
 // SDK's PushBroadcastReceiver (with the open/close intents for a notification the app posts), and
 // the push service that stores an incoming push and makes the broadcasts (received, notification
-// opened / closed) that Android hands to the app's receiver.
+// opened / closed) that Android hands to the app's receiver. Push enabling and the stored pushes are
+// kept on the phone (IxdaRia.Store).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,45 +17,58 @@ namespace IxdaRiaSdk
 	[JavaClass("com/ixdaria/push/PushNotificationManagerImpl", "com/ixdaria/push/PushNotificationManager")]
 	public class PushNotificationManager
 	{
-		internal readonly List<PushNotificationImpl> Stored = new List<PushNotificationImpl>();
-		internal readonly List<long> UnreportedOpens = new List<long>();
-		string senderId, gcmToken;
+		internal List<long> UnreportedOpens => IxdaRia.Store.UnreportedOpens;
+		static List<StoredPush> Stored => IxdaRia.Store.Pushes;
 
-		public bool isPushNotificationsEnabled() => gcmToken != null;
+		public bool isPushNotificationsEnabled() => IxdaRia.Store.PushToken != null;
 
 		/// <summary>Registers with the sender id: a blank one fails with RennedorGmsError.</summary>
 		public void enablePushNotificationsWithProjectId(string projectId, object callback) => Callbacks.Run(callback, () => {
 			if (string.IsNullOrWhiteSpace(projectId))
 				throw new RennedorGmsError("Cannot register for push: no sender (project) id.");
-			senderId = projectId;
-			gcmToken = $"{senderId}:{IxdaRia.getDeviceKey()}:{Guid.NewGuid():N}";
+			Register($"{projectId}:{IxdaRia.getDeviceKey()}:{Guid.NewGuid():N}");
 		});
 
-		public void disablePushNotifications(object callback) => Callbacks.Run(callback, () => gcmToken = null);
+		public void disablePushNotifications(object callback) => Callbacks.Run(callback, () => Register(null));
 
-		public PushNotificationImpl getPushNotificationById(long id) => Stored.FirstOrDefault(p => p.getId() == id);
+		static void Register(string token)
+		{
+			IxdaRia.Store.PushToken = token;
+			IxdaRia.Store.Save();
+		}
+
+		public PushNotificationImpl getPushNotificationById(long id) => Stored.FirstOrDefault(p => p.Id == id)?.Model();
 
 		/// <summary>Newest first, skipping offset pushes and giving at most limit.</summary>
 		public void getPushNotificationsByRange(int offset, int limit, object callback) => Callbacks.Result(callback, () => {
 			if (offset < 0 || limit < 0)
 				throw new RennedorDatabaseError($"Bad range: offset {offset}, limit {limit}.");
-			return Stored.OrderByDescending(p => p.getId()).Skip(offset).Take(limit).Cast<object>().ToList();
+			return Stored.OrderByDescending(p => p.Id).Skip(offset).Take(limit).Select(p => (object)p.Model()).ToList();
 		});
 
 		public PushNotificationPayload getRawPushNotificationPayload(long id) => getPushNotificationById(id)?.Payload;
 
 		public void markAsOpened(long id)
 		{
-			var push = getPushNotificationById(id);
-			if (push != null && !push.isOpened()) {
+			var push = Stored.FirstOrDefault(p => p.Id == id);
+			if (push != null && !push.Opened) {
 				push.Opened = true;
 				UnreportedOpens.Add(id);
+				IxdaRia.Store.Save();
 			}
 		}
 
-		public void removePushNotification(long id) => Stored.RemoveAll(p => p.getId() == id);
+		public void removePushNotification(long id)
+		{
+			Stored.RemoveAll(p => p.Id == id);
+			IxdaRia.Store.Save();
+		}
 
-		public void removeAllPushNotifications() => Stored.Clear();
+		public void removeAllPushNotifications()
+		{
+			Stored.Clear();
+			IxdaRia.Store.Save();
+		}
 	}
 
 	/// <summary>The payload as the platform sent it: {"gcm": {header, text, icon, sound, led_color, vibration},
@@ -227,7 +241,6 @@ namespace IxdaRiaSdk
 		public const string ActionOpen = "com.ixdaria.push.intent.OPEN";
 		public const string ActionClose = "com.ixdaria.push.intent.CLOSE";
 		const string ExtraId = "com.ixdaria.push.extra.ID", ExtraPayload = "com.ixdaria.push.extra.PAYLOAD", ExtraCreated = "com.ixdaria.push.extra.CREATED";
-		static long lastId;
 
 		/// <summary>Ids of the pushes shown in the status bar by the SDK's default handling.</summary>
 		public static readonly List<long> Notifications = new List<long>();
@@ -241,8 +254,12 @@ namespace IxdaRiaSdk
 				Console.WriteLine("[IxdaRia] push dropped: push notifications are not enabled");
 				return null;
 			}
-			var push = PushNotificationImpl.For(++lastId, new PushNotificationPayload(payload), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
-			manager.Stored.Add(push);
+			var store = IxdaRia.Store;
+			var stored = new StoredPush { Id = store.LastPushId + 1, Payload = payload, Created = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+			var push = stored.Model();
+			store.LastPushId = stored.Id;
+			store.Pushes.Add(stored);
+			store.Save();
 			return Broadcast(ActionReceive, push);
 		}
 

@@ -230,36 +230,49 @@ namespace Lorrotra.Tests.App
 
 		static IEnumerable<string> Subscribed() => IxdaRia.ChannelManager.GetSubscribedChannels().Select(c => c.Name);
 
+		static List<SwitchCell> Switches(TableView table) => table.Root[0].Cast<SwitchCell>().ToList();
+
+		static string WebId(TableView table) => ((TextCell)table.Root[4][0]).Text;
+
+		/// <summary>A finger on a switch: usable only while the cell is enabled, it turns the cell's On over.</summary>
+		static void Flip(SwitchCell cell)
+		{
+			Assert.True(cell.IsEnabled);
+			User.Run(() => cell.On = !cell.On);
+		}
+
 		[Fact]
 		public void TheSwitchesChangeTheChannelsAndTheChoiceOutlastsARestart()
 		{
-			// A new device (no settings yet, push never enabled).
+			// A new device: no settings yet, nothing kept by the push SDK (its file is beside the settings file).
 			string settings = Environment.GetEnvironmentVariable("LORROTRA_SETTINGS_FILE");
 			Environment.SetEnvironmentVariable("LORROTRA_SETTINGS_FILE", Path.Combine(Path.GetTempPath(), "lorrotra-device-" + Guid.NewGuid().ToString("N") + ".json"));
 			try {
-				IxdaRia.Initialize("app-key", "app-secret");
-				IxdaRia.PushNotificationManager.Android.DisablePushNotifications();
-				IxdaRia.ChannelManager.RemoveAllSubscribedChannels();
+				string webId;
 				using (var site = TestSetup.StartApp()) {
 					Assert.True(TestSetup.RunLoop(() => Subscribed().Count() == 2));
 					var table = Open(User.OpenMenu());
-					var switches = table.Root[0].Cast<SwitchCell>().ToList();
+					var switches = Switches(table);
 					Assert.Equal(new[] { "Breaking News", "Γενικές Ενημερώσεις" }, switches.Select(s => s.Text));
-					Assert.All(switches, s => Assert.True(s.On && s.IsEnabled));
-					Assert.Equal(IxdaRia.DeviceKey, ((TextCell)table.Root[4][0]).Text);
+					Assert.All(switches, s => Assert.True(s.On));
+					webId = WebId(table);
+					Assert.Equal(IxdaRia.DeviceKey, webId);
 
 					// Breaking News off: unsubscribed, and the push platform told; on, and off again.
-					var device = PushBackend.DeviceOf(IxdaRia.DeviceKey);
-					User.Run(() => switches[0].On = false);
+					var device = PushBackend.DeviceOf(webId);
+					Flip(switches[0]);
 					Assert.Equal(new[] { SettingsViewModel.InformativePush }, Subscribed());
 					Assert.Equal(new[] { SettingsViewModel.InformativePush }, device.Channels);
-					User.Run(() => switches[0].On = true);
+					Flip(switches[0]);
 					Assert.Equal(new[] { SettingsViewModel.InformativePush, SettingsViewModel.BreakingNewsPush }, device.Channels);
-					User.Run(() => switches[0].On = false);
+					Flip(switches[0]);
 				}
-				// The next start leaves Breaking News off: the user's choice is kept.
-				using (var site = TestSetup.StartApp())
-					Assert.Equal(new[] { SettingsViewModel.InformativePush }, Subscribed());
+				// The next start reads what the SDK keeps from its file: Breaking News still off, the same web id.
+				using (var site = TestSetup.StartApp()) {
+					var table = Open(User.OpenMenu());
+					Assert.Equal(new[] { false, true }, Switches(table).Select(s => s.On));
+					Assert.Equal(webId, WebId(table));
+				}
 			} finally {
 				Environment.SetEnvironmentVariable("LORROTRA_SETTINGS_FILE", settings);
 			}
