@@ -284,7 +284,9 @@ namespace Lorrotra.Tests.App
 			using var site = TestSetup.StartApp();
 			var home = (ArticleListPage)Tabs.CurrentPage;
 			var toolbar = Platform.GetRenderer(home).View.FindViewById<Android.Support.V7.Widget.Toolbar>(Lorrotra.Droid.Resource.Id.action_bar);
-			Assert.Equal(("drawable/blackBackground", "drawable/logo"), (toolbar.Background.ToString(), toolbar.Logo.ToString()));
+			// Laid out, the toolbar shows the home page's logo in place of the one it was given when attached.
+			Assert.True(TestSetup.RunLoop(() => toolbar.Logo.ToString() == "drawable/lorrotra_logo"));
+			Assert.Equal("drawable/blackBackground", toolbar.Background.ToString());
 			var title = Tree(toolbar).OfType<Android.Widget.TextView>().Single();
 			Assert.Equal(("asset:fonts/RobotoSlab-Regular.ttf", unchecked((int)0xFFFFFFFF), GravityFlags.CenterHorizontal), (title.Typeface.ToString(), title.TextColors.DefaultColor, title.Gravity));
 			// The logo takes the user from a section back to the home page (the page's LogoClickedCommand).

@@ -6,7 +6,8 @@
 // keep what they are built with (a notification only on a channel the app made). Broadcasts go to
 // the app's [BroadcastReceiver] classes whose [IntentFilter] takes the action, on the main loop.
 // The device is API level 29; the app's package and icon come from its AndroidManifest.xml
-// shipped beside it.
+// shipped beside it. The window measures and lays out its content at the screen's size (display
+// metrics) when it is shown or changes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -229,7 +230,7 @@ namespace Android.App
 
 		public Activity()
 		{
-			decor = new FrameLayout(this);
+			decor = new DecorView(this);
 			content = new FrameLayout(this) { Id = Window.IdAndroidContent };
 			decor.AddView(content);
 		}
@@ -268,6 +269,7 @@ namespace Android.App
 			Resumed = this;
 			if (!decor.IsAttachedToWindow)
 				decor.DispatchAttached(true);
+			decor.RequestLayout();
 		}
 
 		protected virtual void OnPause()
@@ -364,6 +366,30 @@ namespace Android.App
 		{
 			Grant(permissions);
 			MainLoop.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Permission.Granted).ToArray()));
+		}
+
+		/// <summary>The window's root: while attached, after a change (once for a burst of them, on the main loop) it
+		/// measures and lays out its views at the screen's size.</summary>
+		sealed class DecorView : FrameLayout
+		{
+			bool scheduled;
+
+			public DecorView(Android.Content.Context context) : base(context) { }
+
+			internal override void ScheduleLayout()
+			{
+				if (scheduled)
+					return;
+				scheduled = true;
+				MainLoop.Post(() => {
+					scheduled = false;
+					if (!IsAttachedToWindow)
+						return;
+					var screen = Resources.DisplayMetrics;
+					Measure(MeasureSpec.MakeMeasureSpec(screen.WidthPixels, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(screen.HeightPixels, MeasureSpecMode.Exactly));
+					Layout(0, 0, screen.WidthPixels, screen.HeightPixels);
+				});
+			}
 		}
 	}
 

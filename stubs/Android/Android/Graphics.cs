@@ -139,8 +139,14 @@ namespace Android.Graphics
 
 		public float TextSize { get; set; } = 14 * 3f;
 
+		/// <summary>Average advance of a glyph of the default font, in text sizes.</summary>
+		internal const float Advance = 0.5f;
+
 		/// <summary>The recommended line spacing in pixels.</summary>
 		public int GetFontMetricsInt(FontMetricsInt fmi) => (int)Math.Round(TextSize * FontSpacing);
+
+		/// <summary>The width of the text on one line, in pixels.</summary>
+		internal float MeasureText(string text) => text.Length * TextSize * Advance;
 
 		public class FontMetricsInt : Java.Lang.Object
 		{

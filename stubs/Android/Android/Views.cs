@@ -1,6 +1,8 @@
 // Stand-in for Android.Views: views keep what they are given (id, tag, visibility, layout
 // parameters, padding, background, listeners, children) and the sizes that Measure and Layout give
-// them; attach/detach reach OnAttachedToWindow/OnDetachedFromWindow down the tree. LayoutInflater
+// them (a group measures its children, and lays them out as a frame unless it is a layout of its
+// own); a change (a child added or removed, a visibility) asks the window for a layout pass;
+// attach/detach reach OnAttachedToWindow/OnDetachedFromWindow down the tree. LayoutInflater
 // builds the views of the app's layout XML (Resources/layout) with their ids. Nothing draws.
 using System;
 using System.Collections.Generic;
@@ -93,7 +95,18 @@ namespace Android.Views
 
 		public Java.Lang.Object Tag { get; set; }
 
-		public virtual ViewStates Visibility { get; set; }
+		ViewStates visibility;
+
+		/// <summary>A change of visibility asks for a layout pass.</summary>
+		public virtual ViewStates Visibility {
+			get => visibility;
+			set {
+				if (visibility == value)
+					return;
+				visibility = value;
+				RequestLayout();
+			}
+		}
 
 		public virtual bool Enabled { get; set; } = true;
 
@@ -162,14 +175,16 @@ namespace Android.Views
 
 		public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
-		/// <summary>An exact spec gives its size; otherwise the view's own fixed size (layout parameters), at most the spec's.</summary>
+		/// <summary>An exact spec gives its size; otherwise the view's own size (its content), at most the spec's.</summary>
 		protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
-			=> SetMeasuredDimension(DefaultSize(widthMeasureSpec, ContentWidth(widthMeasureSpec, heightMeasureSpec)),
-				DefaultSize(heightMeasureSpec, ContentHeight(widthMeasureSpec, heightMeasureSpec)));
+		{
+			var (width, height) = ContentSize(widthMeasureSpec, heightMeasureSpec);
+			SetMeasuredDimension(DefaultSize(widthMeasureSpec, width), DefaultSize(heightMeasureSpec, height));
+		}
 
-		internal virtual int ContentWidth(int widthMeasureSpec, int heightMeasureSpec) => Math.Max(LayoutParameters?.Width ?? 0, 0);
-
-		internal virtual int ContentHeight(int widthMeasureSpec, int heightMeasureSpec) => Math.Max(LayoutParameters?.Height ?? 0, 0);
+		/// <summary>The view's own size: its fixed size (layout parameters).</summary>
+		internal virtual (int Width, int Height) ContentSize(int widthMeasureSpec, int heightMeasureSpec)
+			=> (Math.Max(LayoutParameters?.Width ?? 0, 0), Math.Max(LayoutParameters?.Height ?? 0, 0));
 
 		static int DefaultSize(int spec, int content)
 		{
@@ -198,8 +213,11 @@ namespace Android.Views
 
 		protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
 
-		/// <summary>Nothing draws: sizes change only through Measure and Layout.</summary>
-		public void RequestLayout() { }
+		/// <summary>The window the view is in measures and lays out its views again.</summary>
+		public void RequestLayout() => RootView.ScheduleLayout();
+
+		/// <summary>A window's root view schedules its layout pass (other views are in no window).</summary>
+		internal virtual void ScheduleLayout() { }
 
 		public virtual void Invalidate() { }
 
@@ -271,6 +289,7 @@ namespace Android.Views
 			child.Parent = this;
 			if (IsAttachedToWindow)
 				child.DispatchAttached(true);
+			RequestLayout();
 		}
 
 		public virtual void RemoveView(View view)
@@ -280,6 +299,7 @@ namespace Android.Views
 			view.Parent = null;
 			if (view.IsAttachedToWindow)
 				view.DispatchAttached(false);
+			RequestLayout();
 		}
 
 		public virtual void RemoveAllViews()
@@ -291,9 +311,12 @@ namespace Android.Views
 		public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
 		/// <summary>Without a fixed size, or measured without limit, a group is as large as its largest child (measured with the same specs).</summary>
-		internal override int ContentWidth(int w, int h) => LayoutParameters?.Width >= 0 && MeasureSpec.GetMode(w) != MeasureSpecMode.Unspecified ? LayoutParameters.Width : MeasureChildren(w, h).Width;
-
-		internal override int ContentHeight(int w, int h) => LayoutParameters?.Height >= 0 && MeasureSpec.GetMode(h) != MeasureSpecMode.Unspecified ? LayoutParameters.Height : MeasureChildren(w, h).Height;
+		internal override (int Width, int Height) ContentSize(int w, int h)
+		{
+			var (width, height) = MeasureChildren(w, h);
+			return (LayoutParameters?.Width >= 0 && MeasureSpec.GetMode(w) != MeasureSpecMode.Unspecified ? LayoutParameters.Width : width,
+				LayoutParameters?.Height >= 0 && MeasureSpec.GetMode(h) != MeasureSpecMode.Unspecified ? LayoutParameters.Height : height);
+		}
 
 		(int Width, int Height) MeasureChildren(int w, int h)
 		{
@@ -304,6 +327,13 @@ namespace Android.Views
 				height = Math.Max(height, child.MeasuredHeight);
 			}
 			return (width, height);
+		}
+
+		/// <summary>As a frame: each child that is not gone at the top left, at its measured size.</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			foreach (var child in children.Where(c => c.Visibility != ViewStates.Gone).ToList())
+				child.Layout(0, 0, child.MeasuredWidth, child.MeasuredHeight);
 		}
 
 		internal override void DispatchAttached(bool attached)

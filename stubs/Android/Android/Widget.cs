@@ -1,6 +1,7 @@
 // Stand-in for Android.Widget, Android.Text and Android.Database: text and image views keep their
-// text, colours, typeface, size, line settings and images; lists and spinners build their rows from
-// their adapter (on the main loop, as a layout pass would) and keep selection and scroll position;
+// text, colours, typeface, size, line settings and images (a text view measures its text); lists and
+// spinners build their rows from their adapter (on the main loop, as a layout pass would) and keep
+// selection and scroll position, a list lays out the rows that fit in it;
 // adapters tell their observers of changes; RemoteViews keep their layout and the calls made on them,
 // applied when shown. Nothing draws.
 using System;
@@ -117,6 +118,18 @@ namespace Android.Widget
 		{
 			Layout = new Android.Text.Layout();
 			base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+		}
+
+		/// <summary>Without a fixed size, its text on one line, or wrapped to the width it may have (at most its
+		/// maximum lines, at least one), with its padding.</summary>
+		internal override (int Width, int Height) ContentSize(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			var (fixedWidth, fixedHeight) = base.ContentSize(widthMeasureSpec, heightMeasureSpec);
+			int text = (int)System.Math.Ceiling(System.Math.Min(Paint.MeasureText(Text), MaxWidth));
+			int room = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Unspecified ? int.MaxValue : MeasureSpec.GetSize(widthMeasureSpec) - PaddingLeft - PaddingRight;
+			int lines = System.Math.Clamp((int)System.Math.Ceiling(text / (double)System.Math.Max(room, 1)), 1, System.Math.Max(MaxLines, 1));
+			return (LayoutParameters?.Width >= 0 ? fixedWidth : text + PaddingLeft + PaddingRight,
+				LayoutParameters?.Height >= 0 ? fixedHeight : lines * LineHeight + PaddingTop + PaddingBottom);
 		}
 
 		/// <summary>Left, top, right and bottom drawables.</summary>
@@ -383,12 +396,38 @@ namespace Android.Widget
 			set => RawAdapter = value;
 		}
 
-		public int FirstVisiblePosition { get; private set; }
+		int firstVisiblePosition;
+
+		/// <summary>The row at the top: a change lays the rows out again.</summary>
+		public int FirstVisiblePosition {
+			get => firstVisiblePosition;
+			private set {
+				firstVisiblePosition = value;
+				RequestLayout();
+			}
+		}
 
 		public override bool CanScrollVertically(int direction)
 			=> direction < 0 ? FirstVisiblePosition > 0 : FirstVisiblePosition + 1 < (Adapter?.Count ?? 0);
 
 		public void SetOnScrollListener(IOnScrollListener l) => scrollListener = l;
+
+		/// <summary>A list takes the room it is given; its rows are measured as it lays them out.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+			=> SetMeasuredDimension(MeasureSpec.GetSize(widthMeasureSpec), MeasureSpec.GetSize(heightMeasureSpec));
+
+		/// <summary>From the first visible row down, each row (not gone) at the list's width and its own height, until the list is full.</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			for (int i = FirstVisiblePosition, y = 0; i < ChildCount && y < b - t; i++) {
+				var row = GetChildAt(i);
+				if (row.Visibility == ViewStates.Gone)
+					continue;
+				row.Measure(MeasureSpec.MakeMeasureSpec(r - l, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified));
+				row.Layout(0, y, r - l, y + row.MeasuredHeight);
+				y += row.MeasuredHeight;
+			}
+		}
 
 		public virtual void SetSelection(int position) => FirstVisiblePosition = position;
 

@@ -1,7 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's Forms.Init: the Android platform services (main
-// loop, timers, named sizes, hashes, streams, app storage), the system resources Application
-// reads, and the app's [assembly: Dependency] registrations. Addresses opened outside the app
-// (Device.OpenUri) are logged ("open: <uri>") and kept in Forms.Opened.
+// loop, timers, named sizes, native sizes from the renderers, hashes, streams, app storage), the
+// device's screen, the system resources Application reads, and the app's [assembly: Dependency]
+// registrations. Addresses opened outside the app (Device.OpenUri) are logged ("open: <uri>") and
+// kept in Forms.Opened.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +16,10 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.OS;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Android;
+using FormsPlatform = Xamarin.Forms.Platform.Android.Platform;
+using MeasureSpec = Android.Views.View.MeasureSpec;
+using MeasureSpecMode = Android.Views.MeasureSpecMode;
 
 namespace Xamarin.Forms
 {
@@ -26,6 +31,7 @@ namespace Xamarin.Forms
 		public static void Init(Context activity, Bundle bundle)
 		{
 			Device.PlatformServices = new AndroidPlatformServices();
+			Device.Info = new AndroidDeviceInfo(activity.Resources.DisplayMetrics);
 			Device.SetIdiom(TargetIdiom.Phone);
 			DependencyService.Register<ISystemResourcesProvider, SystemResourcesProvider>();
 			var register = typeof(DependencyService).GetMethods().Single(m => m.Name == nameof(DependencyService.Register) && m.GetGenericArguments().Length == 1);
@@ -98,9 +104,34 @@ namespace Xamarin.Forms
 
 			public void QuitApplication() => MainLoop.Quit();
 
-			/// <summary>Nothing draws here, so a view's native size is what the layout offers it.</summary>
+			/// <summary>The view's renderer measured within the constraints (at most so many pixels, or without limit), its size
+			/// back in dp; a view without a renderer is as large as the layout offers it.</summary>
 			public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
-				=> new SizeRequest(new Size(double.IsInfinity(widthConstraint) ? 0 : widthConstraint, double.IsInfinity(heightConstraint) ? 0 : heightConstraint));
+			{
+				var renderer = FormsPlatform.GetRenderer(view);
+				if (renderer == null)
+					return new SizeRequest(new Size(double.IsInfinity(widthConstraint) ? 0 : widthConstraint, double.IsInfinity(heightConstraint) ? 0 : heightConstraint));
+				var context = renderer.View.Context;
+				int Spec(double dp) => double.IsPositiveInfinity(dp) || dp < 0 ? MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified)
+					: MeasureSpec.MakeMeasureSpec((int)context.ToPixels(dp), MeasureSpecMode.AtMost);
+				var size = renderer.GetDesiredSize(Spec(widthConstraint), Spec(heightConstraint));
+				Size Dp(Size px) => new Size(context.FromPixels(px.Width), context.FromPixels(px.Height));
+				return new SizeRequest(Dp(size.Request), Dp(size.Minimum == Size.Zero ? size.Request : size.Minimum));
+			}
+		}
+
+		/// <summary>The screen, from the display metrics.</summary>
+		sealed class AndroidDeviceInfo : DeviceInfo
+		{
+			readonly Android.Util.DisplayMetrics metrics;
+
+			public AndroidDeviceInfo(Android.Util.DisplayMetrics metrics) { this.metrics = metrics; }
+
+			public override Size PixelScreenSize => new Size(metrics.WidthPixels, metrics.HeightPixels);
+
+			public override Size ScaledScreenSize => new Size(metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density);
+
+			public override double ScalingFactor => metrics.Density;
 		}
 
 		/// <summary>Animation frames from the main loop, about 60 a second while enabled.</summary>

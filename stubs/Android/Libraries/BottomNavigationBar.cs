@@ -1,11 +1,12 @@
-// Stand-in for the BottomNavigationBar library: a bar whose items container holds one tab view per
-// item (icon and title views); a tap on a tab tells the listener the tab was selected, or
-// reselected when it already was.
+// Stand-in for the BottomNavigationBar library: a bar (56dp high) whose items container holds one
+// tab view per item (icon and title views); a tap on a tab tells the listener the tab was selected,
+// or reselected when it already was.
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Support.V7.Widget;
+using Android.Util;
 using Android.Widget;
 using BottomNavigationBar.Listeners;
 
@@ -45,6 +46,10 @@ namespace BottomNavigationBar
 		}
 
 		public LinearLayout ItemContainer { get; }
+
+		/// <summary>The library's bar is 56dp high.</summary>
+		internal override (int Width, int Height) ContentSize(int widthMeasureSpec, int heightMeasureSpec)
+			=> (base.ContentSize(widthMeasureSpec, heightMeasureSpec).Width, (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 56, Resources.DisplayMetrics));
 
 		public int CurrentTabPosition { get; private set; }
 

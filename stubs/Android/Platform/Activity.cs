@@ -2,7 +2,8 @@
 // application current and shows its MainPage through the page's renderer (Platform), and a modal
 // page pushed on the application above it until popped; the activity's start, pause and resume
 // reach the application's OnStart, OnSleep and OnResume. The host (stubs/Device, tests) hears of
-// each application loaded, before its MainPage is shown.
+// each application loaded, before its MainPage is shown. The pages are laid out (Forms, in dp) at
+// the content's size.
 using System;
 using Android.Support.V7.App;
 
@@ -32,17 +33,18 @@ namespace Xamarin.Forms.Platform.Android
 				if (e.PropertyName == nameof(Application.MainPage))
 					ShowMainPage();
 			};
-			application.ModalPushed += (s, e) => Content.AddView(Renderer(e.Modal).View);
+			application.ModalPushed += (s, e) => pages.AddView(Renderer(e.Modal).View);
 			application.ModalPopped += (s, e) => {
 				var renderer = Platform.GetRenderer(e.Modal);
-				Content.RemoveView(renderer.View);
+				pages.RemoveView(renderer.View);
 				Platform.SetRenderer(e.Modal, null);
 				renderer.Dispose();
 			};
+			SetContentView(pages = new PlatformRenderer(this));
 			ShowMainPage();
 		}
 
-		global::Android.Views.ViewGroup Content => (global::Android.Views.ViewGroup)FindViewById(global::Android.Views.Window.IdAndroidContent);
+		PlatformRenderer pages;
 
 		IVisualElementRenderer Renderer(Page page)
 		{
@@ -54,8 +56,10 @@ namespace Xamarin.Forms.Platform.Android
 		void ShowMainPage()
 		{
 			var page = application.MainPage;
-			if (page != null)
-				SetContentView(Renderer(page).View);
+			if (page == null)
+				return;
+			pages.RemoveAllViews();
+			pages.AddView(Renderer(page).View);
 		}
 
 		protected override void OnStart()
@@ -80,6 +84,23 @@ namespace Xamarin.Forms.Platform.Android
 			if (paused) {
 				paused = false;
 				application?.SendResume();
+			}
+		}
+
+		/// <summary>The activity's content: the MainPage's renderer, the modal pages' above it; each page is laid out
+		/// (by Forms, in dp) at the content's size, then its renderer where the page is.</summary>
+		sealed class PlatformRenderer : global::Android.Views.ViewGroup
+		{
+			public PlatformRenderer(global::Android.Content.Context context) : base(context) { }
+
+			protected override void OnLayout(bool changed, int l, int t, int r, int b)
+			{
+				for (int i = 0; i < ChildCount; i++) {
+					if (!(GetChildAt(i) is IVisualElementRenderer renderer) || renderer.Element == null)
+						continue;
+					renderer.Element.Layout(new Rectangle(0, 0, Context.FromPixels(r - l), Context.FromPixels(b - t)));
+					renderer.UpdateLayout();
+				}
 			}
 		}
 	}

@@ -7,7 +7,8 @@
 // appears) and the AppCompat
 // NavigationPage (the toolbar inflated from FormsAppCompatActivity.ToolbarResource, the current
 // page's renderer under it). Each keeps its native views in step with the element's properties;
-// nothing draws.
+// nothing draws. Laid out, a list's row is as high as its cell's view, laid out in it; the toolbar
+// is as high as the theme's action bar, the page below it in the room that is left.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -311,7 +312,8 @@ namespace Xamarin.Forms.Platform.Android
 		public override AView GetView(int position, AView convertView, ViewGroup parent)
 		{
 			var cell = GetCellForPosition(position);
-			var layout = convertView as LinearLayout ?? new LinearLayout(context);
+			var layout = convertView as CellRow ?? new CellRow(context, list);
+			layout.Cell = cell;
 			layout.RemoveAllViews();
 			if (cell is ViewCell viewCell && viewCell.View != null) {
 				var renderer = Platform.GetRenderer(viewCell.View) ?? Platform.CreateRendererWithContext(viewCell.View, context);
@@ -330,6 +332,39 @@ namespace Xamarin.Forms.Platform.Android
 				list.NotifyRowTapped(position, cell);
 			else if (Locate(position) is var (group, index) && index >= 0)
 				list.NotifyRowTapped(group, index, cell);
+		}
+
+		/// <summary>A row: as high as the list's rows, or (uneven rows) as its cell's view measures at the row's width;
+		/// the cell's view laid out (Forms, in dp) to fill it, or its text view.</summary>
+		sealed class CellRow : LinearLayout
+		{
+			const double DefaultHeight = 44;
+			readonly Xamarin.Forms.ListView list;
+
+			public CellRow(Context context, Xamarin.Forms.ListView list) : base(context) { this.list = list; }
+
+			public Cell Cell { get; set; }
+
+			protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+			{
+				int width = MeasureSpec.GetSize(widthMeasureSpec);
+				var view = (Cell as ViewCell)?.View;
+				double height = !list.HasUnevenRows ? (list.RowHeight > 0 ? list.RowHeight : DefaultHeight)
+					: Cell.Height > 0 ? Cell.Height : view?.Measure(Context.FromPixels(width), double.PositiveInfinity, MeasureFlags.IncludeMargins).Request.Height ?? DefaultHeight;
+				SetMeasuredDimension(width, (int)Context.ToPixels(height));
+			}
+
+			protected override void OnLayout(bool changed, int l, int t, int r, int b)
+			{
+				var view = (Cell as ViewCell)?.View;
+				if (view != null) {
+					Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(view, new Rectangle(0, 0, Context.FromPixels(r - l), Context.FromPixels(b - t)));
+					Platform.GetRenderer(view)?.UpdateLayout();
+				}
+				var text = view == null ? GetChildAt(0) : null;
+				text?.Measure(MeasureSpec.MakeMeasureSpec(r - l, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(b - t, MeasureSpecMode.Exactly));
+				text?.Layout(0, 0, r - l, b - t);
+			}
 		}
 	}
 
@@ -478,6 +513,22 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
 		}
 
 		void UpdateTitle() => toolbar.Title = Element?.CurrentPage?.Title;
+
+		/// <summary>The toolbar across the top at the theme's action bar height; below it the current page's renderer,
+		/// its page laid out in the room that is left (the page's container area).</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			if (Element == null)
+				return;
+			int width = r - l, height = b - t;
+			int bar = Math.Min((int)Resources.ParseDimension(global::Android.Content.Res.Resources.Resolve("?android:attr/actionBarSize")), height);
+			toolbar.Measure(MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(bar, MeasureSpecMode.Exactly));
+			toolbar.Layout(0, 0, width, bar);
+			Element.ContainerArea = new Rectangle(0, 0, Context.FromPixels(width), Context.FromPixels(height - bar));
+			var page = shown == null ? null : Platform.GetRenderer(shown)?.View;
+			page?.Measure(MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(height - bar, MeasureSpecMode.Exactly));
+			page?.Layout(0, bar, width, height);
+		}
 
 		/// <summary>Only the current page's renderer is in the view: the one it covers is taken out (and dropped once popped).</summary>
 		void ShowCurrentPage()

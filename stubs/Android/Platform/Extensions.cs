@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's extension methods and ResourceManager: dp to
-// pixels, Forms colours to Android ones, Forms fonts to typefaces (font files from the assets) and
-// scaled sizes, formatted strings to spannable text, removing a view from its parent, and drawables
-// by file name (the app's drawable resources).
+// pixels and back, Forms colours to Android ones, Forms fonts to typefaces (font files from the
+// assets) and scaled sizes, formatted strings to spannable text, removing a view from its parent,
+// and drawables by file name (the app's drawable resources).
 using System.IO;
 using Android.Content;
 using Android.Content.Res;
@@ -18,6 +18,8 @@ namespace Xamarin.Forms.Platform.Android
 	public static class ContextExtensions
 	{
 		public static float ToPixels(this Context self, double dp) => (float)(dp * self.Resources.DisplayMetrics.Density);
+
+		public static double FromPixels(this Context self, double pixels) => pixels / self.Resources.DisplayMetrics.Density;
 	}
 
 	public static class ColorExtensions

@@ -6,7 +6,9 @@
 // control. With AutoPackage (the default) it makes a renderer for each child view of its element
 // (pages are shown by their containers' renderers), adds their native views to itself, follows
 // children added and removed, and drops them with itself. A page appears when its renderer is
-// attached to the window and disappears when it is detached.
+// attached to the window and disappears when it is detached. Laid out, a renderer places its
+// children's renderers where Forms laid their elements out; a change of its element's bounds asks
+// for a layout pass.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -164,6 +166,9 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			if (e.PropertyName == VisualElement.IsVisibleProperty.PropertyName)
 				Visibility = Element.IsVisible ? ViewStates.Visible : ViewStates.Gone;
+			else if (e.PropertyName == VisualElement.XProperty.PropertyName || e.PropertyName == VisualElement.YProperty.PropertyName
+				|| e.PropertyName == VisualElement.WidthProperty.PropertyName || e.PropertyName == VisualElement.HeightProperty.PropertyName)
+				RequestLayout();
 		}
 
 		// A carousel's pages appear and disappear as the carousel shows them, not as they attach.
@@ -187,15 +192,25 @@ namespace Xamarin.Forms.Platform.Android
 			return new SizeRequest(new Size(MeasuredWidth, MeasuredHeight));
 		}
 
-		/// <summary>Places the view where the element's bounds (in dp) say, in pixels.</summary>
+		/// <summary>Places the view where the element's bounds (in dp) say, in pixels (an element not laid out has no size).</summary>
 		public void UpdateLayout()
 		{
 			if (Element == null)
 				return;
 			var b = Element.Bounds;
 			int Px(double dp) => (int)Math.Round(Context.ToPixels(dp));
-			Measure(MeasureSpec.MakeMeasureSpec(Px(b.Width), MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(Px(b.Height), MeasureSpecMode.Exactly));
-			Layout(Px(b.X), Px(b.Y), Px(b.Right), Px(b.Bottom));
+			int x = Px(b.X), y = Px(b.Y), width = Math.Max(0, Px(b.Width)), height = Math.Max(0, Px(b.Height));
+			Measure(MeasureSpec.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(height, MeasureSpecMode.Exactly));
+			Layout(x, y, x + width, y + height);
+		}
+
+		/// <summary>The renderers of the element's child views are placed where Forms laid the children out.</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			if (Element == null)
+				return;
+			foreach (var child in ((IElementController)Element).LogicalChildren.OfType<VisualElement>().ToList())
+				Platform.GetRenderer(child)?.UpdateLayout();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -1,9 +1,11 @@
 // Stand-in for the Android support library v7 (Android.Support.V7.*): AppCompatActivity, the
-// Toolbar (its title and logo become its child views as on Android; navigation icon and click
-// listener kept), ActionMenuView, ActionMenuItemView and AppCompatTextView.
+// Toolbar (its title and logo become its child views as on Android, laid out after its start
+// inset; navigation icon and click listener kept), ActionMenuView, ActionMenuItemView and
+// AppCompatTextView.
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Runtime;
+using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AView = Android.Views.View;
@@ -53,6 +55,28 @@ namespace Android.Support.V7.Widget
 
 		/// <summary>A tap on the navigation button.</summary>
 		public void PerformNavigationClick() => navigationListener?.OnClick(this);
+
+		/// <summary>The title and logo wrap their content within the bar.</summary>
+		protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+		{
+			base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+			for (int i = 0; i < ChildCount; i++)
+				GetChildAt(i).Measure(MeasureSpec.MakeMeasureSpec(MeasuredWidth, MeasureSpecMode.AtMost), MeasureSpec.MakeMeasureSpec(MeasuredHeight, MeasureSpecMode.AtMost));
+		}
+
+		/// <summary>As Android's toolbar: after the start inset (16dp), the logo then the title side by side, each centred vertically.</summary>
+		protected override void OnLayout(bool changed, int l, int t, int r, int b)
+		{
+			int x = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, 16, Resources.DisplayMetrics);
+			for (int i = 0; i < ChildCount; i++) {
+				var child = GetChildAt(i);
+				if (child.Visibility == ViewStates.Gone)
+					continue;
+				int top = (b - t - child.MeasuredHeight) / 2;
+				child.Layout(x, top, x + child.MeasuredWidth, top + child.MeasuredHeight);
+				x += child.MeasuredWidth;
+			}
+		}
 	}
 
 	[Register("android/support/v7/widget/ActionMenuView")]
