@@ -335,6 +335,27 @@ namespace Lorrotra.Tests.App
 			Assert.IsType<StreamPage>(flow.CurrentPage);
 		}
 
+		/// <summary>The phone's layout pass: the bottom bar at the bottom of the screen, the tab's page above it in the room left, a title centred in its toolbar.</summary>
+		[Fact]
+		public void ScreenIsLaidOutWithTheBarAtTheBottomAndTheTitleCentredInTheToolbar()
+		{
+			using var site = TestSetup.StartApp();
+			var screen = Android.Content.Res.Resources.System.DisplayMetrics;
+			var bar = Tree(Platform.GetRenderer(Tabs).View).OfType<BottomNavigationBar.BottomBar>().Single();
+			OnLoop(() => bar.ItemContainer.GetChildAt(1).PerformClick());
+			var tab = (NavigationPage)Tabs.Children[1];
+			var toolbar = Shown<Android.Support.V7.Widget.Toolbar>(t => t.Parent == Platform.GetRenderer(tab));
+			var title = Tree(toolbar).OfType<Android.Widget.TextView>().Single();
+			Assert.True(TestSetup.RunLoop(() => tab.Height > 0 && title.Width > 0));
+			Assert.Equal((0, screen.WidthPixels, screen.HeightPixels), (bar.Left, bar.Right, bar.Bottom));
+			Assert.True(bar.Height > 0);
+			Assert.Equal(new Rectangle(0, 0, screen.WidthPixels / screen.Density, (screen.HeightPixels - bar.Height) / screen.Density), tab.Bounds);
+			// My articles has a title and no logo: 002's renderer centres it in the toolbar.
+			Assert.Equal(("ΤΑ ΑΡΘΡΑ ΜΟΥ", ViewStates.Visible, screen.WidthPixels), (title.Text, title.Visibility, toolbar.Width));
+			Assert.InRange(title.Width, 1, toolbar.Width - 1);
+			Assert.Equal(((toolbar.Width - title.Width) / 2, (toolbar.Height - title.Height) / 2), (title.Left, title.Top));
+		}
+
 		[Fact]
 		public void SectionPageAsksForItsInterstitialWhenShown()
 		{
