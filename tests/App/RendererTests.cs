@@ -284,7 +284,9 @@ namespace Lorrotra.Tests.App
 			using var site = TestSetup.StartApp();
 			var home = (ArticleListPage)Tabs.CurrentPage;
 			var toolbar = Platform.GetRenderer(home).View.FindViewById<Android.Support.V7.Widget.Toolbar>(Lorrotra.Droid.Resource.Id.action_bar);
-			Assert.Equal(("drawable/blackBackground", "drawable/logo"), (toolbar.Background.ToString(), toolbar.Logo.ToString()));
+			// Laid out, the toolbar shows the home page's logo in place of the one it was given when attached.
+			Assert.True(TestSetup.RunLoop(() => toolbar.Logo.ToString() == "drawable/lorrotra_logo"));
+			Assert.Equal("drawable/blackBackground", toolbar.Background.ToString());
 			var title = Tree(toolbar).OfType<Android.Widget.TextView>().Single();
 			Assert.Equal(("asset:fonts/RobotoSlab-Regular.ttf", unchecked((int)0xFFFFFFFF), GravityFlags.CenterHorizontal), (title.Typeface.ToString(), title.TextColors.DefaultColor, title.Gravity));
 			// The logo takes the user from a section back to the home page (the page's LogoClickedCommand).
@@ -331,6 +333,27 @@ namespace Lorrotra.Tests.App
 			OnLoop(() => bar.ItemContainer.GetChildAt(2).PerformClick());
 			Assert.True(TestSetup.RunLoop(() => flow.Navigation.NavigationStack.Count == 1));
 			Assert.IsType<StreamPage>(flow.CurrentPage);
+		}
+
+		/// <summary>The phone's layout pass: the bottom bar at the bottom of the screen, the tab's page above it in the room left, a title centred in its toolbar.</summary>
+		[Fact]
+		public void ScreenIsLaidOutWithTheBarAtTheBottomAndTheTitleCentredInTheToolbar()
+		{
+			using var site = TestSetup.StartApp();
+			var screen = Android.Content.Res.Resources.System.DisplayMetrics;
+			var bar = Tree(Platform.GetRenderer(Tabs).View).OfType<BottomNavigationBar.BottomBar>().Single();
+			OnLoop(() => bar.ItemContainer.GetChildAt(1).PerformClick());
+			var tab = (NavigationPage)Tabs.Children[1];
+			var toolbar = Shown<Android.Support.V7.Widget.Toolbar>(t => t.Parent == Platform.GetRenderer(tab));
+			var title = Tree(toolbar).OfType<Android.Widget.TextView>().Single();
+			Assert.True(TestSetup.RunLoop(() => tab.Height > 0 && title.Width > 0));
+			Assert.Equal((0, screen.WidthPixels, screen.HeightPixels), (bar.Left, bar.Right, bar.Bottom));
+			Assert.True(bar.Height > 0);
+			Assert.Equal(new Rectangle(0, 0, screen.WidthPixels / screen.Density, (screen.HeightPixels - bar.Height) / screen.Density), tab.Bounds);
+			// My articles has a title and no logo: 002's renderer centres it in the toolbar.
+			Assert.Equal(("ΤΑ ΑΡΘΡΑ ΜΟΥ", ViewStates.Visible, screen.WidthPixels), (title.Text, title.Visibility, toolbar.Width));
+			Assert.InRange(title.Width, 1, toolbar.Width - 1);
+			Assert.Equal(((toolbar.Width - title.Width) / 2, (toolbar.Height - title.Height) / 2), (title.Left, title.Top));
 		}
 
 		[Fact]
