@@ -288,6 +288,15 @@ namespace Android.App
 
 		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
 
+		/// <summary>The back key, as Android 12 and later take it: the task's root activity goes to the back with its task, another ends.</summary>
+		public virtual void OnBackPressed()
+		{
+			if (task.FirstOrDefault(a => !a.IsFinishing) == this)
+				MoveTaskToBack();
+			else
+				Finish();
+		}
+
 		/// <summary>Ends the activity: paused if in front, stopped and destroyed.</summary>
 		public void Finish()
 		{
@@ -341,6 +350,9 @@ namespace Android.App
 			front?.OnPause();
 			front?.OnStop();
 		});
+
+		/// <summary>The back key: the activity in front takes it.</summary>
+		internal static void Back() => MainLoop.Post(() => Resumed?.OnBackPressed());
 
 		/// <summary>Back from the launcher or the recent apps: the top activity starts and resumes again.</summary>
 		internal static void MoveTaskToFront() => MainLoop.Post(() => {

@@ -1,6 +1,6 @@
 // Stand-in for the device around the app (what stubs/Device and the tests do as the user and the
-// system): the launcher's tap on the app's icon, the home button, coming back to the app and a
-// force stop. (The system's broadcasts go through Context.SendBroadcast.)
+// system): the launcher's tap on the app's icon, the home button, the back key, coming back to the
+// app and a force stop. (The system's broadcasts go through Context.SendBroadcast.)
 using Android.Content;
 
 namespace Android.App
@@ -17,6 +17,9 @@ namespace Android.App
 
 		/// <summary>The home button: the app goes to the background.</summary>
 		public static void Pause() => Activity.MoveTaskToBack();
+
+		/// <summary>The back key: the activity in front handles it (OnBackPressed).</summary>
+		public static void Back() => Activity.Back();
 
 		/// <summary>Back to the app from the recent apps.</summary>
 		public static void Resume() => Activity.MoveTaskToFront();

@@ -1,9 +1,12 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
 // application current and shows its MainPage through the page's renderer (Platform), and a modal
 // page pushed on the application above it until popped; the activity's start, pause and resume
-// reach the application's OnStart, OnSleep and OnResume. The host (stubs/Device, tests) hears of
-// each application loaded, before its MainPage is shown.
+// reach the application's OnStart, OnSleep and OnResume; the back key goes to the top modal page,
+// else the MainPage (a navigation page pops, a modal page is popped), and only if none takes it to
+// the activity. The host (stubs/Device, tests) hears of each application loaded, before its
+// MainPage is shown.
 using System;
+using System.Linq;
 using Android.Support.V7.App;
 
 namespace Xamarin.Forms.Platform.Android
@@ -56,6 +59,13 @@ namespace Xamarin.Forms.Platform.Android
 			var page = application.MainPage;
 			if (page != null)
 				SetContentView(Renderer(page).View);
+		}
+
+		public override void OnBackPressed()
+		{
+			var page = application?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? application?.MainPage;
+			if (page == null || !page.SendBackButtonPressed())
+				base.OnBackPressed();
 		}
 
 		protected override void OnStart()
