@@ -2,7 +2,7 @@
 // app fetches from the hosts it names, as an HTTP proxy — absolute-URI GETs for http://host/…,
 // and CONNECT host:443 answered with TLS under a certificate for that host, signed by a test CA
 // made once a process. Trust() makes the current process trust that CA (until it ends) and send
-// HttpClient through it.
+// HttpClient through it; Reachable = false cuts the way to it (the device offline).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -39,8 +39,22 @@ namespace NewsServer
         readonly ConcurrentDictionary<TcpClient, bool> open = new ConcurrentDictionary<TcpClient, bool>();
         IWebProxy previousProxy;
         bool trusted, stopped;
+        volatile bool reachable = true;
 
         public int Port { get; private set; }
+
+        /// <summary>While false (the device offline), the site can't be reached: the connections open are dropped and each new one is closed at once.</summary>
+        public bool Reachable
+        {
+            get => reachable;
+            set
+            {
+                reachable = value;
+                if (!value)
+                    foreach (var client in open.Keys)
+                        client.Dispose();
+            }
+        }
 
         /// <summary>The site's articles and advertorials, newest of each section first.</summary>
         public IReadOnlyList<Article> Articles => data.Articles;
@@ -150,7 +164,7 @@ namespace NewsServer
         async Task Handle(TcpClient client)
         {
             open[client] = true;
-            if (stopped)
+            if (stopped || !reachable)
                 client.Dispose();
             try
             {
