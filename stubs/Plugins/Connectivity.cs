@@ -1,5 +1,5 @@
 // Stand-in for Plugin.Connectivity: the device's network state. Reports connected until a caller
-// (e.g. a test) sets IsConnected to false.
+// (a test, or stubs/Device's airplane mode) sets IsConnected to false.
 namespace Plugin.Connectivity
 {
 	public static class CrossConnectivity
