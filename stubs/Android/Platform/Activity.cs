@@ -1,10 +1,12 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: LoadApplication makes the
 // application current and shows its MainPage through the page's renderer (Platform), and a modal
 // page pushed on the application above it until popped; the activity's start, pause and resume
-// reach the application's OnStart, OnSleep and OnResume. The host (stubs/Device, tests) hears of
-// each application loaded, before its MainPage is shown. The pages are laid out (Forms, in dp) at
-// the content's size.
+// reach the application's OnStart, OnSleep and OnResume; the back key goes to the top modal page,
+// else the MainPage (a navigation page pops, a modal page is popped), and only if none takes it to
+// the activity. The host (stubs/Device, tests) hears of each application loaded, before its
+// MainPage is shown. The pages are laid out (Forms, in dp) at the content's size.
 using System;
+using System.Linq;
 using Android.Support.V7.App;
 
 namespace Xamarin.Forms.Platform.Android
@@ -60,6 +62,13 @@ namespace Xamarin.Forms.Platform.Android
 				return;
 			pages.RemoveAllViews();
 			pages.AddView(Renderer(page).View);
+		}
+
+		public override void OnBackPressed()
+		{
+			var page = application?.MainPage?.Navigation.ModalStack.LastOrDefault() ?? application?.MainPage;
+			if (page == null || !page.SendBackButtonPressed())
+				base.OnBackPressed();
 		}
 
 		protected override void OnStart()
