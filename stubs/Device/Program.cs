@@ -70,7 +70,8 @@ static class Program
 					string command = line;
 					MainLoop.Post(() => Command(command));
 				}
-				MainLoop.Quit();
+				// After the commands before it, and also when the loop is not running yet.
+				MainLoop.Post(MainLoop.Quit);
 			}) { IsBackground = true }.Start();
 			Host.Launch();
 			MainLoop.Run();
