@@ -160,7 +160,8 @@ namespace Lorrotra.Tests.App
 				var articles = model.ArticleList.Cast<CommonArticleListItem>().ToList();
 				Assert.Equal(section.Type == SectionType.Flow ? 40 : 20, articles.Count);
 				var rows = list.IsGroupingEnabled ? list.ItemsSource.Cast<IEnumerable>().SelectMany(g => g.Cast<BaseListItem>()).ToList() : list.ItemsSource.Cast<BaseListItem>().ToList();
-				Assert.Equal(articles, rows.OfType<CommonArticleListItem>());
+				// A grouped list shows each day's rows together, the days in the order they first appear.
+				Assert.Equal(list.IsGroupingEnabled ? articles.GroupBy(a => a.Entry.PublishedDate).SelectMany(g => g) : articles, rows.OfType<CommonArticleListItem>());
 				Assert.Equal(new[] { 3, 7, 12, 17 }, rows.Select((r, i) => r is AdListItem ? i : -1).Where(i => i >= 0));
 				if (page is GenericSectionPage) {
 					// Grouped by the day each was published, newest first; every fourth a large row.
@@ -232,6 +233,7 @@ namespace Lorrotra.Tests.App
 		[Fact]
 		public void NewspapersListFrontPagesByCategoryAndOpenThemFullSize()
 		{
+			var before = DateTime.Now.DayOfWeek;
 			using var site = TestSetup.StartApp();
 			void Settle() => MainLoop.RunUntil(() => false, TimeSpan.FromMilliseconds(200));
 			User.SelectTab(3);
@@ -242,8 +244,9 @@ namespace Lorrotra.Tests.App
 			Settle();
 			// Sundays have their own list (no political or financial papers); the first entry joins all the others.
 			var categories = model.NewspaperCategories;
-			bool sunday = DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
-			Assert.Equal(sunday ? 8 : 10, categories.Length);
+			// The phone's day as the list was made: at its start or, past midnight, at its end.
+			Assert.Contains(categories.Length, new[] { before, DateTime.Now.DayOfWeek }.Select(d => d == DayOfWeek.Sunday ? 8 : 10));
+			bool sunday = categories.Length == 8;
 			Assert.Same(categories[0], model.CurrentNewspaperCategory);
 			// Sunday's 17 front pages get four ads, a weekday's 24 five.
 			var rows = model.NewspaperArticles;

@@ -137,22 +137,29 @@ namespace Lorrotra.Tests.App
 		[Fact]
 		public async Task NowOnAirIsTodaysShowAtThePhonesTime()
 		{
-			var now = DateTime.Now;
+			var before = DateTime.Now;
 			var onAir = await manager.GetCurrentProgram();
+			var after = DateTime.Now;
 
-			string today = new[] { "ΚΥΡΙΑΚΗ", "ΔΕΥΤΕΡΑ", "ΤΡΙΤΗ", "ΤΕΤΑΡΤΗ", "ΠΕΜΠΤΗ", "ΠΑΡΑΣΚΕΥΗ", "ΣΑΒΒΑΤΟ" }[(int)now.DayOfWeek];
 			var programme = JObject.Parse(await new HttpClient().GetStringAsync("https://www.newsportal.example/latest.json?profile=mstat&items=100&types=event"));
-			var expected = programme["data"]
-				.Where(e => (string)e["eidiseistext"] == "" && e["eventDays"].Any(d => (string)d["day"] == today))
-				.Where(e => {
-					var times = ((string)e["eventDuration"]).Split(" - ").Select(TimeSpan.Parse).ToArray();
-					return times[0] <= now.TimeOfDay && now.TimeOfDay < times[1];
-				})
-				.OrderByDescending(e => (bool)e["dontshowtoprogram"]).First();
-			Assert.Equal((string)expected["title"], onAir.Title);
-			Assert.Equal((string)expected["eventDuration"], onAir.Duration);
-			var hosts = expected["authItem"].Select(a => (string)a["title"]).Where(h => h != "").ToList();
-			Assert.Equal(expected["authItem"].Any() ? string.Join(", ", hosts) : (string)expected["author"], onAir.Authors);
+			// The show on air at a time, as (duration, title, hosts); none in the day's last second.
+			(string, string, string)? Show(DateTime now)
+			{
+				string today = new[] { "ΚΥΡΙΑΚΗ", "ΔΕΥΤΕΡΑ", "ΤΡΙΤΗ", "ΤΕΤΑΡΤΗ", "ΠΕΜΠΤΗ", "ΠΑΡΑΣΚΕΥΗ", "ΣΑΒΒΑΤΟ" }[(int)now.DayOfWeek];
+				var expected = programme["data"]
+					.Where(e => (string)e["eidiseistext"] == "" && e["eventDays"].Any(d => (string)d["day"] == today))
+					.Where(e => {
+						var times = ((string)e["eventDuration"]).Split(" - ").Select(TimeSpan.Parse).ToArray();
+						return times[0] <= now.TimeOfDay && now.TimeOfDay < times[1];
+					})
+					.OrderByDescending(e => (bool)e["dontshowtoprogram"]).FirstOrDefault();
+				if (expected == null)
+					return null;
+				var hosts = expected["authItem"].Select(a => (string)a["title"]).Where(h => h != "").ToList();
+				return ((string)expected["eventDuration"], (string)expected["title"], expected["authItem"].Any() ? string.Join(", ", hosts) : (string)expected["author"]);
+			}
+			// The phone's time read during the call: the show at its start or, past a change of show, at its end.
+			Assert.Contains(onAir == null ? ((string, string, string)?)null : (onAir.Duration, onAir.Title, onAir.Authors), new[] { Show(before), Show(after) });
 		}
 	}
 }
