@@ -2,7 +2,7 @@
 // through it, launches the app's MainLauncher activity as the launcher does, runs the main loop on
 // this thread, and prints each page shown ("page: Type "Title""), the rows of its lists numbered (a
 // list's, the settings table's, the front pages tab's native spinner and list), the addresses its
-// web views are given and the log. From standard input it takes what the device would deliver,
+// web views are given, the scripts their native views are given to run and the log. From standard input it takes what the device would deliver,
 // each on the main loop as the platform does; "the page shown" is the top modal page, else the top
 // of the current tab's navigation stack:
 //   push <json>      a push from the push service (to the push SDK, whose broadcast reaches the app)
@@ -255,7 +255,7 @@ static class Program
 		return row?.PerformClick() ?? false;
 	}
 
-	/// <summary>A page shown, and the rows of its lists (now, and each time they are filled), the addresses its web views are given, its table's rows, the front pages' native views.</summary>
+	/// <summary>A page shown, and the rows of its lists (now, and each time they are filled), the addresses its web views are given and the scripts their native views run, its table's rows, the front pages' native views.</summary>
 	static void Show(Page page)
 	{
 		Console.WriteLine($"page: {page.GetType().Name} \"{page.Title}\"");
@@ -271,11 +271,14 @@ static class Program
 				ShowRows(page, list);
 		}
 		foreach (var web in Descendants(content).OfType<WebView>()) {
-			if (watched.Add(web))
+			if (watched.Add(web)) {
 				web.PropertyChanged += (s, e) => {
 					if (e.PropertyName == WebView.SourceProperty.PropertyName)
 						ShowWeb(page, web);
 				};
+				// After the renderer has handed the script on.
+				web.EvalRequested += (s, e) => MainLoop.Post(() => ShowScripts(page, web));
+			}
 			ShowWeb(page, web);
 		}
 		foreach (var table in Descendants(content).OfType<TableView>()) {
@@ -305,6 +308,17 @@ static class Program
 			return;
 		shown[web] = new List<string> { url };
 		Console.WriteLine($"web of {page.GetType().Name}: {url}");
+	}
+
+	/// <summary>The scripts the web view's native view was given to run in its page, each once.</summary>
+	static void ShowScripts(Page page, WebView web)
+	{
+		if (!(Native(web).OfType<Android.Webkit.WebView>().FirstOrDefault() is Android.Webkit.WebView native))
+			return;
+		int before = shown.TryGetValue(native, out var scripts) ? scripts.Count : 0;
+		shown[native] = native.Scripts.ToList();
+		foreach (var script in native.Scripts.Skip(before))
+			Console.WriteLine($"script of {page.GetType().Name}: {script}");
 	}
 
 	/// <summary>Prints once, on the main loop after the changes to the view so far.</summary>

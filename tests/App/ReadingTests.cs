@@ -84,15 +84,15 @@ namespace Lorrotra.Tests.App
 			User.Tap(Item("Read it Later"));
 			User.Wait(() => !StorageManager.Shared.MyArticlesContains(entry));
 
-			// The popup: its larger A asks the page's script for one point more; a tap beside it closes it.
-			var script = new List<string>();
-			page.GetWebView().EvalRequested += (s, e) => script.Add(e.Script);
+			// The popup: its larger A asks the page's script, in the article's native web view, for one point more; a tap beside it closes it.
+			var web = ((Xamarin.Forms.Platform.Android.WebViewRenderer)Xamarin.Forms.Platform.Android.Platform.GetRenderer(page.GetWebView())).Control;
+			int before = web.Scripts.Count;
 			User.Tap(Item("Font Size"));
 			User.Wait(() => page.fontPopup.IsVisible);
 			var buttons = User.Descendants(page.fontPopup.Body).OfType<Button>().ToList();
 			User.Do(buttons[1].SendClicked);
-			User.Wait(() => script.Count > 0);
-			Assert.All(script, line => Assert.Equal("changeFontSize(17)", line));
+			User.Wait(() => web.Scripts.Count > before);
+			Assert.All(web.Scripts.Skip(before), line => Assert.Equal("changeFontSize(17)", line));
 			User.Tap(((AbsoluteLayout)page.fontPopup.Content).Children[0]);
 			User.Wait(() => !page.fontPopup.IsVisible);
 		}

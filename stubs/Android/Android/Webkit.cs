@@ -1,6 +1,7 @@
 // Stand-in for Android.Webkit: a web view keeps the URL or HTML it is given and its history, and
 // tells its client when a page has finished; a link the user follows is offered to the client
-// first (ShouldOverrideUrlLoading), as Android does. No page is fetched or drawn.
+// first (ShouldOverrideUrlLoading), as Android does. A script it is asked to run in its page (a
+// javascript: URL) is kept, in order, and is no page. No page is fetched or drawn, no script run.
 using System.Collections.Generic;
 using Android.Content;
 using Android.OS;
@@ -13,6 +14,7 @@ namespace Android.Webkit
 	public class WebView : ViewGroup
 	{
 		readonly List<string> history = new List<string>();
+		readonly List<string> scripts = new List<string>();
 		int current = -1;
 
 		public WebView(Context context) : base(context) { }
@@ -26,8 +28,15 @@ namespace Android.Webkit
 		/// <summary>The HTML last loaded with LoadDataWithBaseURL.</summary>
 		public string Data { get; private set; }
 
+		/// <summary>The scripts it was asked to run in its page, in order.</summary>
+		public IReadOnlyList<string> Scripts => scripts;
+
 		public void LoadUrl(string url)
 		{
+			if (url.StartsWith("javascript:")) {
+				scripts.Add(url.Substring("javascript:".Length));
+				return;
+			}
 			history.RemoveRange(current + 1, history.Count - current - 1);
 			history.Add(url);
 			current++;

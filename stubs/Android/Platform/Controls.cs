@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's renderers of the Forms controls the app's own
 // renderers derive from: Label (its text view in the private field _view), Button, Entry, WebView
-// (loads the element's source, raises Navigating/Navigated, goes back and forward), ListView (a
+// (loads the element's source, raises Navigating/Navigated, goes back and forward, hands the
+// element's scripts to its native view as a javascript: URL), ListView (a
 // cell adapter whose non-public GetCellForPosition gives the Forms cell of a row, groups with
 // their header rows; a row's cell view gets its renderers), CarouselPage (its pager in the private
 // field _viewPager, given the pages' renderers when the carousel is attached; the page it shows
@@ -149,13 +150,17 @@ namespace Xamarin.Forms.Platform.Android
 			if (e.OldElement is IWebViewController old) {
 				old.GoBackRequested -= OnGoBack;
 				old.GoForwardRequested -= OnGoForward;
+				e.OldElement.EvalRequested -= OnEvalRequested;
 			}
 			if (e.NewElement is IWebViewController controller) {
 				controller.GoBackRequested += OnGoBack;
 				controller.GoForwardRequested += OnGoForward;
+				e.NewElement.EvalRequested += OnEvalRequested;
 				Load();
 			}
 		}
+
+		void OnEvalRequested(object sender, Xamarin.Forms.Internals.EvalRequested e) => Control.LoadUrl("javascript:" + e.Script);
 
 		protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
