@@ -235,13 +235,16 @@ namespace Lorrotra.Tests.App
 		{
 			var before = DateTime.Now.DayOfWeek;
 			using var site = TestSetup.StartApp();
-			void Settle() => MainLoop.RunUntil(() => false, TimeSpan.FromMilliseconds(200));
-			User.SelectTab(3);
 			var nav = User.Tab(3);
 			var page = (NewspaperSectionPage)nav.CurrentPage;
 			var model = page.ViewModel;
-			User.Wait(() => model.NewspaperArticles != null && !model.Refreshing);
-			Settle();
+			// Shown, the page loads on appearing and again on the spinner's first choice, each load in flight at once:
+			// all of them done before a category is picked, so that none ends after its load.
+			int loads = 0;
+			model.PropertyChanged += (s, e) => loads += e.PropertyName == nameof(model.Refreshing) ? (model.Refreshing ? 1 : -1) : 0;
+			User.SelectTab(3);
+			User.Wait(() => Platform.GetRenderer(page)?.View.FindViewById<Android.Widget.Spinner>(Lorrotra.Droid.Resource.Id.spinner)?.SelectedItemPosition == 0
+				&& loads == 0 && model.NewspaperArticles != null);
 			// Sundays have their own list (no political or financial papers); the first entry joins all the others.
 			var categories = model.NewspaperCategories;
 			// The phone's day as the list was made: at its start or, past midnight, at its end.
