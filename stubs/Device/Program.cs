@@ -2,9 +2,9 @@
 // through it, launches the app's MainLauncher activity as the launcher does, runs the main loop on
 // this thread, and prints each page shown ("page: Type "Title""), the rows of its lists numbered (a
 // list's, the settings table's, the front pages tab's native spinner and list), the addresses its
-// web views are given, the scripts their native views are given to run and the log. From standard input it takes what the device would deliver,
-// each on the main loop as the platform does; "the page shown" is the top modal page, else the top
-// of the current tab's navigation stack:
+// web views are given, the scripts their native views are given to run and the log. From standard
+// input it takes what the device would deliver, each on the main loop as the platform does; "the
+// page shown" is the top modal page, else the top of the current tab's navigation stack:
 //   push <json>      a push from the push service (to the push SDK, whose broadcast reaches the app)
 //   pause | resume   the home button / back to the app
 //   back             the back key
