@@ -44,7 +44,7 @@ namespace Lorrotra
 
 		void MarkAsRead()
 		{
-			if (CurrentItemId != null) {
+			if (!string.IsNullOrEmpty(CurrentItemId)) {
 				StorageManager.Shared.AddToReadArticles (CurrentItemId);
 			}		
 		}

@@ -70,6 +70,12 @@ namespace Lorrotra
             if (webView != null && webView.Source is UrlWebViewSource && (webView.Source as UrlWebViewSource).Url == "about:blank") {
                 var source = webView.Source as UrlWebViewSource;
                 if (CrossConnectivity.Current.IsConnected) {
+                    // A web view taken out of the grid while offline is put back in place of the
+                    // offline view.
+                    if (GetWebView() == null) {
+                        RemoveNoInternetView();
+                        PageGrid.Children.Add(webView);
+                    }
                     SetupLoaderAsync();
                     // The same UrlWebViewSource instance is reassigned so the Source change is
                     // raised and the web view loads the new Url.
@@ -126,11 +132,8 @@ namespace Lorrotra
             // Read it Later
             ReadItLaterButton = new ToolbarItem("Read it Later", "save_article.png", () =>
             {
-                // The Command is replaced by ToggleReadItLaterIconState after each tap, so the
-                // next tap runs the opposite action (save or remove).
-                if (ReadItLaterButton.Command != null && ReadItLaterButton.Command.CanExecute(null)) {
-                    ReadItLaterButton.Command.Execute(null);
-                }
+                // The tap has already run the Command (save or remove); it is replaced here, so
+                // the next tap runs the opposite action.
                 ToggleReadItLaterIconState();
             }, ToolbarItemOrder.Default, 0); 
 

@@ -121,15 +121,15 @@ namespace Lorrotra
                     var adItem = itemSource[i] as AdListItem;
                     if (adItem != null && adItem.Id == adId)
                     {
-                        // The loop keeps going after a RemoveAt, which moves the item that
-                        // followed into index i, and that item is not checked.
+                        // After a RemoveAt the item that followed moves into index i, so i is
+                        // stepped back to check it too.
                         if (i < carousel.Children.IndexOf(carousel.CurrentPage))
                         {
                             MarkedForRemoval.Add(i);
                         }
                         else
                         {
-                            itemSource.RemoveAt(i);
+                            itemSource.RemoveAt(i--);
                         }
                     }
                 }
@@ -141,16 +141,16 @@ namespace Lorrotra
             var itemSource = carousel.ItemsSource as ObservableCollection<BaseListItem>;
             if (itemSource != null)
             {
-                foreach (int index in MarkedForRemoval)
+                // Highest first, so a removal never moves a page still to be removed; indexes
+                // not after the current page stay marked for a later call.
+                foreach (int index in MarkedForRemoval.OrderByDescending(i => i).ToList())
                 {
-                    // Only indexes after the current page are removed when this runs; the rest are
-                    // discarded when the set is replaced below.
                     if (index > carousel.Children.IndexOf(carousel.CurrentPage))
                     {
                         itemSource.RemoveAt(index);
+                        MarkedForRemoval.Remove(index);
                     }
                 }
-                MarkedForRemoval = new HashSet<int>();
             }
         }
     }

@@ -388,12 +388,12 @@ namespace Lorrotra
         {
             if(imageUrl != null)
             {
-                // When the pattern matches, Split returns an empty string, the three captures and
-                // a trailing empty string. parts[0] is empty, so the result keeps only the size
-                // and the file part; the check then fails and imageUrl is returned unchanged.
+                // When the pattern matches, Split returns an empty string, the four captures and
+                // a trailing empty string: the prefix up to "/w" is parts[1], the file part
+                // parts[4]. Otherwise it returns imageUrl alone, which is returned unchanged.
                 string[] parts = Regex.Split(imageUrl, @"^(.*\/w)([0-9]{2,3})\/([0-9]{2,3})(\/.*\..*)$");
-                if(parts.Length == 4) {
-                    return parts[0]+size+"/"+size+parts[3];
+                if(parts.Length == 6) {
+                    return parts[1]+size+"/"+size+parts[4];
                 }
             }
 

@@ -86,9 +86,8 @@ namespace Lorrotra
                 }
                 else
                 {
-                    // An id taken from the fragment is returned as matched and is not cut at the
-                    // first dot.
-                    return matchString2;
+                    // An id taken from the fragment is cut at the first dot too.
+                    return matchString2.Split(new char[] {'.'}).FirstOrDefault();
                 }
             }
 
@@ -99,11 +98,11 @@ namespace Lorrotra
         }
 
         /// <summary>
-        /// A new HttpClient is made on every call.
+        /// A new HttpClient is made on every call, and disposed when it returns.
         /// </summary>
         public async Task<string> GetFeed(string feedUrl)
         {
-            var client = new HttpClient();
+            using var client = new HttpClient();
             client.DefaultRequestHeaders.UserAgent.ParseAdd("lorrotraapp");
             client.DefaultRequestHeaders.Add("app", "lorrotraapp");
 
@@ -113,8 +112,8 @@ namespace Lorrotra
                 throw new Exception("Error constructing url");
             }
 
-            // The busy flag is cleared after the request and set again for the body read. If
-            // GetAsync or the status check throws, the flag stays true.
+            // The busy flag is cleared after the request, also when it fails, and set again for
+            // the body read.
             if (Application.Current.MainPage != null)
             {
                 Application.Current.MainPage.IsBusy = true;
@@ -127,6 +126,10 @@ namespace Lorrotra
             }
             catch (Exception e)
             {
+                if (Application.Current.MainPage != null)
+                {
+                    Application.Current.MainPage.IsBusy = false;
+                }
                 throw new System.Net.WebException("GetFeed request failed", e);
             }
 

@@ -89,7 +89,8 @@ namespace Lorrotra
 
 								default:
 									// If the customData is not equal to one of our special cases, we assume it is a link.
-									OpenArticlePage(new Uri(push.CustomData));
+									if (Uri.TryCreate(push.CustomData, UriKind.Absolute, out Uri uri))
+										OpenArticlePage(uri);
 									break;
 							}
 						},
@@ -104,12 +105,11 @@ namespace Lorrotra
 									// If the customData is not equal to one of our special cases, we assume it is a link.
 									try
 									{
-										// Only JsonReaderException is caught; a malformed link
-										// still throws from new Uri.
+										// A link that is not an absolute address opens nothing.
 										JObject jsonObj = JObject.Parse(push.CustomData);
 										string link = (string)jsonObj["link"];
-										if (link != null)
-											OpenArticlePage(new Uri(link));
+										if (Uri.TryCreate(link, UriKind.Absolute, out Uri uri))
+											OpenArticlePage(uri);
 									}catch (JsonReaderException e)
 									{
 										// should not happen nothing to inform on this
@@ -163,7 +163,8 @@ namespace Lorrotra
 
 								default:
 									// If the customData is not equal to one of our special cases, we assume it is an URL.
-									OpenArticlePage(new Uri(push.CustomData));
+									if (Uri.TryCreate(push.CustomData, UriKind.Absolute, out Uri uri))
+										OpenArticlePage(uri);
 									break;
 							}
 						},
@@ -180,8 +181,8 @@ namespace Lorrotra
 									{
 										JObject jsonObj = JObject.Parse(push.CustomData);
 										string link = (string)jsonObj["link"];
-										if (link != null)
-											OpenArticlePage(new Uri(link));
+										if (Uri.TryCreate(link, UriKind.Absolute, out Uri uri))
+											OpenArticlePage(uri);
 									}
 									catch (JsonReaderException e)
 									{
@@ -276,7 +277,9 @@ namespace Lorrotra
 			if (push is RichPushNotification)
 			{
 				RichPushNotification richPush = (RichPushNotification)push;
-				OpenInNewWebViewPage(new Uri(richPush.Url), richPush.Title);
+				// As when the push arrived, one with no URL opens nothing.
+				if (richPush.Url != null)
+					OpenInNewWebViewPage(new Uri(richPush.Url), richPush.Title);
 				return;
 			}
 
@@ -293,8 +296,8 @@ namespace Lorrotra
 						{
 							JObject jsonObj = JObject.Parse(push.CustomData);
 							string link = (string)jsonObj["link"];
-							if (link != null)
-								OpenArticlePage(new Uri(link));
+							if (Uri.TryCreate(link, UriKind.Absolute, out Uri uri))
+								OpenArticlePage(uri);
 						}
 						catch (JsonReaderException e)
 						{

@@ -252,9 +252,8 @@ namespace Lorrotra
 						TimeSpan durationTo = TimeSpan.Parse(timesTable[3]);
 						TimeSpan now = DateTime.Now.TimeOfDay;
 
-						// The end is exclusive and there is no wrap past midnight, so a show such
-						// as 23:00 - 01:00 never matches.
-						if (now >= duratiomFrom && now < durationTo)
+						// The end is exclusive; a show such as 23:00 - 01:00 wraps past midnight.
+						if (duratiomFrom <= durationTo ? now >= duratiomFrom && now < durationTo : now >= duratiomFrom || now < durationTo)
 						{
 							entriesOfToday.Add(entry);
 						}

@@ -22,6 +22,9 @@ namespace Lorrotra
 		// Radio playback status
 		bool IsRadioPlaying;
 
+		// Whether the ring's timer runs
+		bool IsStrokeEffectRunning;
+
 		// Constructor function
 		public RadioPage()
 		{
@@ -277,9 +280,12 @@ namespace Lorrotra
         // Initialize stroke effect animation based on playing status
         void InitializePlayerStrokeEffect()
         {
-            // Each call starts another timer that ticks every 0.5 s and turns the ring 45 degrees
-            // over 500 ms, so one full turn takes 4 s. A timer keeps going while IsRadioPlaying is
-            // true and ends on the first tick after it turns false, resetting the ring to 0.
+            // One timer at a time: it ticks every 0.5 s and turns the ring 45 degrees over 500 ms,
+            // so one full turn takes 4 s. It keeps going while IsRadioPlaying is true and ends on
+            // the first tick after it turns false, resetting the ring to 0.
+            if (IsStrokeEffectRunning)
+                return;
+            IsStrokeEffectRunning = true;
             Device.StartTimer(TimeSpan.FromSeconds(.5), () =>
             {
                 if (IsRadioPlaying)
@@ -295,6 +301,7 @@ namespace Lorrotra
                     return true;
                 }
 
+                IsStrokeEffectRunning = false;
                 Device.BeginInvokeOnMainThread(() =>
                 {
                   // This runs once when the timer ends, so the ring stops upright.

@@ -493,7 +493,8 @@ namespace Lorrotra
                 // Every ad starts as not yet loaded in the carousel's AdContainer, keyed by the ad
                 // item's Id.
                 carousel.AdContainer[adListItem.Id] = false;
-                adIndex += iterations;
+                // The ad just inserted is stepped over too, so iterations items stand between ads.
+                adIndex += iterations + 1;
             }
             return itemSource;
         }

@@ -289,6 +289,8 @@ namespace Lorrotra.Tests.App
 			site.Stop();
 			User.Do(page.OnRefreshNewspaperArticles);
 			User.Wait(() => model.NewspaperArticles == null && !model.Refreshing);
+			// The failed requests leave the app no longer busy.
+			Assert.False(User.Tabs.IsBusy);
 			var panel = Platform.GetRenderer(page).View.FindViewById(Lorrotra.Droid.Resource.Id.noInternetContainer);
 			Assert.Equal(Android.Views.ViewStates.Visible, panel.Visibility);
 			using var back = NewsSite.Start();
@@ -320,6 +322,9 @@ namespace Lorrotra.Tests.App
 				Assert.Equal(article.Link + "?lorrotraapp=true", entry.ArticleUrl);
 				Assert.Equal(article.Published.AddHours(2).ToString("HH:mm"), entry.PublishedTime);
 				Assert.Equal(article.Type == "advertorial", entry.IsAdvertorial());
+				// The picture in the sizes the app shows: 460 wide in lists, 980 wide on its page.
+				Assert.Equal((article.Image.Replace("/w980/600/", "/w460/460/"), article.Image.Replace("/w980/600/", "/w460/460/"), article.Image.Replace("/w980/600/", "/w980/980/")),
+					(entry.ImageUrlSD, entry.ImageUrlSdMobile, entry.ImageUrlHD));
 			}
 			// One advertorial is on the site's own host, but not an .html page.
 			Assert.Contains(pool, e => e.IsAdvertorial() && new Uri(e.ArticleDesktopUrl).Host == "www.lorrotra.example");

@@ -46,9 +46,9 @@ namespace Lorrotra.Tests.App
 			using var site = TestSetup.StartApp();
 			var (carousel, articles) = OpenCarousel(9);
 			var items = carousel.ItemsSource.Cast<BaseListItem>().ToList();
-			// The section's articles with an ad after every four pages.
+			// The section's articles with an ad after every four of them.
 			Assert.Equal(articles, items.OfType<CommonArticleListItem>());
-			Assert.Equal(items.Select((r, i) => i > 0 && i % 4 == 0), items.Select(r => r is AdListItem));
+			Assert.Equal(items.Select((r, i) => i % 5 == 4), items.Select(r => r is AdListItem));
 			int at = items.IndexOf(articles[9]);
 			Assert.Equal(Enumerable.Range(at - 3, 6), Built(carousel));
 			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[9].Entry.Id));
@@ -62,6 +62,16 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => carousel.CurrentItemId == articles[10].Entry.Id);
 			Assert.True(StorageManager.Shared.ReadArticlesContains(articles[10].Entry.Id));
 			Assert.Equal(Enumerable.Range(items.IndexOf(articles[10]) - 3, 6), Built(carousel));
+
+			// The next ad page made (two pages on) fails to load: the ads after the page shown go at once, those
+			// before it once the reader is back before them (a page later), and no article goes with them.
+			Android.Gms.Ads.AdService.FailNextRequest();
+			User.Run(() => carousel.CurrentPage = Page(carousel, articles[14]));
+			User.Wait(() => !carousel.ItemsSource.Cast<BaseListItem>().SkipWhile(r => r != articles[14]).OfType<AdListItem>().Any());
+			User.Run(() => carousel.CurrentPage = Page(carousel, articles[15]));
+			User.Run(() => carousel.CurrentPage = Page(carousel, articles[2]));
+			User.Wait(() => carousel.CurrentItemId == articles[2].Entry.Id);
+			Assert.Equal(articles, carousel.ItemsSource.Cast<BaseListItem>());
 		}
 
 		/// <summary>The article page's toolbar: share (title and desktop address), read it later (on and off), the text size popup.</summary>
@@ -78,9 +88,12 @@ namespace Lorrotra.Tests.App
 			User.Wait(() => CrossShare.Current.LastMessage?.Url == entry.ArticleDesktopUrl);
 			Assert.Equal(entry.Title, CrossShare.Current.LastMessage.Title);
 
+			int sent = Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.Sent.Count;
 			User.Tap(Item("Read it Later"));
 			User.Wait(() => StorageManager.Shared.MyArticlesContains(entry));
 			Assert.Equal("bookmark_added.png", ((FileImageSource)Item("Read it Later").IconImageSource).File);
+			// One tap, one save.
+			Assert.Single(Plugin.GoogleAnalytics.GoogleAnalytics.Current.Tracker.Sent.Skip(sent), p => p.Data.Contains("el=SaveArticleWithId"));
 			User.Tap(Item("Read it Later"));
 			User.Wait(() => !StorageManager.Shared.MyArticlesContains(entry));
 
@@ -103,6 +116,21 @@ namespace Lorrotra.Tests.App
 		{
 			using var site = TestSetup.StartApp();
 			var (carousel, articles) = OpenCarousel(0);
+			// A page made while the carousel loaded holds a blank placeholder: shown offline, the no-connection view;
+			// shown again online, the article in its place.
+			var early = Page(carousel, articles[1]);
+			try {
+				CrossConnectivity.Current.IsConnected = false;
+				User.Do(() => carousel.CurrentPage = early);
+				User.Wait(() => early.GetNoInternetLabel() != null);
+			} finally {
+				CrossConnectivity.Current.IsConnected = true;
+			}
+			User.Run(() => carousel.CurrentPage = Page(carousel, articles[0]));
+			User.Run(() => carousel.CurrentPage = early);
+			User.Wait(() => (early.GetWebView()?.Source as UrlWebViewSource)?.Url == articles[1].Entry.ArticleUrl);
+			Assert.Null(early.GetNoInternetLabel());
+
 			var page = Page(carousel, articles[18]);
 			try {
 				CrossConnectivity.Current.IsConnected = false;

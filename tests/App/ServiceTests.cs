@@ -395,6 +395,10 @@ namespace Lorrotra.Tests.App
 		{
 			using var site = Start();
 			var article = site.Articles.First(a => a.Type == "news");
+			// A link that is no address: shown, it opens nothing.
+			Push(LinkPush("Storm", "arthro-1.html"));
+			User.Run(() => Alert().SetResult(true));
+			alerts.Clear();
 			Push(LinkPush("Storm", article.Link));
 			var alert = Alert();
 			Assert.Equal(("Storm", "Read it", "Εμφάνιση", "Ακύρωση"), (alert.Title, alert.Message, alert.Accept, alert.Cancel));

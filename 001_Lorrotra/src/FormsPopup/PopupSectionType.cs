@@ -11,8 +11,8 @@ namespace FormsPopup
         NotSet = 0,
         Border = 1,
         Backdrop = 2,
-        Header = 3,
-        Body = 4,
-        Footer = 5
+        Header = 4,
+        Body = 8,
+        Footer = 16
     }
 }

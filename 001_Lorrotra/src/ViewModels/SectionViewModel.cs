@@ -139,9 +139,10 @@ namespace Lorrotra.ViewModels
 				var articleList = await ArticleManager.Shared.GetSectionArticles(Section, nextPage);
 				var isNetworkError = articleList == null ? true : false;
 
-				// CurrentPage advances even when the fetch fails, so the next call asks for the
-				// page after it.
-				CurrentPage = nextPage;
+				// CurrentPage advances only when the fetch succeeds, so a failed page is asked for
+				// again.
+				if (!isNetworkError)
+					CurrentPage = nextPage;
 				AppendArticleList(articleList, isNetworkError);
 			}
 		}
