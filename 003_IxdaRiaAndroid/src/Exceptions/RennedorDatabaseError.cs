@@ -60,7 +60,7 @@ namespace IxdaRia.Android.Exceptions {
 				var __args = stackalloc JniArgumentValue [2];
 				__args [0] = new JniArgumentValue (native_p0);
 				// A null cause becomes a zero handle, seen by Java as null.
-				__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
+				__args [1] = new JniArgumentValue (p1 == null ? IntPtr.Zero : p1.Handle);
 				var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/String;Ljava/lang/Throwable;)V", GetType (), __args);
 				// The peer must hold its handle before the Java constructor finishes through
 				// FinishCreateInstance.
@@ -81,7 +81,7 @@ namespace IxdaRia.Android.Exceptions {
 				return;
 
 			var __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JniArgumentValue (p0 == null ? IntPtr.Zero : p0.Handle);
 			var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Throwable;)V", GetType (), __args);
 			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/Throwable;)V", this, __args);

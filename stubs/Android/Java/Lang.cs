@@ -150,8 +150,6 @@ namespace Java.Lang
 			Jvm.Release(handle);
 			handle = IntPtr.Zero;
 		}
-
-		public static explicit operator Object(Throwable value) => value == null ? null : new Object(value.Handle, JniHandleOwnership.DoNotTransfer);
 	}
 }
 

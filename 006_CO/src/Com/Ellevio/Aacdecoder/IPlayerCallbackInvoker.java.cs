@@ -143,7 +143,7 @@ namespace Com.Ellevio.Aacdecoder {
 			if (id_playerException_Ljava_lang_Throwable_ == IntPtr.Zero)
 				id_playerException_Ljava_lang_Throwable_ = JNIEnv.GetMethodID (class_ref, "playerException", "(Ljava/lang/Throwable;)V");
 			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+			__args [0] = new JValue (p0 == null ? IntPtr.Zero : p0.Handle);
 			JNIEnv.CallVoidMethod (((global::Java.Lang.Object) this).Handle, id_playerException_Ljava_lang_Throwable_, __args);
 		}
 
