@@ -59,6 +59,7 @@ namespace Java.Interop
 		{
 			if (package_com_ixdaria_exceptions_mappings == null)
 				package_com_ixdaria_exceptions_mappings = new string[]{
+					"com/ixdaria/exceptions/IxdaRiaError:IxdaRia.Android.Exceptions.IxdaRiaError",
 					"com/ixdaria/exceptions/RennedorConcurrencyError:IxdaRia.Android.Exceptions.RennedorConcurrencyError",
 					"com/ixdaria/exceptions/RennedorDatabaseError:IxdaRia.Android.Exceptions.RennedorDatabaseError",
 					"com/ixdaria/exceptions/RennedorDeviceDeletedError:IxdaRia.Android.Exceptions.RennedorDeviceDeletedError",
@@ -68,7 +69,6 @@ namespace Java.Interop
 					"com/ixdaria/exceptions/RennedorNetworkError:IxdaRia.Android.Exceptions.RennedorNetworkError",
 					"com/ixdaria/exceptions/RennedorNoNetworkError:IxdaRia.Android.Exceptions.RennedorNoNetworkError",
 					"com/ixdaria/exceptions/RennedorNotInitializedError:IxdaRia.Android.Exceptions.RennedorNotInitializedError",
-					"com/ixdaria/exceptions/IxdaRiaError:IxdaRia.Android.Exceptions.IxdaRiaError",
 				};
 			return Lookup (package_com_ixdaria_exceptions_mappings, klass);
 		}
