@@ -10,16 +10,15 @@ namespace LormeTix
     public static class IxdaRia
     {
         /// <summary>
-        /// Stays null until Initialize runs, so IsInitialized, Alias, the key getters and
-        /// Uninitialize throw NullReferenceException if called first.
+        /// Stays null until Initialize runs, so Alias, the key getters and Uninitialize throw
+        /// NullReferenceException if called first.
         /// </summary>
         private static IIxdaRiaInternal ixdaRiaInternal;
 
         /// <summary>
-        /// Throws rather than returning false before Initialize, because it dereferences the unset
-        /// field.
+        /// False before Initialize has run.
         /// </summary>
-        public static bool IsInitialized { get { return ixdaRiaInternal.IsInitialized; } }
+        public static bool IsInitialized { get { return ixdaRiaInternal != null && ixdaRiaInternal.IsInitialized; } }
 
         public static string Alias
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Loader;
 using IxdaRiaSdk;
 using LormeTix;
 using LormeTix.Models;
@@ -36,6 +37,9 @@ namespace Lorrotra.Tests
 		[Fact]
 		public void InitializeOverloadsReportSuccessAndFailureAndUninitializeStops()
 		{
+			// Asked before any Initialize: the library as a fresh start loads it.
+			var fresh = new AssemblyLoadContext(null, true).LoadFromAssemblyPath(typeof(IxdaRia).Assembly.Location);
+			Assert.False((bool)fresh.GetType(typeof(IxdaRia).FullName).GetProperty("IsInitialized").GetValue(null));
 			bool? outcome = null;
 			IxdaRia.Initialize("app-key", "app-secret", "https://push.lorrotra.example/api/", () => outcome = true, () => outcome = false);
 			Assert.True(outcome);
