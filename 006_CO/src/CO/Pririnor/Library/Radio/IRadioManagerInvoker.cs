@@ -275,12 +275,13 @@ namespace CO.Pririnor.Library.Radio {
 			// long-lived native frame, leaked local refs pile up until the local reference table
 			// overflows.
 			IntPtr native_p0 = JNIEnv.NewString (p0);
-			JValue* __args = stackalloc JValue [1];
-			__args [0] = new JValue (native_p0);
-			JNIEnv.CallVoidMethod (Handle, id_startRadio_Ljava_lang_String_, __args);
-			// This line is not in a finally block, so if CallVoidMethod throws, the local ref is
-			// not deleted here.
-			JNIEnv.DeleteLocalRef (native_p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+				JNIEnv.CallVoidMethod (Handle, id_startRadio_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
 		}
 
 		static Delegate cb_stopRadio;
