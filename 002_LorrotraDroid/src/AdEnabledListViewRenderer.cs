@@ -84,7 +84,9 @@ namespace Lorrotra.Droid
 
             // Start loading all list ads.
             IEnumerable itemsSource = adEnabledListView.ItemsSource;
-            // A null ItemsSource throws here.
+            // A list with no items has no ads to load.
+            if (itemsSource == null)
+                return;
             foreach (object item in itemsSource)
             {
                 if (item is AdListItem)

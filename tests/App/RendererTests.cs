@@ -159,6 +159,9 @@ namespace Lorrotra.Tests.App
 			MainLoop.Post(list.BeginRefresh);
 			var renderer = (AdEnabledListViewRenderer)Platform.GetRenderer(list);
 			Assert.True(TestSetup.RunLoop(() => AdRows(renderer).Count == first.Count && AdRows(renderer).Values.All(shown => shown)));
+			// A list given no items shows no rows.
+			OnLoop(() => list.ItemsSource = null);
+			Assert.True(TestSetup.RunLoop(() => renderer.Control.ChildCount == 0));
 		}
 
 		[Fact]
