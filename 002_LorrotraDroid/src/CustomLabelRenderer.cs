@@ -169,6 +169,7 @@ namespace Lorrotra.Droid
             {
                 // The plain MaxLines is copied from the bindable value only after this event.
                 _view.SetMaxLines((int)Element.GetValue(CustomLabel.MaxLinesProperty));
+                _lastSizeRequest = null;
             }
         }
 

@@ -14,6 +14,7 @@ namespace Lorrotra.Tests.App
 {
 	using Application = Xamarin.Forms.Application;
 	using AView = Android.Views.View;
+	using MeasureSpec = Android.Views.View.MeasureSpec;
 
 	/// <summary>Job 15: 002's renderers, made by the platform as their elements are shown, and what they set on the native views.</summary>
 	[Collection("Android")]
@@ -72,6 +73,11 @@ namespace Lorrotra.Tests.App
 				label.SetValue(CustomLabel.MaxLinesProperty, 3);
 			});
 			Assert.True(TestSetup.RunLoop(() => v2.Control.Text == "Άλλος" && v2.Control.MaxLines == 3));
+			// Measured at a width that wraps the text (two lines), then again at the same width with one line at most.
+			int width = MeasureSpec.MakeMeasureSpec(100, MeasureSpecMode.Exactly), height = MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+			double twoLines = v2.GetDesiredSize(width, height).Request.Height;
+			OnLoop(() => label.SetValue(CustomLabel.MaxLinesProperty, 1));
+			Assert.InRange(v2.GetDesiredSize(width, height).Request.Height, 1, twoLines - 1);
 		}
 
 		[Fact]
