@@ -380,22 +380,19 @@ namespace Lorrotra.Droid
                 viewHolder.Container.SetOnClickListener(new InternalOnClickListener(this, position));
                 viewHolder.TitleLabel.SetText(item.Entry.Title.ToCharArray(), 0, item.Entry.Title.Length);
 
-                // The image is loaded only when ImageUrlSdMobile is set, but the URL loaded is
-                // NewspaperUrlSD; when ImageUrlSdMobile is null the recycled image view keeps its
-                // old picture.
-                if(item.Entry.ImageUrlSdMobile != null)
+                // A front page without a picture gets the placeholder, and any load still running
+                // for the recycled image view is cancelled, so it never shows another's picture.
+                if (!string.IsNullOrEmpty(item.Entry.NewspaperUrlSD))
                 {
-                    if (!string.IsNullOrEmpty(item.Entry.NewspaperUrlSD))
-                    {
-                        Picasso.With(context).Load(item.Entry.NewspaperUrlSD)
-                            .Placeholder(Resource.Drawable.PlaceholderMediumRectangle)
-                            .Error(Resource.Drawable.PlaceholderMediumRectangle)
-                            .Into(viewHolder.Image);
-                    }
-                    else
-                    {
-                        viewHolder.Image.SetImageResource(Resource.Drawable.PlaceholderMediumRectangle);
-                    }
+                    Picasso.With(context).Load(item.Entry.NewspaperUrlSD)
+                        .Placeholder(Resource.Drawable.PlaceholderMediumRectangle)
+                        .Error(Resource.Drawable.PlaceholderMediumRectangle)
+                        .Into(viewHolder.Image);
+                }
+                else
+                {
+                    Picasso.With(context).CancelRequest(viewHolder.Image);
+                    viewHolder.Image.SetImageResource(Resource.Drawable.PlaceholderMediumRectangle);
                 }
             }
 

@@ -235,6 +235,12 @@ namespace Lorrotra.Tests.App
 					Assert.Equal(((AdListItem)model.NewspaperArticles[i]).Id, ((Android.Gms.Ads.DoubleClick.PublisherAdView)banner.GetChildAt(0)).AdUnitId);
 				}
 			}
+			// A front page with no picture, bound into the row that showed the first one's: the placeholder, not that picture.
+			var shown = ((ArticleListItem)model.NewspaperArticles[0]).Entry;
+			var bare = new FeedEntry("Χωρίς εικόνα", shown.Type, "", "", null, shown.Id + "0", shown.Updated, shown.Published, null, null, shown.ArticleDesktopUrl);
+			OnLoop(() => model.NewspaperArticles = model.NewspaperArticles.Skip(1).Prepend(new ArticleListItem(bare)).ToList());
+			Assert.True(TestSetup.RunLoop(() => Title(list.GetChildAt(0)).Text == bare.Title));
+			Assert.Equal("drawable/PlaceholderMediumRectangle", list.GetChildAt(0).FindViewById<Android.Widget.ImageView>(Lorrotra.Droid.Resource.Id.image).Drawable.ToString());
 
 			// Another category from the spinner; then a pull to refresh with the site down shows the panel, whose button brings the list back.
 			OnLoop(() => spinner.SetSelection(1));

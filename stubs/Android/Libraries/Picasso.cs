@@ -1,6 +1,7 @@
 // Stand-in for Square's Picasso image loader: Load(url).Placeholder(id).Error(id).Into(view) shows
 // the placeholder, fetches the image (HTTP(S) or a file) and sets it on the view on the main loop,
-// or the error image; a newer request for the same view replaces an older one.
+// or the error image; a newer request for the same view replaces an older one, and
+// CancelRequest(view) drops it.
 using System;
 using System.Runtime.CompilerServices;
 using Android.Content;
@@ -23,6 +24,9 @@ namespace Square.Picasso
 				throw new ArgumentException("Path must not be empty.");
 			return new RequestCreator(path);
 		}
+
+		/// <summary>Drops the view's request still running, whose image then never reaches the view.</summary>
+		public void CancelRequest(ImageView view) => Targets.Remove(view);
 	}
 
 	public class RequestCreator : Java.Lang.Object
