@@ -95,7 +95,10 @@ namespace Lorrotra.Droid
 
                 // Awaits the download; an exception here is swallowed and the placeholder stays.
                 var result = await FFImageLoading.ImageService.Instance.LoadUrl(uriImageSource.Uri.AbsoluteUri).AsBitmapDrawableAsync();
-                this.photoView.SetImageBitmap(result.Bitmap);
+                // Shown only while it is still the element's source; after a new source or
+                // element, the load begun then decides what the view shows.
+                if (this.Element?.Source == uriImageSource)
+                    this.photoView.SetImageBitmap(result.Bitmap);
 
                 // The bitmap now belongs to the view, so the cached drawable is told it is no
                 // longer displayed.

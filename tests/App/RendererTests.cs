@@ -280,6 +280,14 @@ namespace Lorrotra.Tests.App
 				photo.Control.SetScale(1.004f);
 			});
 			Assert.Equal(new[] { true, false }, zoomed);
+			// Another picture asked for, then none while it loads: the late picture never replaces the placeholder.
+			string other = ((ArticleListItem)page.BindingContext).Entry.NewspaperUrlSD;
+			OnLoop(() => {
+				photo.Element.Source = ImageSource.FromUri(new Uri(other));
+				photo.Element.Source = null;
+			});
+			Assert.False(MainLoop.RunUntil(() => photo.Control.Drawable.ToString() == other, TimeSpan.FromSeconds(3)));
+			Assert.Equal("drawable/image_with_background_loading", photo.Control.Drawable.ToString());
 
 			OnLoop(() => {
 				carousel.DisableGestureRecognizersCommand.Execute(null);
