@@ -28,6 +28,8 @@ namespace Lorrotra.Droid
 
         private UK.CO.Senab.Photoview.PhotoView photoView;
 
+        private SelfDisposingBitmapDrawable shownDrawable;
+
         private PhotoView PhotoView => Element;
 
         private ImageSource Source => PhotoView.Source;
@@ -76,6 +78,13 @@ namespace Lorrotra.Droid
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                this.shownDrawable?.SetNoLongerDisplayed();
+            base.Dispose(disposing);
+        }
+
         private void OnSourceChanged()
         {
             this.LoadImage();
@@ -87,6 +96,9 @@ namespace Lorrotra.Droid
             {
                 // The loading placeholder is set first, so a non-URI source leaves it showing.
                 this.photoView.SetImageDrawable(ContextCompat.GetDrawable(Context, Resource.Drawable.image_with_background_loading));
+                // The drawable whose bitmap the view showed is no longer displayed.
+                this.shownDrawable?.SetNoLongerDisplayed();
+                this.shownDrawable = null;
 
                 if (!(this.Source is UriImageSource uriImageSource))
                 {
@@ -95,14 +107,17 @@ namespace Lorrotra.Droid
 
                 // Awaits the download; an exception here is swallowed and the placeholder stays.
                 var result = await FFImageLoading.ImageService.Instance.LoadUrl(uriImageSource.Uri.AbsoluteUri).AsBitmapDrawableAsync();
-                // Shown only while it is still the element's source; after a new source or
-                // element, the load begun then decides what the view shows.
+                // Shown only while it is still the element's source (after a new source or element,
+                // the load begun then decides what the view shows); the cached drawable then stays
+                // displayed while the view shows its bitmap, until the next load or disposal, so
+                // the cache never frees that bitmap under the view.
                 if (this.Element?.Source == uriImageSource)
+                {
                     this.photoView.SetImageBitmap(result.Bitmap);
-
-                // The bitmap now belongs to the view, so the cached drawable is told it is no
-                // longer displayed.
-                result.SetNoLongerDisplayed();
+                    this.shownDrawable = result;
+                }
+                else
+                    result.SetNoLongerDisplayed();
             }
             catch (Exception ex)
             {
