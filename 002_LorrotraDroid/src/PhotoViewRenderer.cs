@@ -105,7 +105,7 @@ namespace Lorrotra.Droid
                     return;
                 }
 
-                // Awaits the download; an exception here is swallowed and the placeholder stays.
+                // Awaits the download; an exception here is logged and the placeholder stays.
                 var result = await FFImageLoading.ImageService.Instance.LoadUrl(uriImageSource.Uri.AbsoluteUri).AsBitmapDrawableAsync();
                 // Shown only while it is still the element's source (after a new source or element,
                 // the load begun then decides what the view shows); the cached drawable then stays
@@ -121,6 +121,7 @@ namespace Lorrotra.Droid
             }
             catch (Exception ex)
             {
+                System.Console.WriteLine("[PhotoView] Image not loaded: " + ex.Message);
             }
         }
 
