@@ -87,6 +87,8 @@ namespace Lorrotra.Droid
 
         private void OnSourceChanged()
         {
+            // The view shows the new image unzoomed, so the cumulative scale restarts at 1 too.
+            this.photoView.SetOnScaleChangeListener(new OnScaleChangeListener(this.Element));
             this.LoadImage();
         }
 
