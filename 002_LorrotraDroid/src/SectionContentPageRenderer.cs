@@ -10,7 +10,7 @@ namespace Lorrotra.Droid
 {
     /// <summary>
     /// Requests an interstitial when attached and, after each one is shown, requests another one
-    /// after a delay.
+    /// after a delay while the page stays attached.
     /// </summary>
     public class SectionContentPageRenderer : PageRenderer
     {
@@ -28,6 +28,8 @@ namespace Lorrotra.Droid
 
         protected override void OnDetachedFromWindow()
         {
+            // Ends the interstitial cycle; attaching again starts a new one.
+            this.adInterstitial = null;
             if (Element == null)
             {
                 return;
@@ -76,6 +78,7 @@ namespace Lorrotra.Droid
             {
                 if (this.publisherInterstitialAd.IsLoaded)
                 {
+                    var shown = this.publisherInterstitialAd;
                     // The ad is shown only while some activity is current; otherwise it is
                     // disposed without showing.
                     if (Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity != null)
@@ -89,12 +92,14 @@ namespace Lorrotra.Droid
 
                     this.publisherInterstitialAd = null;
 
-                    // Waits 60 s in test mode and 5 min otherwise before requesting the next ad.
-                    // The new request makes a new listener, so this one drops parent.
+                    // Waits 60 s in test mode and 5 min otherwise before requesting the next ad,
+                    // unless the page was detached (or attached again, with a cycle of its own)
+                    // meanwhile. The new request makes a new listener, so this one drops parent.
                     int delay = AdManager.Shared.TestMode ? 60000 : 300000;
                     await Task.Delay(delay);
 
-                    this.parent.CreateAndRequestInterstitial();
+                    if (this.parent.adInterstitial == shown)
+                        this.parent.CreateAndRequestInterstitial();
                     this.parent = null;
                 }
             }
