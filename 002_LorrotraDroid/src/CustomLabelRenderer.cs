@@ -428,8 +428,11 @@ namespace Lorrotra.Droid
             this.SetNativeControl(this.textView);
 
             prop.SetValue(this, textView);
-            // The label's text and font go to the new view as they went to the old one.
+            // The label's text, font, alignment and line break mode go to the new view as they went
+            // to the old one.
             base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.TextProperty.PropertyName));
+            base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.HorizontalTextAlignmentProperty.PropertyName));
+            base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.LineBreakModeProperty.PropertyName));
 
             
             if (this.Control !=null)
