@@ -251,6 +251,9 @@ namespace Lorrotra.Droid
         private void UpdateLineBreakMode()
         {
             SetLineBreakMode(_view, Element.LineBreakMode);
+            // The mode's line limit never lifts the label's own MaxLines.
+            if (_view.MaxLines > FormsElement.MaxLines)
+                _view.SetMaxLines(FormsElement.MaxLines);
             _lastSizeRequest = null;
         }
 
