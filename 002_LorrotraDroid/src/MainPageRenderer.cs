@@ -83,7 +83,7 @@ namespace Lorrotra.Droid
             _bottomBar.Measure(MeasureSpecFactory.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpecFactory.MakeMeasureSpec(height, MeasureSpecMode.Unspecified));
             int bottomBarHeight = _bottomBar.MeasuredHeight;
             _bottomBar.Measure(MeasureSpecFactory.MakeMeasureSpec(width, MeasureSpecMode.Exactly), MeasureSpecFactory.MakeMeasureSpec(bottomBarHeight, MeasureSpecMode.Exactly));
-            _bottomBar.Layout(l, height - bottomBarHeight, r, b);
+            _bottomBar.Layout(0, height - bottomBarHeight, width, height);
 
             // Forms layout works in device-independent units, so pixel sizes are divided by
             // density. For example, 1080 px at density 3 is 360.
