@@ -149,7 +149,10 @@ namespace Lorrotra.Droid
                     }
 
                     (view?.Parent as FrameLayout)?.RemoveAllViews();
+                    // The new element's banner takes the place of the one shown so far.
+                    Control.RemoveAllViews();
                     Control.AddView(view);
+                    currentBanner = view;
                 }
             }
         }
