@@ -186,9 +186,9 @@ namespace Lorrotra.Droid
                 return;
             }
 
-            // Nothing to do when the first visible row is flush with the top, or sits below the
-            // top and the list cannot scroll further down.
-            if (view.Top == 0 || (view.Top > 0 && !list.CanScrollVertically(1)))
+            // Nothing to do when the first visible row is the first article flush with the top,
+            // or sits below the top and the list cannot scroll further down.
+            if ((view.Top == 0 && list.FirstVisiblePosition == 0) || (view.Top > 0 && !list.CanScrollVertically(1)))
             {
                 return;
             }
