@@ -449,6 +449,7 @@ namespace Lorrotra.Droid
 
                 ViewGroup parent = (ViewGroup)banner.Parent;
                 parent.RemoveView(banner);
+                banner.Destroy();
 
                 return CreateBanner(parent, adSize, adUnitId);
             }

@@ -132,6 +132,9 @@ namespace Android.Gms.Ads.DoubleClick
 				AdListener?.OnAdLoaded();
 			}, code => AdListener?.OnAdFailedToLoad(code));
 		}
+
+		/// <summary>Done with the banner: its listener hears nothing more.</summary>
+		public void Destroy() => AdListener = null;
 	}
 
 	/// <summary>A full-screen ad: loaded, then shown once.</summary>
