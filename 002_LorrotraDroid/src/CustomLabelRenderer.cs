@@ -169,6 +169,7 @@ namespace Lorrotra.Droid
             {
                 // The plain MaxLines is copied from the bindable value only after this event.
                 _view.SetMaxLines((int)Element.GetValue(CustomLabel.MaxLinesProperty));
+                _lastSizeRequest = null;
             }
         }
 
@@ -250,6 +251,9 @@ namespace Lorrotra.Droid
         private void UpdateLineBreakMode()
         {
             SetLineBreakMode(_view, Element.LineBreakMode);
+            // The mode's line limit never lifts the label's own MaxLines.
+            if (_view.MaxLines > FormsElement.MaxLines)
+                _view.SetMaxLines(FormsElement.MaxLines);
             _lastSizeRequest = null;
         }
 
@@ -427,8 +431,11 @@ namespace Lorrotra.Droid
             this.SetNativeControl(this.textView);
 
             prop.SetValue(this, textView);
-            // The label's text and font go to the new view as they went to the old one.
+            // The label's text, font, alignment and line break mode go to the new view as they went
+            // to the old one.
             base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.TextProperty.PropertyName));
+            base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.HorizontalTextAlignmentProperty.PropertyName));
+            base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.LineBreakModeProperty.PropertyName));
 
             
             if (this.Control !=null)

@@ -14,6 +14,7 @@ namespace Lorrotra.Tests.App
 {
 	using Application = Xamarin.Forms.Application;
 	using AView = Android.Views.View;
+	using MeasureSpec = Android.Views.View.MeasureSpec;
 
 	/// <summary>Job 15: 002's renderers, made by the platform as their elements are shown, and what they set on the native views.</summary>
 	[Collection("Android")]
@@ -72,6 +73,11 @@ namespace Lorrotra.Tests.App
 				label.SetValue(CustomLabel.MaxLinesProperty, 3);
 			});
 			Assert.True(TestSetup.RunLoop(() => v2.Control.Text == "Άλλος" && v2.Control.MaxLines == 3));
+			// Measured at a width that wraps the text (two lines), then again at the same width with one line at most.
+			int width = MeasureSpec.MakeMeasureSpec(100, MeasureSpecMode.Exactly), height = MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+			double twoLines = v2.GetDesiredSize(width, height).Request.Height;
+			OnLoop(() => label.SetValue(CustomLabel.MaxLinesProperty, 1));
+			Assert.InRange(v2.GetDesiredSize(width, height).Request.Height, 1, twoLines - 1);
 		}
 
 		[Fact]
@@ -159,6 +165,9 @@ namespace Lorrotra.Tests.App
 			MainLoop.Post(list.BeginRefresh);
 			var renderer = (AdEnabledListViewRenderer)Platform.GetRenderer(list);
 			Assert.True(TestSetup.RunLoop(() => AdRows(renderer).Count == first.Count && AdRows(renderer).Values.All(shown => shown)));
+			// A list given no items shows no rows.
+			OnLoop(() => list.ItemsSource = null);
+			Assert.True(TestSetup.RunLoop(() => renderer.Control.ChildCount == 0));
 		}
 
 		[Fact]
@@ -226,6 +235,12 @@ namespace Lorrotra.Tests.App
 					Assert.Equal(((AdListItem)model.NewspaperArticles[i]).Id, ((Android.Gms.Ads.DoubleClick.PublisherAdView)banner.GetChildAt(0)).AdUnitId);
 				}
 			}
+			// A front page with no picture, bound into the row that showed the first one's: the placeholder, not that picture.
+			var shown = ((ArticleListItem)model.NewspaperArticles[0]).Entry;
+			var bare = new FeedEntry("Χωρίς εικόνα", shown.Type, "", "", null, shown.Id + "0", shown.Updated, shown.Published, null, null, shown.ArticleDesktopUrl);
+			OnLoop(() => model.NewspaperArticles = model.NewspaperArticles.Skip(1).Prepend(new ArticleListItem(bare)).ToList());
+			Assert.True(TestSetup.RunLoop(() => Title(list.GetChildAt(0)).Text == bare.Title));
+			Assert.Equal("drawable/PlaceholderMediumRectangle", list.GetChildAt(0).FindViewById<Android.Widget.ImageView>(Lorrotra.Droid.Resource.Id.image).Drawable.ToString());
 
 			// Another category from the spinner; then a pull to refresh with the site down shows the panel, whose button brings the list back.
 			OnLoop(() => spinner.SetSelection(1));
@@ -265,6 +280,14 @@ namespace Lorrotra.Tests.App
 				photo.Control.SetScale(1.004f);
 			});
 			Assert.Equal(new[] { true, false }, zoomed);
+			// Another picture asked for, then none while it loads: the late picture never replaces the placeholder.
+			string other = ((ArticleListItem)page.BindingContext).Entry.NewspaperUrlSD;
+			OnLoop(() => {
+				photo.Element.Source = ImageSource.FromUri(new Uri(other));
+				photo.Element.Source = null;
+			});
+			Assert.False(MainLoop.RunUntil(() => photo.Control.Drawable.ToString() == other, TimeSpan.FromSeconds(3)));
+			Assert.Equal("drawable/image_with_background_loading", photo.Control.Drawable.ToString());
 
 			OnLoop(() => {
 				carousel.DisableGestureRecognizersCommand.Execute(null);
