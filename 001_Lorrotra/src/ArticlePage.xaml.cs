@@ -571,8 +571,8 @@ namespace Lorrotra
         }
         async Task OpenInNewArticlePage(Uri articleUri)
         {
+            var page = new ArticlePage();
             try {
-                var page = new ArticlePage();
                 // The page is pushed before the article is fetched so navigation feels immediate;
                 // its content is filled in once the download finishes.
                 await Navigation.PushAsync(page);
@@ -587,6 +587,11 @@ namespace Lorrotra
                 page.SetupArticleWebView();
                 page.SetupLoaderAsync();
             } catch (Exception) { 
+                // The page pushed for the article is taken off again; the caller opens the link in
+                // a web view instead.
+                if (Navigation.NavigationStack.LastOrDefault() == page) {
+                    await Navigation.PopAsync();
+                }
                 throw;
             }
         }

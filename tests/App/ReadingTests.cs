@@ -173,6 +173,11 @@ namespace Lorrotra.Tests.App
 			Follow("https://www.lorrotra.example/newsletter/");
 			User.Wait(() => nav.Navigation.ModalStack.LastOrDefault() is NavigationPage m && m.CurrentPage is WebViewPage);
 			Assert.Equal("https://www.lorrotra.example/newsletter/", ((UrlWebViewSource)((NavigationPage)nav.Navigation.ModalStack.Last()).CurrentPage.FindByName<WebView>("Browser").Source).Url);
+
+			// An article's address that the site does not have: the same, and no empty article page is left behind.
+			Follow("https://www.lorrotra.example/politiki/arthro-10.html");
+			User.Wait(() => nav.Navigation.ModalStack.Count == 2);
+			Assert.Same(carousel, nav.CurrentPage);
 		}
 
 		/// <summary>Articles saved while reading are in the saved-articles tab after a force stop and a new start,
