@@ -25,7 +25,7 @@ namespace LormeTix.Android
 			// Key and Value are converted to Java.Lang.Object for android.util.Pair. A null value
 			// becomes a null Java reference.
 			IList<Pair> nativeTags = tags
-				.Select(x => new Pair((Java.Lang.Object)x.Key, (Java.Lang.Object)x.Value))
+				.Select(x => new Pair(x.Key, x.Value))
 				.ToList();
 
 			return global::IxdaRia.Android.IxdaRia.TagManager.AddTags(nativeTags);
@@ -39,7 +39,7 @@ namespace LormeTix.Android
 			}
 
 			Pair[] nativeTags = tags
-				.Select(x => new Pair((Java.Lang.Object)x.Key, (Java.Lang.Object)x.Value))
+				.Select(x => new Pair(x.Key, x.Value))
 				.ToArray();
 
 			return global::IxdaRia.Android.IxdaRia.TagManager.AddTags(nativeTags);
@@ -127,7 +127,7 @@ namespace LormeTix.Android
 			}
 
 			IList<Pair> nativeTags = tags
-				.Select(x => new Pair((Java.Lang.Object)x.Key, (Java.Lang.Object)x.Value))
+				.Select(x => new Pair(x.Key, x.Value))
 				.ToList();
 
 			return global::IxdaRia.Android.IxdaRia.TagManager.SetTags(nativeTags);
@@ -141,7 +141,7 @@ namespace LormeTix.Android
 			}
 
 			Pair[] nativeTags = tags
-				.Select(x => new Pair((Java.Lang.Object)x.Key, (Java.Lang.Object)x.Value))
+				.Select(x => new Pair(x.Key, x.Value))
 				.ToArray();
 
 			return global::IxdaRia.Android.IxdaRia.TagManager.SetTags(nativeTags);
