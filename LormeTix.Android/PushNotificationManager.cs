@@ -50,11 +50,11 @@ namespace LormeTix.Android
 			return ConvertPushNotification(nativePush);
 		}
 
-		public void GetPushNotificationsByRange(int from, int to, Action<IList<LormeTix.Models.PushNotification>> onSuccessAction, Action<Exception> onFailureAction)
+		public void GetPushNotificationsByRange(int offset, int limit, Action<IList<LormeTix.Models.PushNotification>> onSuccessAction, Action<Exception> onFailureAction)
 		{
 			// Results arrive asynchronously through the callback and are converted to shared
 			// models there.
-			global::IxdaRia.Android.IxdaRia.PushNotificationManager.GetPushNotificationsByRange(from, to, new GetPushNotificationsByRangeCallback(onSuccessAction, onFailureAction));
+			global::IxdaRia.Android.IxdaRia.PushNotificationManager.GetPushNotificationsByRange(offset, limit, new GetPushNotificationsByRangeCallback(onSuccessAction, onFailureAction));
 		}
 
 		public void MarkAsOpened(long pushNotificationId)

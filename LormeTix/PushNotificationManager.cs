@@ -102,7 +102,7 @@ namespace LormeTix
             /// Results and errors come back through the callbacks, not a return value, so the fetch
             /// may complete later.
             /// </summary>
-            void GetPushNotificationsByRange(int from, int to, Action<IList<PushNotification>> onSuccessAction, Action<Exception> onFailureAction);
+            void GetPushNotificationsByRange(int offset, int limit, Action<IList<PushNotification>> onSuccessAction, Action<Exception> onFailureAction);
 
             void RemovePushNotification(long pushNotificationId);
 
