@@ -95,11 +95,11 @@ namespace Lorrotra.Droid
                 }
                 if (item is ListViewGrouping<string, BaseListItem>)
                 {
-                    foreach (BaseListItem dictionaryItem in (item as Lorrotra.Utility.ListViewGrouping<string, BaseListItem>))
+                    foreach (BaseListItem groupItem in (item as Lorrotra.Utility.ListViewGrouping<string, BaseListItem>))
                     {
-                        if (dictionaryItem is AdListItem)
+                        if (groupItem is AdListItem)
                         {
-                            AdViewRenderer.Preload(base.Context, adEnabledListView, (dictionaryItem as AdListItem).Id);
+                            AdViewRenderer.Preload(base.Context, adEnabledListView, (groupItem as AdListItem).Id);
                         }
                     }
                 }

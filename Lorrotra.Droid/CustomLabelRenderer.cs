@@ -413,11 +413,11 @@ namespace Lorrotra.Droid
 
             // Looks up the private "_view" field on the base type; if it is absent, the stock view
             // is kept.
-            System.Reflection.FieldInfo prop = this.GetType().BaseType.GetField("_view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            if (prop == null)
+            System.Reflection.FieldInfo viewField = this.GetType().BaseType.GetField("_view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (viewField == null)
                 return;
 
-            TextView oldTextView = prop.GetValue(this) as TextView;
+            TextView oldTextView = viewField.GetValue(this) as TextView;
             if (oldTextView == null)
                 return;
 
@@ -430,7 +430,7 @@ namespace Lorrotra.Droid
 
             this.SetNativeControl(this.textView);
 
-            prop.SetValue(this, textView);
+            viewField.SetValue(this, textView);
             // The label's text, font, alignment and line break mode go to the new view as they went
             // to the old one.
             base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.TextProperty.PropertyName));

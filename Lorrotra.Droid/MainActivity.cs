@@ -28,7 +28,7 @@ namespace Lorrotra.Droid
     [Activity(Label = "Lorrotra", Icon = "@drawable/ic_launcher", Theme = "@style/MainTheme", LaunchMode = LaunchMode.SingleTask, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
     {
-        private const int RequestLocationId = 1;
+        private const int RequestStorageId = 1;
         /// <summary>
         /// Weak, so the static field does not keep a destroyed activity alive.
         /// </summary>
@@ -61,7 +61,7 @@ namespace Lorrotra.Droid
             CachedImageRenderer.Init(false);
 
             // Initialize Radio Notification actions.
-            InitRadioNotificatio();
+            InitRadioNotification();
 
             // From Android 8 a notification shows only on a channel the app made: "Alerts" for
             // pushes, "Radio" for the player.
@@ -135,7 +135,7 @@ namespace Lorrotra.Droid
             }
         }
 
-        private void InitRadioNotificatio()
+        private void InitRadioNotification()
         {
             RadioManagerAndroid.Init(this);
         }
@@ -162,7 +162,7 @@ namespace Lorrotra.Droid
                             .SetMessage(Resources.GetString(Resource.String.StorageRationaleText))
                             .SetPositiveButton(Resources.GetString(Resource.String.RationaleOk), (sender, e) =>
                             {
-                                ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestLocationId);
+                                ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestStorageId);
                             })
                             .Create();
                         dialog.Show();
@@ -171,7 +171,7 @@ namespace Lorrotra.Droid
                 }
                 else
                 {
-                    ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestLocationId);
+                    ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestStorageId);
                 }
             }
         }

@@ -124,12 +124,12 @@ namespace Lorrotra.Droid
         {
             if (_currentPage != null)
             {
-                var platform = Platform.GetRenderer(_currentPage);
-                if (platform != null)
+                var renderer = Platform.GetRenderer(_currentPage);
+                if (renderer != null)
                 {
-                    platform.ViewGroup.RemoveFromParent();
-                    platform.ViewGroup.Dispose();
-                    platform.Dispose();
+                    renderer.ViewGroup.RemoveFromParent();
+                    renderer.ViewGroup.Dispose();
+                    renderer.Dispose();
                     _currentPage = null;
                 }
 
@@ -142,7 +142,7 @@ namespace Lorrotra.Droid
             }
         }
 
-        private BottomBar CreateBottomBar(System.Collections.Generic.IEnumerable<Page> pageIntents)
+        private BottomBar CreateBottomBar(System.Collections.Generic.IEnumerable<Page> pages)
         {
             var bar = new BottomBar(Context);
             bar.SetOnTabClickListener(this);
@@ -151,7 +151,7 @@ namespace Lorrotra.Droid
             bar.NoNavBarGoodness();
             bar.NoTabletGoodness();
 
-            PopulateBottomBarItems(bar, pageIntents);
+            PopulateBottomBarItems(bar, pages);
 
             ApplyChangesToTextViews(bar);
 
