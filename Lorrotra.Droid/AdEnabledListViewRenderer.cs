@@ -199,21 +199,21 @@ namespace Lorrotra.Droid
                     {
                         System.Console.WriteLine("[Google Ads] List Ad [" + adCell.Id + "] not found, hiding ad cell.");
                         // Height 1 instead of 0, with full width.
-                        AbsListView.LayoutParams initialAdLayout = new Android.Widget.AbsListView.LayoutParams(-1, 1);
+                        AbsListView.LayoutParams initialAdLayout = new Android.Widget.AbsListView.LayoutParams(ViewGroup.LayoutParams.MatchParent, 1);
                         containerView.LayoutParameters = initialAdLayout;
                         containerView.Visibility = Android.Views.ViewStates.Gone;
                     }
                     else if (!(listView.LoadStateForAds[adCell.Id] == AdLoadState.Ready))
                     {
                         System.Console.WriteLine("[Google Ads] List Ad [" + adCell.Id + "] not available, hiding ad cell.");
-                        AbsListView.LayoutParams initialAdLayout = new Android.Widget.AbsListView.LayoutParams(-1, 1);
+                        AbsListView.LayoutParams initialAdLayout = new Android.Widget.AbsListView.LayoutParams(ViewGroup.LayoutParams.MatchParent, 1);
                         containerView.LayoutParameters = initialAdLayout;
                         containerView.Visibility = Android.Views.ViewStates.Gone;
                     }
                     else
                     {
                         System.Console.WriteLine("[Google Ads] List Ad [" + adCell.Id + "] revealed.");
-                        AbsListView.LayoutParams revealAdLayout = new Android.Widget.AbsListView.LayoutParams(-1, ViewGroup.LayoutParams.WrapContent);
+                        AbsListView.LayoutParams revealAdLayout = new Android.Widget.AbsListView.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
                         containerView.LayoutParameters = revealAdLayout;
                         containerView.Visibility = Android.Views.ViewStates.Visible;
                     }

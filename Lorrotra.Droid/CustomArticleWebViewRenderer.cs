@@ -37,7 +37,7 @@ namespace Lorrotra.Droid
 
             // Software layering is forced only on API level 19; other levels keep the default
             // layer type.
-            if ((int)Android.OS.Build.VERSION.SdkInt == 19)
+            if (Android.OS.Build.VERSION.SdkInt == Android.OS.BuildVersionCodes.Kitkat)
             {
                 Control.SetLayerType(LayerType.Software, null);
             }

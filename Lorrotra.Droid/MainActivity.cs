@@ -116,7 +116,7 @@ namespace Lorrotra.Droid
             switch (requestCode)
             {
                 // Request storage permission.
-                case 1:
+                case RequestStorageId:
                     // An empty result means the request was cancelled; nothing is logged.
                     if (grantResults != null && grantResults.Length > 0)
                     {

@@ -559,6 +559,7 @@ namespace Android.OS
 {
 	public enum BuildVersionCodes
 	{
+		Kitkat = 19,
 		M = 23,
 		O = 26,
 		Q = 29,
