@@ -202,7 +202,7 @@ namespace Lorrotra.Droid
         object GetTypeFromRoot(Type type)
         {
             MainActivity activity = MainActivity.GetInstance();
-            ViewGroup rootView = ((Android.App.Activity)activity).FindViewById(Window.IdAndroidContent).RootView as ViewGroup;
+            ViewGroup rootView = activity.FindViewById(Window.IdAndroidContent).RootView as ViewGroup;
             return RecursiveLoopChildren(type, rootView);
         }
 
@@ -251,13 +251,13 @@ namespace Lorrotra.Droid
 
                 if (this.viewRenderer?.ArticleCarouselPage is ArticleCarouselPage page)
                 {
-                    ((AdIdentifiable)page).AdContainer[this.adUnitId] = true;
+                    page.AdContainer[this.adUnitId] = true;
                     return;
                 }
 
                 if (this.viewRenderer?.NewspaperArticlePage is NewspaperArticlePage nap)
                 {
-                    ((AdIdentifiable)nap).AdContainer[this.adUnitId] = true;
+                    nap.AdContainer[this.adUnitId] = true;
                 }
             }
 

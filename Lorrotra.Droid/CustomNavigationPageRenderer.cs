@@ -117,11 +117,8 @@ namespace Lorrotra.Droid
 
                     // Measures again with the previous measured size as an upper bound, then
                     // centres. For example, a 1080 px toolbar and a 300 px title give l = 390.
-                    unchecked
-                    {
-                        this.titleField.Measure(AView.MeasureSpec.MakeMeasureSpec(this.titleField.MeasuredWidth, MeasureSpecMode.AtMost),
-                        AView.MeasureSpec.MakeMeasureSpec(this.titleField.MeasuredHeight, MeasureSpecMode.AtMost));
-                    }
+                    this.titleField.Measure(AView.MeasureSpec.MakeMeasureSpec(this.titleField.MeasuredWidth, MeasureSpecMode.AtMost),
+                    AView.MeasureSpec.MakeMeasureSpec(this.titleField.MeasuredHeight, MeasureSpecMode.AtMost));
 
                     int leftMargin = this.toolBar.MeasuredWidth - this.titleField.MeasuredWidth;
                     int topMargin = this.toolBar.MeasuredHeight - this.titleField.MeasuredHeight;

@@ -184,10 +184,10 @@ namespace Lorrotra.Droid
         {
             if (context == null) throw new NullReferenceException("Argument [context] cannot be NULL.");
             // Below Android 6 permissions are granted at install, so the result is true.
-            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.M)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
-                int pid = (int)Process.MyPid();
-                int uid = (int)Process.MyUid();
+                int pid = Process.MyPid();
+                int uid = Process.MyUid();
                 if (context.CheckPermission(permission, pid, uid) == Permission.Denied)
                 {
                     return false;

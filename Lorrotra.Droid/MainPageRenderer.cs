@@ -108,7 +108,7 @@ namespace Lorrotra.Droid
 
         private void PopulateChildren(TabBarPage element)
         {
-            (_bottomBar as AView)?.RemoveFromParent();
+            _bottomBar?.RemoveFromParent();
             _bottomBar = CreateBottomBar(element.Children);
             AddView(_bottomBar);
 
@@ -184,7 +184,7 @@ namespace Lorrotra.Droid
                     };
                     var colorList = new ColorStateList(states, colors);
 
-                    ((view as AppCompatTextView) as TextView).SetTypeface(
+                    (view as AppCompatTextView).SetTypeface(
                         Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoSlab-Regular.ttf"), TypefaceStyle.Normal);
 
                     (view as AppCompatTextView).SetPadding(0, 0, 0, 0);
@@ -196,7 +196,7 @@ namespace Lorrotra.Droid
                     // Padding is applied to the text view's parent container, not to the text
                     // itself.
                     int unselectedPadding = (int)(Context.Resources.GetDimension(Resource.Dimension.bottomTabbarInsetDp));
-                    (viewGroup as AView).SetPadding(unselectedPadding, 0, unselectedPadding, 0);
+                    viewGroup.SetPadding(unselectedPadding, 0, unselectedPadding, 0);
                 }
             }
         }
