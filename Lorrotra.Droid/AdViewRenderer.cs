@@ -217,9 +217,9 @@ namespace Lorrotra.Droid
                     return child;
                 else if (child is ViewGroup)
                 {
-                    object obj = RecursiveLoopChildren(type, (ViewGroup)child);
-                    if (obj != null)
-                        return obj;
+                    object match = RecursiveLoopChildren(type, (ViewGroup)child);
+                    if (match != null)
+                        return match;
                 }    
             }
             return null;

@@ -310,9 +310,7 @@ namespace Lorrotra.Droid
                 // The formatted string carries its own font and color, so UpdateColor and
                 // UpdateFont are skipped.
                 _view.TextFormatted = newText.ToAttributed(Element.Font, Element.TextColor, _view);
-                {
-                    _wasFormatted = true;
-                }
+                _wasFormatted = true;
             }
             else
             {
@@ -360,7 +358,6 @@ namespace Lorrotra.Droid
 
             if (mNegativeLineSpacing)
             {
-                var layout = this.Layout;
                 var fontSpacing = Paint.GetFontMetricsInt(null);
                 // The font's line spacing minus the actual line height is added to the measured
                 // height.

@@ -179,8 +179,7 @@ namespace Lorrotra.Droid
                     .Append(Java.Lang.String.Format("%03d", now.Get(Util.CalendarField.Millisecond) % 1000));
             try
             {
-                int notificationId = Java.Lang.Integer.ValueOf(builder.ToString()).IntValue();
-                return notificationId;
+                return Java.Lang.Integer.ValueOf(builder.ToString()).IntValue();
             }
             catch (Java.Lang.NumberFormatException)
             {

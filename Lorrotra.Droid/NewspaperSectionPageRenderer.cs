@@ -712,7 +712,6 @@ namespace Lorrotra.Droid
             public override View GetView(int position, View convertView, ViewGroup parent)
             {
                 SpinnerItemViewHolder viewHolder = null;
-                int type = GetItemViewType(position);
 
                 if (convertView == null)
                 {

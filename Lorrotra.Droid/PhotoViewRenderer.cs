@@ -157,8 +157,7 @@ namespace Lorrotra.Droid
 
             private bool IsValueApproximate(float expectedValue, float value)
             {
-                float delta = DELTA;
-                return (Math.Abs(expectedValue - value) < delta);
+                return Math.Abs(expectedValue - value) < DELTA;
             }
         }
     }

@@ -48,8 +48,7 @@ namespace Lorrotra.Droid
             // not reach the native button.
             if (e.PropertyName != null && e.PropertyName.Equals("IsEnabled"))
             {
-                var isEnabled = Element.IsEnabled;
-                Control.Enabled = isEnabled;
+                Control.Enabled = Element.IsEnabled;
             }
         }
 
