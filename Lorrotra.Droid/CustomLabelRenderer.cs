@@ -310,9 +310,7 @@ namespace Lorrotra.Droid
                 // The formatted string carries its own font and color, so UpdateColor and
                 // UpdateFont are skipped.
                 _view.TextFormatted = newText.ToAttributed(Element.Font, Element.TextColor, _view);
-                {
-                    _wasFormatted = true;
-                }
+                _wasFormatted = true;
             }
             else
             {
@@ -360,7 +358,6 @@ namespace Lorrotra.Droid
 
             if (mNegativeLineSpacing)
             {
-                var layout = this.Layout;
                 var fontSpacing = Paint.GetFontMetricsInt(null);
                 // The font's line spacing minus the actual line height is added to the measured
                 // height.
@@ -413,11 +410,11 @@ namespace Lorrotra.Droid
 
             // Looks up the private "_view" field on the base type; if it is absent, the stock view
             // is kept.
-            System.Reflection.FieldInfo prop = this.GetType().BaseType.GetField("_view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            if (prop == null)
+            System.Reflection.FieldInfo viewField = this.GetType().BaseType.GetField("_view", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (viewField == null)
                 return;
 
-            TextView oldTextView = prop.GetValue(this) as TextView;
+            TextView oldTextView = viewField.GetValue(this) as TextView;
             if (oldTextView == null)
                 return;
 
@@ -430,7 +427,7 @@ namespace Lorrotra.Droid
 
             this.SetNativeControl(this.textView);
 
-            prop.SetValue(this, textView);
+            viewField.SetValue(this, textView);
             // The label's text, font, alignment and line break mode go to the new view as they went
             // to the old one.
             base.OnElementPropertyChanged(this.Element, new PropertyChangedEventArgs(Label.TextProperty.PropertyName));

@@ -28,7 +28,7 @@ namespace Lorrotra.Droid
     [Activity(Label = "Lorrotra", Icon = "@drawable/ic_launcher", Theme = "@style/MainTheme", LaunchMode = LaunchMode.SingleTask, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : global::Xamarin.Forms.Platform.Android.FormsAppCompatActivity
     {
-        private const int RequestLocationId = 1;
+        private const int RequestStorageId = 1;
         /// <summary>
         /// Weak, so the static field does not keep a destroyed activity alive.
         /// </summary>
@@ -61,7 +61,7 @@ namespace Lorrotra.Droid
             CachedImageRenderer.Init(false);
 
             // Initialize Radio Notification actions.
-            InitRadioNotificatio();
+            InitRadioNotification();
 
             // From Android 8 a notification shows only on a channel the app made: "Alerts" for
             // pushes, "Radio" for the player.
@@ -116,7 +116,7 @@ namespace Lorrotra.Droid
             switch (requestCode)
             {
                 // Request storage permission.
-                case 1:
+                case RequestStorageId:
                     // An empty result means the request was cancelled; nothing is logged.
                     if (grantResults != null && grantResults.Length > 0)
                     {
@@ -135,7 +135,7 @@ namespace Lorrotra.Droid
             }
         }
 
-        private void InitRadioNotificatio()
+        private void InitRadioNotification()
         {
             RadioManagerAndroid.Init(this);
         }
@@ -162,7 +162,7 @@ namespace Lorrotra.Droid
                             .SetMessage(Resources.GetString(Resource.String.StorageRationaleText))
                             .SetPositiveButton(Resources.GetString(Resource.String.RationaleOk), (sender, e) =>
                             {
-                                ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestLocationId);
+                                ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestStorageId);
                             })
                             .Create();
                         dialog.Show();
@@ -171,7 +171,7 @@ namespace Lorrotra.Droid
                 }
                 else
                 {
-                    ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestLocationId);
+                    ActivityCompat.RequestPermissions(this, new string[] { Manifest.Permission.WriteExternalStorage }, RequestStorageId);
                 }
             }
         }
@@ -184,10 +184,10 @@ namespace Lorrotra.Droid
         {
             if (context == null) throw new NullReferenceException("Argument [context] cannot be NULL.");
             // Below Android 6 permissions are granted at install, so the result is true.
-            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.M)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
-                int pid = (int)Process.MyPid();
-                int uid = (int)Process.MyUid();
+                int pid = Process.MyPid();
+                int uid = Process.MyUid();
                 if (context.CheckPermission(permission, pid, uid) == Permission.Denied)
                 {
                     return false;

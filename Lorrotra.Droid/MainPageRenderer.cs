@@ -108,7 +108,7 @@ namespace Lorrotra.Droid
 
         private void PopulateChildren(TabBarPage element)
         {
-            (_bottomBar as AView)?.RemoveFromParent();
+            _bottomBar?.RemoveFromParent();
             _bottomBar = CreateBottomBar(element.Children);
             AddView(_bottomBar);
 
@@ -124,12 +124,12 @@ namespace Lorrotra.Droid
         {
             if (_currentPage != null)
             {
-                var platform = Platform.GetRenderer(_currentPage);
-                if (platform != null)
+                var renderer = Platform.GetRenderer(_currentPage);
+                if (renderer != null)
                 {
-                    platform.ViewGroup.RemoveFromParent();
-                    platform.ViewGroup.Dispose();
-                    platform.Dispose();
+                    renderer.ViewGroup.RemoveFromParent();
+                    renderer.ViewGroup.Dispose();
+                    renderer.Dispose();
                     _currentPage = null;
                 }
 
@@ -142,7 +142,7 @@ namespace Lorrotra.Droid
             }
         }
 
-        private BottomBar CreateBottomBar(System.Collections.Generic.IEnumerable<Page> pageIntents)
+        private BottomBar CreateBottomBar(System.Collections.Generic.IEnumerable<Page> pages)
         {
             var bar = new BottomBar(Context);
             bar.SetOnTabClickListener(this);
@@ -151,7 +151,7 @@ namespace Lorrotra.Droid
             bar.NoNavBarGoodness();
             bar.NoTabletGoodness();
 
-            PopulateBottomBarItems(bar, pageIntents);
+            PopulateBottomBarItems(bar, pages);
 
             ApplyChangesToTextViews(bar);
 
@@ -184,7 +184,7 @@ namespace Lorrotra.Droid
                     };
                     var colorList = new ColorStateList(states, colors);
 
-                    ((view as AppCompatTextView) as TextView).SetTypeface(
+                    (view as AppCompatTextView).SetTypeface(
                         Typeface.CreateFromAsset(Context.Assets, "fonts/RobotoSlab-Regular.ttf"), TypefaceStyle.Normal);
 
                     (view as AppCompatTextView).SetPadding(0, 0, 0, 0);
@@ -196,7 +196,7 @@ namespace Lorrotra.Droid
                     // Padding is applied to the text view's parent container, not to the text
                     // itself.
                     int unselectedPadding = (int)(Context.Resources.GetDimension(Resource.Dimension.bottomTabbarInsetDp));
-                    (viewGroup as AView).SetPadding(unselectedPadding, 0, unselectedPadding, 0);
+                    viewGroup.SetPadding(unselectedPadding, 0, unselectedPadding, 0);
                 }
             }
         }
