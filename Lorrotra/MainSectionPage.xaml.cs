@@ -724,7 +724,7 @@ namespace Lorrotra
                 dateLabel.FontFamily = (string)Application.Current.Resources["fontRobotoSlabRegular"];
                 _mainLabelStackLayout.Children.Add(dateLabel);
                 _mainStackLayout.Children.Add(_mainLabelStackLayout);
-                __rootElement.View = (global::Xamarin.Forms.View)_mainStackLayout;
+                __rootElement.View = _mainStackLayout;
                 return __rootElement;
             });
         }

@@ -47,8 +47,8 @@ namespace Lorrotra
 		{
 			// The ?. guards only element. A missing Song element, attribute or Artist element
 			// throws, and that aborts the whole parse.
-			string title = element?.Element("Song").Attribute("title").Value.ToString();
-			string artist = element?.Element("Song").Element("Artist").Attribute("name").Value.ToString();
+			string title = element?.Element("Song").Attribute("title").Value;
+			string artist = element?.Element("Song").Element("Artist").Attribute("name").Value;
 
 			return new SongEntry(title, artist);
 		}

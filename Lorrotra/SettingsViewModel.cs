@@ -89,9 +89,8 @@ namespace Lorrotra
 			{
 				var channelInformative = PushManager.Shared.GetApplicationChannel(InformativePush);
 				var channelBreakingNews = PushManager.Shared.GetApplicationChannel(BreakingNewsPush);
-				// The casts to object force a reference null check, bypassing any == overload on
-				// Channel. Both channels must be known before the toggles are shown as usable.
-				return (object)channelInformative != null && (object)channelBreakingNews != null;
+				// Both channels must be known before the toggles are shown as usable.
+				return channelInformative != null && channelBreakingNews != null;
 			}
 		}
 

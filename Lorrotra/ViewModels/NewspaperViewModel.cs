@@ -62,7 +62,7 @@ namespace Lorrotra.ViewModels
 			} else {
 				// ToList makes a copy, so the ads inserted below stay out of the articleList
 				// handed to the base.
-				var articleListItems = articleList.Cast<BaseListItem> ().ToList ();
+				var articleListItems = articleList.ToList ();
 
 				var articlesWithAds = InsertAdsToUngroupedArticleList (articleListItems);
 

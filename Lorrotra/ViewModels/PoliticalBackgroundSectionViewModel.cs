@@ -37,7 +37,7 @@ namespace Lorrotra.ViewModels
 			}
 			else
 			{
-				var articleList = baseListItems.Cast<BaseListItem>().ToList();
+				var articleList = baseListItems.ToList();
 				// The return value is unused because the ads go into articleList itself, whose
 				// items are then copied into the collection.
 				InsertAdsToUngroupedArticleList(articleList);

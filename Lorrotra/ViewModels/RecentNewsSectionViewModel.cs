@@ -36,7 +36,7 @@ namespace Lorrotra.ViewModels
 			}
 			else
 			{
-                var articleList = baseListItems.Cast<BaseListItem>().ToList();
+                var articleList = baseListItems.ToList();
                 var allItems = InsertAdsToUngroupedArticleList(articleList);
 				this.UngroupedArticleList = new ObservableCollection<BaseListItem>(allItems);
 				// The marker can be an ad, since ads are inserted before it is taken; a network
