@@ -116,7 +116,7 @@ namespace Lorrotra
                 // Either attribute may be missing, in which case it is passed as null.
                 return new Category(category.Attribute("term")?.Value, category.Attribute("label")?.Value);
 
-            }).Select(categories => categories).ToList();
+            }).ToList();
         }
 
         private string GetSuperTitle(XElement element)

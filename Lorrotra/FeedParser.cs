@@ -43,7 +43,7 @@ namespace Lorrotra
 
 			if (parsedContent.Elements(AtomNamespace + "entry").Any())
 			{
-				parsedEntries = parsedContent.Elements(AtomNamespace + "entry").Select(entry => entry);
+				parsedEntries = parsedContent.Elements(AtomNamespace + "entry");
 			}
 			else {
 				parsedEntries = parsedContent.Elements();

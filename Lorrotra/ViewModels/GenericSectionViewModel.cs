@@ -51,7 +51,7 @@ namespace Lorrotra.ViewModels
 				var articleList = baseListItems.Cast<CommonArticleListItem> ().ToList ();
 
 				// GroupBy keeps the order in which each date first appears.
-				var groupedArticles = articleList.GroupBy (article => article.Entry.PublishedDate).Select (articleGroup => new ListViewGrouping<string, BaseListItem> (articleGroup.Key, articleGroup)).Select (articleGrouping => articleGrouping);
+				var groupedArticles = articleList.GroupBy (article => article.Entry.PublishedDate).Select (articleGroup => new ListViewGrouping<string, BaseListItem> (articleGroup.Key, articleGroup));
 
 				var groupedArticlesWithAds = InsertAdsToGroupedArticleList (groupedArticles);
 				
@@ -82,7 +82,7 @@ namespace Lorrotra.ViewModels
 				var combinedArticles = ArticleList.Cast<CommonArticleListItem> ().ToList ();
 				combinedArticles.AddRange (articleList.Cast<CommonArticleListItem> ().ToList ());
 
-				var groupedArticles = combinedArticles.GroupBy (article => article.Entry.PublishedDate).Select (articleGroup => new ListViewGrouping<string, BaseListItem> (articleGroup.Key, articleGroup)).Select (articleGrouping => articleGrouping);
+				var groupedArticles = combinedArticles.GroupBy (article => article.Entry.PublishedDate).Select (articleGroup => new ListViewGrouping<string, BaseListItem> (articleGroup.Key, articleGroup));
 				var groupedArticlesWithAds = InsertAdsToGroupedArticleList (groupedArticles);
 
 				GroupedArticleList = new ObservableCollection<ListViewGrouping<string, BaseListItem>> (groupedArticlesWithAds);
