@@ -492,7 +492,7 @@ namespace Lorrotra
         public void RemoveLoader()
         {
             foreach (var child in PageGrid.Children) {
-                if (child is StackLayout && child is StackLayout) {
+                if (child is StackLayout) {
                     foreach (var c in (child as StackLayout).Children) {
                         if (c is Xamarin.Forms.ActivityIndicator) {
                             PageGrid.Children.Remove(child);

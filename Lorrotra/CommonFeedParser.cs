@@ -96,7 +96,7 @@ namespace Lorrotra
         {
             if (element == null)
                 return "";
-            return element.Element(AtomNamespace + "author")?.Element(AtomNamespace + "name")?.FirstNode?.ToString() ?? ""; ;
+            return element.Element(AtomNamespace + "author")?.Element(AtomNamespace + "name")?.FirstNode?.ToString() ?? "";
         }
 
         private string GetAuthorImageUrl(XElement element)

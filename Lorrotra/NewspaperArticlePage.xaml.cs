@@ -80,7 +80,6 @@ namespace Lorrotra
 				// swipes to it; on page 2 this checks item 6.
 				if (items.Count > currentIndex + 4) {
 					if (items [currentIndex + 4] is AdListItem && !((this.Children [currentIndex + 4].Content) is FullScreenAd)) {
-						var fullScreenAd = AdContainer.FirstOrDefault ();
 						var newPages = from p in this.Children where p.FindByName<StackLayout> ("BannerAdLayout") != null select p;
 
 						// The full-screen ad is swapped in only while no page holds a
