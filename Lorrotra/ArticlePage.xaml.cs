@@ -315,14 +315,14 @@ namespace Lorrotra
         /// changeFontSize for the Eval to take effect.
         /// </summary>
         int FontSize = 16;
-        void IncreaseArticleWebViewFontSize(int x)
+        void IncreaseArticleWebViewFontSize(int step)
         {
             // IsArticleWebViewLoaded is true for any child, so the extra check on the first child
             // is what guarantees a WebView; while the loader or offline view sits first, the size
             // change is dropped and FontSize is left unchanged.
             if (IsArticleWebViewLoaded && PageGrid.Children.Count > 0 && PageGrid.Children.First() is WebView) {
                 var webView = (WebView) PageGrid.Children.First();
-                FontSize = FontSize + x;
+                FontSize = FontSize + step;
                 webView?.Eval($"changeFontSize({FontSize})");
             }
         }

@@ -41,11 +41,11 @@ namespace Lorrotra
 
             var carouselPage = new ArticleCarouselPage();
             HideToolbarItems();
-            var audioFiles = Context.ArticleList;
-            if (audioFiles == null)
+            var articleList = Context.ArticleList;
+            if (articleList == null)
                 return;
-            var observableFiles = FilterOutNonArticleItems(audioFiles.ToList());
-            var carouselItemSource = InsertAdsToCarouselItemSource(carouselPage as AdIdentifiable, observableFiles);
+            var articleItems = FilterOutNonArticleItems(articleList.ToList());
+            var carouselItemSource = InsertAdsToCarouselItemSource(carouselPage as AdIdentifiable, articleItems);
 
             // Matches by entry id against the advertorial's first entry, so this is null when that
             // entry is not among the filtered carousel items.
@@ -105,9 +105,9 @@ namespace Lorrotra
 
             // Runs after the page is positioned, so the item marked as read is the one being
             // shown.
-            if (carouselPage is LoadedItemIdentifiable LI)
+            if (carouselPage is LoadedItemIdentifiable loadedItemCarousel)
             {
-                var listItemId = LI.CurrentItemId;
+                var listItemId = loadedItemCarousel.CurrentItemId;
                 if (listItemId != null) 
                     StorageManager.Shared.AddToReadArticles(listItemId);
             }

@@ -139,7 +139,7 @@ namespace Lorrotra
             }
 
             var selectedItemId = item.Entry.Id;
-            var myItem = carousel.Children.FirstOrDefault(
+            var selectedPage = carousel.Children.FirstOrDefault(
                    arg =>
                    {
                        var currentItem = (arg.BindingContext as ArticleListItem);
@@ -155,12 +155,12 @@ namespace Lorrotra
                    });
 
 
-            var firstModel = (carousel.CurrentPage.BindingContext as ArticleListItem).Entry.Id;
-            var secondModel = (myItem.BindingContext as ArticleListItem).Entry.Id;
+            var currentEntryId = (carousel.CurrentPage.BindingContext as ArticleListItem).Entry.Id;
+            var selectedEntryId = (selectedPage.BindingContext as ArticleListItem).Entry.Id;
             // CurrentPage is changed only when the chosen article is not already the page shown.
-            if (firstModel != secondModel)
+            if (currentEntryId != selectedEntryId)
             {
-                carousel.CurrentPage = myItem;
+                carousel.CurrentPage = selectedPage;
             }
 
             if (carousel != null)

@@ -166,8 +166,8 @@ namespace Lorrotra
 			string url = "https://www.newsportal.example/latest.json?profile=mstat&items=100&types=event";
 			try
 			{
-				var xmlContent = await NetworkManager.Shared.GetFeed(url);
-				RadioProgram program = ObjectSerializer.DeserializeFromJson<RadioProgram>(xmlContent);
+				var jsonContent = await NetworkManager.Shared.GetFeed(url);
+				RadioProgram program = ObjectSerializer.DeserializeFromJson<RadioProgram>(jsonContent);
 				List<Entry> entries = program.data;
 
 				// Get today
