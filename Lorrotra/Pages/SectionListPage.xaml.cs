@@ -166,7 +166,7 @@ namespace Lorrotra.Pages
         {
             // On iOS the search entry is disabled in the template, so only Android reaches this
             // handler, and it opens the search page instead of typing inline.
-            if(Device.RuntimePlatform.Equals("Android"))
+            if(Device.RuntimePlatform.Equals(Device.Android))
             {
                 if (sender is Entry)
                 {
