@@ -1,7 +1,7 @@
 namespace Lorrotra.Widgets
 {
     /// <summary>
-    /// Adds no behaviour. All slider logic lives in VolumeSliderRenderer.
+    /// Adds no behaviour to VolumeSliderRenderer, which has none of its own either.
     /// </summary>
     public class VolumeSlider : VolumeSliderRenderer
     {
