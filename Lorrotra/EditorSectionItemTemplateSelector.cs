@@ -12,7 +12,7 @@ namespace Lorrotra
 
 		protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
 		{
-			var it = item as CommonArticleListItem;
+			var article = item as CommonArticleListItem;
 			// The ad check comes before the article cast, so an ad slot always gets AdTemplate
 			// even if AdListItem is also a CommonArticleListItem.
 			if(item is AdListItem)
@@ -20,15 +20,15 @@ namespace Lorrotra
 				return AdTemplate;
 			}
 			// Null items and items of other types fall back to EmptyTemplate.
-			if(it==null)
+			if(article==null)
 			{
 				return EmptyTemplate;
 			}
-			if(it.Type == CommonArticleListItem.ArticleType.LargeImage)
+			if(article.Type == CommonArticleListItem.ArticleType.LargeImage)
 			{
 				return BigArticleItem;
 			}
-			else if(it.Type==CommonArticleListItem.ArticleType.SmallImage)
+			else if(article.Type==CommonArticleListItem.ArticleType.SmallImage)
 			{
 				return NormalArticleItem;
 			}

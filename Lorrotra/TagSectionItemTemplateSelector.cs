@@ -18,17 +18,17 @@ namespace Lorrotra
 		{
 			// Any item that is not a CommonArticleListItem, including null, shows the empty
 			// placeholder.
-			var viewModel = item as CommonArticleListItem;
-			if (viewModel == null)
+			var article = item as CommonArticleListItem;
+			if (article == null)
 			{
 				return this.EmptyTemplate;
 			}
 
-			if (viewModel.Type == CommonArticleListItem.ArticleType.LargeImage)
+			if (article.Type == CommonArticleListItem.ArticleType.LargeImage)
 			{
 				return this.BigArticleItem;
 			}
-			if (viewModel.Type == CommonArticleListItem.ArticleType.SmallImage)
+			if (article.Type == CommonArticleListItem.ArticleType.SmallImage)
 			{
 				return this.NormalArticleItem;
 			}
