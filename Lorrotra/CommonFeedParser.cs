@@ -96,7 +96,7 @@ namespace Lorrotra
         {
             if (element == null)
                 return "";
-            return element.Element(AtomNamespace + "author")?.Element(AtomNamespace + "name")?.FirstNode?.ToString() ?? ""; ;
+            return element.Element(AtomNamespace + "author")?.Element(AtomNamespace + "name")?.FirstNode?.ToString() ?? "";
         }
 
         private string GetAuthorImageUrl(XElement element)
@@ -116,7 +116,7 @@ namespace Lorrotra
                 // Either attribute may be missing, in which case it is passed as null.
                 return new Category(category.Attribute("term")?.Value, category.Attribute("label")?.Value);
 
-            }).Select(categories => categories).ToList();
+            }).ToList();
         }
 
         private string GetSuperTitle(XElement element)
